@@ -1,0 +1,26 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+namespace BRASABEX.Engine{
+    public class CSpriteMaskRef : CComponentRef
+    {
+        [SerializeField,HideInInspector] private SpriteMask m_SpriteMask=null;
+        [SerializeField,HideInInspector] private string m_SpritePath=null;
+        
+        private IEnumerator<IWaitable> RebuildCoroutine()
+        {
+            if (!string.IsNullOrEmpty(m_SpritePath))
+            {
+                var wait = CResourceMgr.Inst.Load<Sprite>(m_SpritePath, false, false);
+                yield return wait;
+                var sp = wait.Resource as Sprite;
+                m_SpriteMask.sprite = sp;
+            }
+        }
+        
+        public override CCoroutine RebuildRef()
+        {
+            return CCoroutineMgr.Inst.StartCoroutine(RebuildCoroutine());
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace BRASABEX.Engine.RPC
+{
+	public class RPCException : Exception
+	{
+		public RPCException( string message) : base(message)
+		{
+		}
+	}
+}
