@@ -9,20 +9,11 @@
  */
 using UnityEngine;
 using System.Collections.Generic;
-using BRASABEX.Datas;
-using BRASABEX.Base;
-using BRASABEX.Configs;
 using BRASABEX.UI;
 using XLua;
-using BRASABEX.Pools;
 using UnityEngine.UI;
-using PathologicalGames;
 using UnityEngine.Video;
-using BRASABEX.Audio;
 using BRASABEX.Engine;
-using BRASABEX.Datas.CarSpawnDataNamespace;
-using BRASABEX.Datas.ConfigDataNamespace;
-using BRASABEX.Datas.AchievementSystemDataNamespace;
 
 [ReflectionUse]
 public class AchievementWndMain : MonoBehaviour

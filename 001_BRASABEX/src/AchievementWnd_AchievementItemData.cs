@@ -3,19 +3,11 @@
  * calling back into Lua.
  */
 using UnityEngine;
-using BRASABEX.Datas;
-using BRASABEX.Base;
-using BRASABEX.Configs;
 using BRASABEX.UI;
 using XLua;
-using BRASABEX.Pools;
 using UnityEngine.UI;
-using PathologicalGames;
 using UnityEngine.Video;
-using BRASABEX.Audio;
 using BRASABEX.Engine;
-using BRASABEX.Datas.AchievementSystemDataNamespace;
-using BRASABEX.Datas.CarSpawnDataNamespace;
 
 /// <summary>
 /// AchievementWndMain builds one instance per Lua table entry, and the item template reads it in

@@ -10,19 +10,11 @@
 using UnityEngine;
 using System;
 using System.Linq;
-using BRASABEX.Datas;
-using BRASABEX.Base;
-using BRASABEX.Configs;
 using BRASABEX.UI;
 using XLua;
-using BRASABEX.Pools;
 using UnityEngine.UI;
-using PathologicalGames;
 using UnityEngine.Video;
-using BRASABEX.Audio;
 using BRASABEX.Engine;
-using BRASABEX.Datas.CarSpawnDataNamespace;
-using BRASABEX.Datas.AchievementSystemDataNamespace;
 
 public class AchievementWnd_AchievementItemTemplate : MonoBehaviour
 {

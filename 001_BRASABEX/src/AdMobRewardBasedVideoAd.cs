@@ -1,11 +1,4 @@
-using GoogleMobileAds;
 using GoogleMobileAds.Api;
-using GoogleMobileAds.Api.Mediation.FyberMobileAds;
-using GoogleMobileAds.Api.Mediation.Pangle;
-using GoogleMobileAds.Api.Mediation.TapjoyMobileAds;
-using GoogleMobileAds.Api.Mediation.UnityAds;
-using GoogleMobileAds.Api.Mediation.VungleAds;
-using GoogleMobileAds.Common;
 using UnityEngine;
 using System;
 using GooglePlayGames.OurUtils;

@@ -3,18 +3,15 @@
  * read. It then sizes the looping scroll view and moves it near the current level. The move is not
  * done right after RefreshCells; it is deferred to the scroll view's onFirstLateUpdateCb.
  */
-using CoreUtils;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
 using XLua;
-using BRASABEX.Util;
 using BRASABEX.UI;
 using DG.Tweening;
 using UnityEngine.EventSystems;
 using UnityEngine.Timeline;
-using BRASABEX.Common;
 
 [ReflectionUse]
 public class BuildUpWndMain : MonoBehaviour

@@ -3,25 +3,11 @@
  * value carrier.
  */
 using UnityEngine;
-using BRASABEX.Configs;
 using System.Xml.Serialization;
-using BRASABEX.Datas;
 using BRASABEX.Engine;
-using BRASABEX.Pools;
 using BRASABEX.UI;
-using BRASABEX.Base;
-using BRASABEX.Misc;
-using BRASABEX.Pool;
-using PathologicalGames;
-using cjson;
 using UnityEngine.UI;
-using BRASABEX.Datas.BuildUpDataNamespace;
-using BRASABEX.Datas.AchievementSystemDataNamespace;
-using BRASABEX.Datas.CarSpawnDataNamespace;
-using BRASABEX.Datas.PlayerDataNamespace;
 using XLua;
-using XNodeEditor;
-using BRASABEX.Datas.LevelSelectDataNamespace;
 
 public class BuildUpWnd_BuildUpItemData {
     public int m_Id;

@@ -4,12 +4,10 @@
  * shows that entry's title, level text and medal icon, and switches its status widgets to match
  * the entry's status code.
  */
-using CoreUtils;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using BRASABEX.Util;
 using BRASABEX.UI;
 
 public class BuildUpWnd_BuildUpItemTemplate : MonoBehaviour

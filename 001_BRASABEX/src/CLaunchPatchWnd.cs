@@ -8,7 +8,6 @@ using System.Net;
 using System.Threading;
 using UnityEngine.EventSystems;
 using UnityEngine.Networking;
-using Debugger = Debugger;
 
 public class CLaunchPatchWnd : MonoBehaviour
 {

@@ -4,11 +4,9 @@
  * already assigned in the inspector. UpdateDetailData sets ChatCount before resizing the list, and
  * ChatPanelWndMain_Template reads ChatCount to decide whether a row index is valid.
  */
-using CoreUtils;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using BRASABEX.Util;
 using BRASABEX.UI;
 using XLua;
 

@@ -3,12 +3,9 @@
  * UpdateData asks XLuaManager.notifyCallback to fill the row. The head and system-item buttons
  * forward the row's index to the Lua callbacks held by ChatPanelWndMain.Inst.
  */
-using CoreUtils;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using BRASABEX.Util;
-using BRASABEX.Common;
 using BRASABEX.Engine.Common;
 using XLua;
 

@@ -5,18 +5,15 @@
  * OnEnable runs the same refresh, so the view is rebuilt from the list whenever the window is
  * shown.
  */
-using CoreUtils;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
 using XLua;
-using BRASABEX.Util;
 using BRASABEX.UI;
 using DG.Tweening;
 using UnityEngine.EventSystems;
 using UnityEngine.Timeline;
-using BRASABEX.Common;
 
 [ReflectionUse]
 public class ChatWndMain : MonoBehaviour

@@ -6,18 +6,15 @@
  * voice id plays. Clicking the row plays the recording and logs an analytics event through
  * PlayFab.
  */
-using CoreUtils;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
 using XLua;
-using BRASABEX.Util;
 using BRASABEX.UI;
 using DG.Tweening;
 using UnityEngine.EventSystems;
 using UnityEngine.Timeline;
-using BRASABEX.Common;
 using UnityEngine.UI;
 
 public class ChatWndMain_ChatInfoTemplate : MonoBehaviour

@@ -2,13 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using XLua;
-using BRASABEX.Res;
-using BRASABEX.UGUI;
 using BRASABEX.UI;
-using BRASABEX.Network;
 using Newtonsoft.Json.Linq;
-using BRASABEX.Common;
-using BRASABEX.Asset;
 using BRASABEX.Engine.Common;
 
 public class GameBagWnd_DetailInfoData

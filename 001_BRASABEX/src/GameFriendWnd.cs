@@ -3,15 +3,8 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 using XLua;
 using System;
-using BRASABEX.Res;
-using BRASABEX.UGUI;
 using BRASABEX.UI;
-using BRASABEX.Network;
 using Newtonsoft.Json.Linq;
-using BRASABEX.Common;
-using BRASABEX.Asset;
-using BRASABEX.ObjectPool;
-using BRASABEX.PureMVC.Interface;
 using BRASABEX.Engine;
 
 public class GameFriendWnd_NearByFriendTemplateData

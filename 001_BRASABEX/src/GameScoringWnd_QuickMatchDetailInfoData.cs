@@ -1,13 +1,6 @@
 using UnityEngine;
-using BRASABEX.UGUI;
-using BRASABEX.ObjectPool;
-using BRASABEX.Asset;
-using BRASABEX.PureMVC.Interface;
 using XLua;
 using UnityEngine.UI;
-using BRASABEX.Res;
-using BRASABEX.Logger;
-using BRASABEX.Common;
 
 
 public class GameScoringWnd_QuickMatchDetailInfoData

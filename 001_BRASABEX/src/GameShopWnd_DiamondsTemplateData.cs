@@ -3,10 +3,8 @@ using UnityEngine.UI;
 using UnityEngine.Events;
 using BRASABEX.Engine;
 using BRASABEX.Engine.Common;
-using BRASABEX.Game.Store;
 using BRASABEX.UI;
 using XLua;
-using Debugger;
 using BRASABEX.Game;
 
 public class GameShopWnd_DiamondsTemplateData

@@ -6,7 +6,6 @@ using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using UnityEngine.EventSystems;
 using BRASABEX;
-using BRASABEX.Data;
 using BRASABEX.UI;
 
 [ReflectionUse]

@@ -3,7 +3,6 @@
  * fulfils to initialise, schedule, cancel and clear messages.
  */
 using UnityEngine;
-using EasyMobile;
 
 
 /// <summary>

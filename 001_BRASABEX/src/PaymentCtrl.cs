@@ -4,9 +4,6 @@ using XLua;
 using System.Collections.Generic;
 using BRASABEX.Engine.Common;
 using BRASABEX.Engine;
-using BRASABEX.Engine.Conf;
-using BRASABEX.Engine.UI;
-using BRASABEX.Engine.Role;
 
 #region ios
 public class IOSPaymentMgr

@@ -8,9 +8,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using XLua;
-using BRASABEX.Pools;
 using BRASABEX.Engine;
-using BRASABEX.Datas;
 
 [ReflectionUse]
 public class PlayFabManager : MonoBehaviour {

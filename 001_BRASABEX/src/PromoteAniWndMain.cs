@@ -1,11 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Fishing;
-using Debugger;
 using XLua;
 using BRASABEX.Engine.Common;
-using BRASABEX.ClientData;
-using BRASABEX.Datas;
 using BRASABEX.UI;
 
 [ReflectionUse]

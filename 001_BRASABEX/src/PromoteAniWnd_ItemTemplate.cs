@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityAnimInfo;
 using BRASABEX.Engine.Common;
 
 public class PromoteAniWnd_ItemTemplate : MonoBehaviour

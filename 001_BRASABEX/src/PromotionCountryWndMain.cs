@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Debugger;
 using XLua;
 using BRASABEX.Engine.Common;
-using BRASABEX.ClientData;
-using BRASABEX.Datas;
 using BRASABEX.UI;
 
 [ReflectionUse]

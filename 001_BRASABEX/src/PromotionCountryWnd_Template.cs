@@ -1,7 +1,5 @@
-using Fishing;
 using UnityEngine;
 using UnityEngine.UI;
-using BRASABEX.Datas;
 using BRASABEX.UI;
 
 public class PromotionCountryWnd_Template : MonoBehaviour

@@ -5,7 +5,6 @@ using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using UnityEngine.EventSystems;
 using BRASABEX;
-using BRASABEX.Data;
 using BRASABEX.UI;
 
 public class RecentMatchReplayWnd_ReplayItemTemplateData

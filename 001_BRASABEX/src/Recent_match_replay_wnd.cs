@@ -3,11 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using BRASABEX.Engine;
 using BRASABEX.Engine.Common;
-using BRASABEX.Engine.Utility;
 using BRASABEX.UI;
 using XLua;
-using BRASABEX.Common;
-using BRASABEX.Framework;
 
 
 public class RecentMatchReplayWnd_ReplayItemTemplate : MonoBehaviour

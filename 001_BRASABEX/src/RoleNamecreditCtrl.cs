@@ -5,10 +5,6 @@ using System.Text;
 using UnityEngine;
 using BRASABEX.Engine;
 using BRASABEX.Engine.Common;
-using BRASABEX.Engine.Conf;
-using BRASABEX.Engine.Model;
-using BRASABEX.Engine.Role;
-using BRASABEX.Engine.UI;
 
 public class PlayFabRequest
 {

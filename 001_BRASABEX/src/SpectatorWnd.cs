@@ -6,8 +6,6 @@ using BRASABEX.Engine;
 using BRASABEX.Engine.Common;
 using BRASABEX.UI;
 using XLua;
-using BRASABEX.Common;
-using BRASABEX.Framework;
 
 public class SpectatorWnd_FriendItemTemplateData
 {

@@ -16,7 +16,6 @@ using XLua;
 using BRASABEX.UI;
 using BRASABEX.Engine;
 using BRASABEX.Engine.Common;
-using BRASABEX.Engine.Util;
 
 [ReflectionUse]
 public class SpectatorWndMain : MonoBehaviour

@@ -13,9 +13,7 @@ using System.Security.Cryptography;
 using DG.Tweening;
 using XLua;
 using BRASABEX.UI;
-using BRASABEX.Bugly;
 using BRASABEX.Engine;
-using BRASABEX.Engine.Net;
 using BRASABEX.Engine.Common;
 
 public class SpectatorWnd_HighEndPlayerItemTemplate : MonoBehaviour,  ILoopScrollRectGoIdx

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.Video;
 using DG.Tweening;
 using UnityEngine.UI;
-using xasset;
 using XLua;
 
 

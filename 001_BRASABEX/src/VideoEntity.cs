@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Video;
 using BRASABEX.Engine;
-using BRASABEX.Event;
 using BRASABEX.UI;
 
 public class VideoEntity : MonoBehaviour

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using AOT;
 
 using Amazon;
 using Amazon.S3;

@@ -3,8 +3,6 @@
  */
 using UnityEngine;
 using XLua;
-using BRASABEX.Engine.Util;
-using BRASABEX.Engine.Core;
 using BRASABEX.UI;
 
 

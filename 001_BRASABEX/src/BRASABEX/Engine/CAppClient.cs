@@ -8,7 +8,6 @@ namespace BRASABEX.Engine
     using UnityEngine.SceneManagement;
     using UnityEngine.UI;
     using BRASABEX.Engine.Network;
-    using BRASABEX.Engine.Performance;
     using BRASABEX.Engine.RPC;
     using BRASABEX.UI;
     using XLua;

@@ -3,7 +3,6 @@ namespace BRASABEX.Engine
 	#region usings
     using System.Collections.Generic;
 
-    using BRASABEX.Common;
     using UnityEngine;
     using BRASABEX.UI;
 

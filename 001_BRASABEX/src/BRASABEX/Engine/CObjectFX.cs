@@ -1,4 +1,3 @@
-using BRASABEX.Util;
 using System;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using BRASABEX.Common;
 
 using UnityEngine;
 

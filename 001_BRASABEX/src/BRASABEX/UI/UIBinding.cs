@@ -5,7 +5,6 @@
 using UnityEngine;
 using BRASABEX.Engine;
 using BRASABEX.Engine.Common;
-using BRASABEX.Engine.Core;
 using XLua;
 
 namespace BRASABEX.UI

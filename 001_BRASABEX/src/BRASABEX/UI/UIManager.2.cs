@@ -5,25 +5,16 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using BRASABEX.Engine;
-using BRASABEX.Engine.FSM;
 using BRASABEX.Engine.Network;
-using BRASABEX.Network;
 using UnityEngine.EventSystems;
 using DG.Tweening;
-using BRASABEX.Engine.Tutorial;
 using ICSharpCode.SharpZipLib.Zip;
-using Facebook.Unity;
 using UnityEngine.Networking;
-using BRASABEX.Engine.CutScene;
 using UiEffect;
 using Newtonsoft.Json.Linq;
-using BRASABEX.Components;
-using BRASABEX.Engine.StateSync;
-using MF.Unity.SDK;
 
 namespace BRASABEX.UI
 {
-    using BRASABEX.UI.Model;
 
     public partial class UIManager : MonoBehaviour
     {

@@ -9,7 +9,6 @@ using BRASABEX.Engine;
 using BRASABEX.Engine.Network;
 using UnityEngine.Video;
 using Debug = UnityEngine.Debug;
-using BRASABEX.Engine.Utils;
 using System.IO;
 
 namespace BRASABEX.UI

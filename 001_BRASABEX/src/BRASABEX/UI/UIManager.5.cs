@@ -1,13 +1,11 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.UI.Extensions;
 using XLua;
 using DG.Tweening;
 using ScreenCapture = UnityEngine.ScreenCapture;
 
 using BRASABEX.Engine;
-using BRASABEX.Media;
 
 namespace BRASABEX.UI
 {

@@ -11,12 +11,9 @@ using System.Collections.Generic;
 using BRASABEX.Game;
 using BRASABEX.Engine;
 using BRASABEX.Engine.Network;
-using BRASABEX.Game.Logic.GameStateHandle;
 using XLua;
 using BRASABEX.Engine.Common;
-using BRASABEX.Normal;
 using System.IO;
-using BRASABEX.Config;
 using UnityEngine.Playables;
 
 namespace BRASABEX.UI

@@ -12,7 +12,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
-using SmartLocalization;
 
 namespace BRASABEX.UI
 {

@@ -1,0 +1,337 @@
+// Stand-in for the Unity engine: Texture, Texture2D, RenderTexture and Sprite (state holders).
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Texture : Object
+    {
+        internal int m_width;
+        internal int m_height;
+
+        public virtual int width { get { return m_width; } set { m_width = value; } }
+        public virtual int height { get { return m_height; } set { m_height = value; } }
+        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
+        public TextureWrapMode wrapMode { get; set; }
+        public int anisoLevel { get; set; } = 1;
+        public Vector2 texelSize { get { return new Vector2(m_width > 0 ? 1f / m_width : 0f, m_height > 0 ? 1f / m_height : 0f); } }
+    }
+
+    public class Texture2D : Texture
+    {
+        Color[] m_pixels;
+        TextureFormat m_format;
+
+        public Texture2D(int width, int height)
+            : this(width, height, TextureFormat.RGBA32, true)
+        {
+        }
+
+        public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain)
+        {
+            m_width = width;
+            m_height = height;
+            m_format = textureFormat;
+            m_pixels = new Color[Math.Max(0, width * height)];
+        }
+
+        public TextureFormat format { get { return m_format; } }
+        public int mipmapCount { get { return 1; } }
+
+        public Color GetPixel(int x, int y)
+        {
+            x = Mathf.Clamp(x, 0, m_width - 1);
+            y = Mathf.Clamp(y, 0, m_height - 1);
+            return m_pixels.Length > 0 ? m_pixels[y * m_width + x] : Color.clear;
+        }
+
+        public void SetPixel(int x, int y, Color color)
+        {
+            if (x >= 0 && y >= 0 && x < m_width && y < m_height)
+            {
+                m_pixels[y * m_width + x] = color;
+            }
+        }
+
+        public Color[] GetPixels()
+        {
+            return GetPixels(0, 0, m_width, m_height);
+        }
+
+        public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
+        {
+            Color[] r = new Color[blockWidth * blockHeight];
+            for (int j = 0; j < blockHeight; j++)
+            {
+                for (int i = 0; i < blockWidth; i++)
+                {
+                    r[j * blockWidth + i] = GetPixel(x + i, y + j);
+                }
+            }
+            return r;
+        }
+
+        public void SetPixels(Color[] colors)
+        {
+            SetPixels(0, 0, m_width, m_height, colors);
+        }
+
+        public void SetPixels(int x, int y, int blockWidth, int blockHeight, Color[] colors)
+        {
+            for (int j = 0; j < blockHeight; j++)
+            {
+                for (int i = 0; i < blockWidth; i++)
+                {
+                    SetPixel(x + i, y + j, colors[j * blockWidth + i]);
+                }
+            }
+        }
+
+        public Color32[] GetPixels32()
+        {
+            return Array.ConvertAll(m_pixels, c => (Color32)c);
+        }
+
+        public void SetPixels32(Color32[] colors)
+        {
+            m_pixels = Array.ConvertAll(colors, c => (Color)c);
+        }
+
+        public void Apply()
+        {
+        }
+
+        public void Apply(bool updateMipmaps)
+        {
+        }
+
+        public void Apply(bool updateMipmaps, bool makeNoLongerReadable)
+        {
+        }
+
+        public bool Resize(int width, int height)
+        {
+            m_width = width;
+            m_height = height;
+            m_pixels = new Color[width * height];
+            return true;
+        }
+
+        public byte[] GetRawTextureData()
+        {
+            byte[] data = new byte[m_pixels.Length * 4];
+            for (int i = 0; i < m_pixels.Length; i++)
+            {
+                Color32 c = m_pixels[i];
+                data[i * 4] = c.r;
+                data[i * 4 + 1] = c.g;
+                data[i * 4 + 2] = c.b;
+                data[i * 4 + 3] = c.a;
+            }
+            return data;
+        }
+
+        public void LoadRawTextureData(byte[] data)
+        {
+            int n = Math.Min(m_pixels.Length, data.Length / 4);
+            for (int i = 0; i < n; i++)
+            {
+                m_pixels[i] = new Color32(data[i * 4], data[i * 4 + 1], data[i * 4 + 2], data[i * 4 + 3]);
+            }
+        }
+
+        public void LoadRawTextureData(IntPtr data, int size)
+        {
+            byte[] bytes = new byte[size];
+            System.Runtime.InteropServices.Marshal.Copy(data, bytes, 0, size);
+            LoadRawTextureData(bytes);
+        }
+    }
+
+    public class RenderTexture : Texture
+    {
+        static readonly List<RenderTexture> s_pool = new List<RenderTexture>();
+
+        public RenderTexture(int width, int height, int depth)
+            : this(width, height, depth, RenderTextureFormat.Default)
+        {
+        }
+
+        public RenderTexture(int width, int height, int depth, RenderTextureFormat format)
+        {
+            m_width = width;
+            m_height = height;
+            this.depth = depth;
+            this.format = format;
+        }
+
+        public int depth { get; set; }
+        public RenderTextureFormat format { get; set; }
+        public bool useMipMap { get; set; }
+        public int antiAliasing { get; set; } = 1;
+        public bool IsCreated() { return created; }
+        internal bool created;
+
+        public static RenderTexture active { get; set; }
+
+        public bool Create()
+        {
+            created = true;
+            return true;
+        }
+
+        public void Release()
+        {
+            created = false;
+        }
+
+        public void DiscardContents()
+        {
+        }
+
+        public static RenderTexture GetTemporary(int width, int height)
+        {
+            return GetTemporary(width, height, 0, RenderTextureFormat.Default, RenderTextureReadWrite.Default);
+        }
+
+        public static RenderTexture GetTemporary(int width, int height, int depthBuffer)
+        {
+            return GetTemporary(width, height, depthBuffer, RenderTextureFormat.Default, RenderTextureReadWrite.Default);
+        }
+
+        public static RenderTexture GetTemporary(int width, int height, int depthBuffer, RenderTextureFormat format)
+        {
+            return GetTemporary(width, height, depthBuffer, format, RenderTextureReadWrite.Default);
+        }
+
+        public static RenderTexture GetTemporary(int width, int height, int depthBuffer, RenderTextureFormat format, RenderTextureReadWrite readWrite)
+        {
+            lock (s_pool)
+            {
+                RenderTexture rt = s_pool.Find(t => t.m_width == width && t.m_height == height && t.depth == depthBuffer && t.format == format);
+                if (rt != null)
+                {
+                    s_pool.Remove(rt);
+                    return rt;
+                }
+            }
+            return new RenderTexture(width, height, depthBuffer, format) { created = true };
+        }
+
+        public static void ReleaseTemporary(RenderTexture temp)
+        {
+            if (temp != null)
+            {
+                lock (s_pool)
+                {
+                    if (!s_pool.Contains(temp))
+                    {
+                        s_pool.Add(temp);
+                    }
+                }
+            }
+        }
+    }
+
+    public class Sprite : Object
+    {
+        Texture2D m_texture;
+        Rect m_rect;
+        Vector2 m_pivot;
+        float m_pixelsPerUnit = 100f;
+        Vector4 m_border;
+
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
+        {
+            return Create(texture, rect, pivot, 100f, 0, SpriteMeshType.Tight, Vector4.zero);
+        }
+
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
+        {
+            return Create(texture, rect, pivot, pixelsPerUnit, 0, SpriteMeshType.Tight, Vector4.zero);
+        }
+
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit, uint extrude, SpriteMeshType meshType, Vector4 border)
+        {
+            return new Sprite { m_texture = texture, m_rect = rect, m_pivot = pivot, m_pixelsPerUnit = pixelsPerUnit, m_border = border, name = texture != null ? texture.name : "" };
+        }
+
+        public Texture2D texture { get { return m_texture; } }
+        public Texture2D associatedAlphaSplitTexture { get { return null; } }
+        public Rect rect { get { return m_rect; } }
+        public Rect textureRect { get { return m_rect; } }
+        public Vector2 pivot { get { return m_pivot; } }
+        public Vector4 border { get { return m_border; } }
+        public float pixelsPerUnit { get { return m_pixelsPerUnit; } }
+        public bool packed { get { return false; } }
+
+        public Bounds bounds
+        {
+            get
+            {
+                Vector2 size = m_rect.size / m_pixelsPerUnit;
+                Vector2 c = (m_rect.size / 2f - m_pivot) / m_pixelsPerUnit;
+                return new Bounds(new Vector3(c.x, c.y, 0f), new Vector3(size.x, size.y, 0f));
+            }
+        }
+    }
+
+    public enum SpriteMeshType
+    {
+        FullRect,
+        Tight
+    }
+
+    public enum TextureFormat
+    {
+        Alpha8 = 1,
+        ARGB4444 = 2,
+        RGB24 = 3,
+        RGBA32 = 4,
+        ARGB32 = 5,
+        RGB565 = 7,
+        R16 = 9,
+        DXT1 = 10,
+        DXT5 = 12,
+        RGBA4444 = 13,
+        BGRA32 = 14,
+        ETC_RGB4 = 34,
+        ETC2_RGBA8 = 47,
+        ASTC_RGB_4x4 = 48
+    }
+
+    public enum FilterMode
+    {
+        Point,
+        Bilinear,
+        Trilinear
+    }
+
+    public enum TextureWrapMode
+    {
+        Repeat,
+        Clamp,
+        Mirror,
+        MirrorOnce
+    }
+
+    public enum RenderTextureFormat
+    {
+        ARGB32 = 0,
+        Depth = 1,
+        ARGBHalf = 2,
+        Shadowmap = 3,
+        RGB565 = 4,
+        ARGB4444 = 5,
+        ARGB1555 = 6,
+        Default = 7,
+        DefaultHDR = 9
+    }
+
+    public enum RenderTextureReadWrite
+    {
+        Default,
+        Linear,
+        sRGB
+    }
+}
