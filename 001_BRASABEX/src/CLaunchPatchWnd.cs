@@ -1220,11 +1220,12 @@ public class CLaunchPatchWnd : MonoBehaviour
             yield return StartCoroutine(CheckServerGroupIP());
         }
 
-        StartCoroutine(Launcher.Inst.LaunchGameCoroutine());
+        if (Launcher.Inst.Status != EnumLauncherStatus.Done)
+            StartCoroutine(Launcher.Inst.LaunchGameCoroutine());
 
         while (true)
         {
-            if (Launcher.Inst.Status == EnumLauncherStatus.Done && Launcher.Inst.Result == EnumLauncherResult.Succeeded)
+            if (Launcher.Inst.Status == EnumLauncherStatus.Done)
             {
                 break;
             }

@@ -158,11 +158,11 @@ public class CNewLoadingWnd : MonoBehaviour
     //加载界面生成菜单
     void GenerateCaiDan(Vector2 screenPos)
     {
-        if (m_CaiDanCreateTimeArray.Count >= m_MaxCaiDanNum)
+        if (m_CaiDanCreateTimeArray.Count >= m_MaxCaiDanNum || m_CaiDanTemplate.Count == 0)
             return;
 
         Vector3 vRealPos = m_MainCamera.ScreenToWorldPoint(screenPos);
-        int randIdx = UnityEngine.Random.Range(1, m_CaiDanNum);
+        int randIdx = UnityEngine.Random.Range(0, m_CaiDanTemplate.Count);
         GameObject temp = (GameObject)GameObject.Instantiate(m_CaiDanTemplate[randIdx]);
         
         temp.transform.SetParent(m_CaiDanRoot.transform);

@@ -120,7 +120,7 @@ public class LogReporter
             fs.Dispose();
         }
         // 以追加写入方式打开
-        fs = new FileStream(FilePath, FileMode.Append, FileAccess.Write);
+        fs = new FileStream(FilePath, IsCleanFile ? FileMode.Truncate : FileMode.Append, FileAccess.Write);
 
         //需要清空文件历史记录
         if (File.Exists(FilePath) && IsCleanFile)

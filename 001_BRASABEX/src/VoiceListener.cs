@@ -116,7 +116,7 @@ public class VoiceListener : MonoBehaviour
         }
         catch (Exception ex)
         {
-            Debugger.LogOutputFormat("OnUpdateRecordVolume Parse Arg Fail: ", ex.Message);
+            Debugger.LogOutputFormat("OnUpdateRecordVolume Parse Arg Fail: {0}", ex.Message);
         }
     }
 

@@ -8,6 +8,8 @@ public class VoiceManager
 
 	public static double recordVolumeDb = 0.0;
 
+	private static int s_NextCallbackKey = 0;
+
 	public static Dictionary<int, Action<string>> OnRecordStartCallbacks = new Dictionary<int, Action<string>>();
 
 	public static Dictionary<int, Action<string>> OnRecordSuccessCallbacks = new Dictionary<int, Action<string>>();
@@ -105,7 +107,7 @@ public class VoiceManager
 
 	private static int AddCallback(Action<string> action, ref Action<string> target, ref Dictionary<int, Action<string>> dict)
 	{
-		int hashCode = action.GetHashCode();
+		int hashCode = ++s_NextCallbackKey; // delegate hash codes collide, so keys are counted
 		RemoveCallback(hashCode, ref target, ref dict);
 		target = (Action<string>)Delegate.Combine(target, action);
 		dict.Add(hashCode, action);

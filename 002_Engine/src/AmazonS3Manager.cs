@@ -153,7 +153,7 @@ public class AmazonS3Manager : SingletonBehaviour<AmazonS3Manager> {
                 if (IsUnderDirectory(CachPath, localFile))
                 {
                     Utilities.SafeCreateDirectory(localFile);
-                    FileStream fs = new FileStream(localFile, FileMode.OpenOrCreate);
+                    FileStream fs = new FileStream(localFile, FileMode.Create);
                     fs.Write(data, 0, byteRead);
                     fs.Dispose();
                     fs.Close();

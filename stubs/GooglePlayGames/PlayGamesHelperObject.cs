@@ -12,7 +12,7 @@ namespace GooglePlayGames.OurUtils
 
         static PlayGamesHelperObject()
         {
-            Engine.Resetting += () =>
+            EngineLoop.Resetting += () =>
             {
                 lock (s_queue)
                 {

@@ -20,11 +20,11 @@ namespace UnityEngine
                 {
                     if (value)
                     {
-                        Engine.Enable(mb);
+                        EngineLoop.Enable(mb);
                     }
                     else
                     {
-                        Engine.Disable(mb, false);
+                        EngineLoop.Disable(mb, false);
                     }
                 }
             }

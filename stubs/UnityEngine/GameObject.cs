@@ -38,7 +38,7 @@ namespace UnityEngine
             Attach(m_transform);
             if (!asset)
             {
-                Engine.s_gameObjects.Add(this);
+                EngineLoop.s_gameObjects.Add(this);
             }
         }
 
@@ -93,7 +93,7 @@ namespace UnityEngine
             }
             bool was = activeInHierarchy;
             m_activeSelf = value;
-            Engine.ActivityChanged(this, was);
+            EngineLoop.ActivityChanged(this, was);
         }
 
         internal void Attach(Component c)
@@ -127,7 +127,7 @@ namespace UnityEngine
             MonoBehaviour mb = c as MonoBehaviour;
             if (mb != null && activeInHierarchy)
             {
-                Engine.Awaken(mb);
+                EngineLoop.Awaken(mb);
             }
             return c;
         }
@@ -329,11 +329,11 @@ namespace UnityEngine
             {
                 if (c is MonoBehaviour && Live(c))
                 {
-                    MethodInfo m = Engine.FindMessage(c.GetType(), methodName, 1) ?? Engine.FindMessage(c.GetType(), methodName, 0);
+                    MethodInfo m = EngineLoop.FindMessage(c.GetType(), methodName, 1) ?? EngineLoop.FindMessage(c.GetType(), methodName, 0);
                     if (m != null)
                     {
                         received = true;
-                        Engine.Call(c, m, m.GetParameters().Length == 1 ? new object[] { value } : null);
+                        EngineLoop.Call(c, m, m.GetParameters().Length == 1 ? new object[] { value } : null);
                     }
                 }
             }
@@ -365,7 +365,7 @@ namespace UnityEngine
             string path = fromRoot ? name.Substring(1) : name;
             int slash = path.IndexOf('/');
             string first = slash < 0 ? path : path.Substring(0, slash);
-            foreach (GameObject go in Engine.s_gameObjects.ToArray())
+            foreach (GameObject go in EngineLoop.s_gameObjects.ToArray())
             {
                 if (go.m_name != first || !go.activeInHierarchy || (fromRoot && go.m_transform.m_parent != null))
                 {
@@ -397,7 +397,7 @@ namespace UnityEngine
 
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
-            return Engine.s_gameObjects.FindAll(g => g.m_tag == tag && g.activeInHierarchy).ToArray();
+            return EngineLoop.s_gameObjects.FindAll(g => g.m_tag == tag && g.activeInHierarchy).ToArray();
         }
     }
 }

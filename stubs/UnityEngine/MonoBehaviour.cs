@@ -25,7 +25,7 @@ namespace UnityEngine
                 return null;
             }
             Coroutine c = new Coroutine(this, routine, null);
-            Engine.s_coroutines.Add(c);
+            EngineLoop.s_coroutines.Add(c);
             c.Step();
             return c;
         }
@@ -37,7 +37,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(string methodName, object value)
         {
-            MethodInfo m = Engine.FindMessage(GetType(), methodName, value != null ? 1 : 0);
+            MethodInfo m = EngineLoop.FindMessage(GetType(), methodName, value != null ? 1 : 0);
             if (m == null)
             {
                 Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
@@ -61,7 +61,7 @@ namespace UnityEngine
 
         public void StopCoroutine(IEnumerator routine)
         {
-            foreach (Coroutine c in Engine.s_coroutines.ToArray())
+            foreach (Coroutine c in EngineLoop.s_coroutines.ToArray())
             {
                 if (c.m_owner == this && c.m_root == routine)
                 {
@@ -72,7 +72,7 @@ namespace UnityEngine
 
         public void StopCoroutine(string methodName)
         {
-            foreach (Coroutine c in Engine.s_coroutines.ToArray())
+            foreach (Coroutine c in EngineLoop.s_coroutines.ToArray())
             {
                 if (c.m_owner == this && c.m_methodName == methodName)
                 {
@@ -83,37 +83,37 @@ namespace UnityEngine
 
         public void StopAllCoroutines()
         {
-            Engine.StopCoroutines(this);
+            EngineLoop.StopCoroutines(this);
         }
 
         public void Invoke(string methodName, float time)
         {
-            Engine.s_invokes.Add(new Engine.Invocation { owner = this, method = methodName, due = Time.time + time, rate = -1f });
+            EngineLoop.s_invokes.Add(new EngineLoop.Invocation { owner = this, method = methodName, due = Time.time + time, rate = -1f });
         }
 
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
-            Engine.s_invokes.Add(new Engine.Invocation { owner = this, method = methodName, due = Time.time + time, rate = repeatRate });
+            EngineLoop.s_invokes.Add(new EngineLoop.Invocation { owner = this, method = methodName, due = Time.time + time, rate = repeatRate });
         }
 
         public void CancelInvoke()
         {
-            Engine.s_invokes.RemoveAll(i => i.owner == this);
+            EngineLoop.s_invokes.RemoveAll(i => i.owner == this);
         }
 
         public void CancelInvoke(string methodName)
         {
-            Engine.s_invokes.RemoveAll(i => i.owner == this && i.method == methodName);
+            EngineLoop.s_invokes.RemoveAll(i => i.owner == this && i.method == methodName);
         }
 
         public bool IsInvoking()
         {
-            return Engine.s_invokes.Exists(i => i.owner == this);
+            return EngineLoop.s_invokes.Exists(i => i.owner == this);
         }
 
         public bool IsInvoking(string methodName)
         {
-            return Engine.s_invokes.Exists(i => i.owner == this && i.method == methodName);
+            return EngineLoop.s_invokes.Exists(i => i.owner == this && i.method == methodName);
         }
 
         public static void print(object message)

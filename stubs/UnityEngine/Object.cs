@@ -135,18 +135,18 @@ namespace UnityEngine
         {
             if (!IsNull(obj))
             {
-                Engine.ScheduleDestroy(obj, t);
+                EngineLoop.ScheduleDestroy(obj, t);
             }
         }
 
         public static void DestroyImmediate(Object obj)
         {
-            Engine.DestroyNow(obj);
+            EngineLoop.DestroyNow(obj);
         }
 
         public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
         {
-            Engine.DestroyNow(obj);
+            EngineLoop.DestroyNow(obj);
         }
 
         public static void DontDestroyOnLoad(Object target)
@@ -176,7 +176,7 @@ namespace UnityEngine
         public static Object[] FindObjectsOfType(Type type)
         {
             List<Object> found = new List<Object>();
-            foreach (GameObject go in Engine.s_gameObjects.ToArray())
+            foreach (GameObject go in EngineLoop.s_gameObjects.ToArray())
             {
                 if (!go.m_destroyed && go.activeInHierarchy)
                 {

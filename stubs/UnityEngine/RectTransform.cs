@@ -25,13 +25,27 @@ namespace UnityEngine
         public Vector2 anchorMin
         {
             get { return m_anchorMin; }
-            set { m_anchorMin = value; }
+            set
+            {
+                if (m_anchorMin != value)
+                {
+                    m_anchorMin = value;
+                    DimensionsChanged();
+                }
+            }
         }
 
         public Vector2 anchorMax
         {
             get { return m_anchorMax; }
-            set { m_anchorMax = value; }
+            set
+            {
+                if (m_anchorMax != value)
+                {
+                    m_anchorMax = value;
+                    DimensionsChanged();
+                }
+            }
         }
 
         public Vector2 pivot
@@ -43,7 +57,22 @@ namespace UnityEngine
         public Vector2 sizeDelta
         {
             get { return m_sizeDelta; }
-            set { m_sizeDelta = value; }
+            set
+            {
+                if (m_sizeDelta != value)
+                {
+                    m_sizeDelta = value;
+                    DimensionsChanged();
+                }
+            }
+        }
+
+        void DimensionsChanged()
+        {
+            if (m_gameObject != null)
+            {
+                EngineLoop.Notify(m_gameObject, "OnRectTransformDimensionsChange", true);
+            }
         }
 
         Vector2 ParentSize
@@ -127,7 +156,7 @@ namespace UnityEngine
             {
                 Vector2 o = offsetMin;
                 float dx = value.x - o.x, dy = value.y - o.y;
-                m_sizeDelta = new Vector2(m_sizeDelta.x - dx, m_sizeDelta.y - dy);
+                sizeDelta = new Vector2(m_sizeDelta.x - dx, m_sizeDelta.y - dy);
                 Vector2 p = anchoredPosition;
                 anchoredPosition = new Vector2(p.x + dx * (1f - m_pivot.x), p.y + dy * (1f - m_pivot.y));
             }
@@ -144,7 +173,7 @@ namespace UnityEngine
             {
                 Vector2 o = offsetMax;
                 float dx = value.x - o.x, dy = value.y - o.y;
-                m_sizeDelta = new Vector2(m_sizeDelta.x + dx, m_sizeDelta.y + dy);
+                sizeDelta = new Vector2(m_sizeDelta.x + dx, m_sizeDelta.y + dy);
                 Vector2 p = anchoredPosition;
                 anchoredPosition = new Vector2(p.x + dx * m_pivot.x, p.y + dy * m_pivot.y);
             }
@@ -155,11 +184,11 @@ namespace UnityEngine
             Vector2 ps = ParentSize;
             if (axis == Axis.Horizontal)
             {
-                m_sizeDelta = new Vector2(size - ps.x * (m_anchorMax.x - m_anchorMin.x), m_sizeDelta.y);
+                sizeDelta = new Vector2(size - ps.x * (m_anchorMax.x - m_anchorMin.x), m_sizeDelta.y);
             }
             else
             {
-                m_sizeDelta = new Vector2(m_sizeDelta.x, size - ps.y * (m_anchorMax.y - m_anchorMin.y));
+                sizeDelta = new Vector2(m_sizeDelta.x, size - ps.y * (m_anchorMax.y - m_anchorMin.y));
             }
         }
 

@@ -142,12 +142,30 @@ namespace UnityEngine
 
         public void Translate(Vector3 translation)
         {
-            position = position + TransformDirection(translation);
+            Translate(translation, Space.Self);
+        }
+
+        public void Translate(Vector3 translation, Space relativeTo)
+        {
+            position = position + (relativeTo == Space.Self ? TransformDirection(translation) : translation);
         }
 
         public void Rotate(Vector3 eulers)
         {
-            localRotation = m_localRotation * Quaternion.Euler(eulers);
+            Rotate(eulers, Space.Self);
+        }
+
+        public void Rotate(Vector3 eulers, Space relativeTo)
+        {
+            Quaternion q = Quaternion.Euler(eulers);
+            if (relativeTo == Space.Self)
+            {
+                localRotation = m_localRotation * q;
+            }
+            else
+            {
+                rotation = q * rotation;
+            }
         }
 
         public void Rotate(float x, float y, float z)
@@ -273,6 +291,7 @@ namespace UnityEngine
                 Debug.LogError("Cannot make a transform a child of itself or of its children.");
                 return;
             }
+            EngineLoop.Notify(m_gameObject, "OnBeforeTransformParentChanged", true);
             bool wasActive = m_gameObject.activeInHierarchy;
             Vector3 wp = position;
             Quaternion wr = rotation;
@@ -292,7 +311,8 @@ namespace UnityEngine
                 rotation = wr;
                 localScale = p != null ? Div(ws, p.lossyScale) : ws;
             }
-            Engine.ActivityChanged(m_gameObject, wasActive);
+            EngineLoop.ActivityChanged(m_gameObject, wasActive);
+            EngineLoop.Notify(m_gameObject, "OnTransformParentChanged", true);
         }
 
         public void DetachChildren()

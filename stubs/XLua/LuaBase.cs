@@ -101,6 +101,7 @@ namespace XLua
                 }
                 LuaAPI.lua_getref(L, luaReference);
                 int n = args == null ? 0 : args.Length;
+                KeraLua.Lua.FromIntPtr(L).CheckStack(n + 4);
                 for (int i = 0; i < n; i++)
                 {
                     tr.PushAny(L, args[i]);

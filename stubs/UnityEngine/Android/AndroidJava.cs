@@ -111,9 +111,6 @@ namespace UnityEngine
             }
         }
 
-        public IntPtr GetRawObject() { return IntPtr.Zero; }
-        public IntPtr GetRawClass() { return IntPtr.Zero; }
-
         public void Dispose()
         {
         }

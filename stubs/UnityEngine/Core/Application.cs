@@ -70,14 +70,21 @@ namespace UnityEngine
 
         public static string persistentDataPath
         {
-            get { return s_persistentDataPath ?? Path.Combine(Path.GetTempPath(), "unity-standin", "persistent"); }
+            get { return Existing(s_persistentDataPath ?? Path.Combine(Path.GetTempPath(), "unity-standin", "persistent")); }
             set { s_persistentDataPath = value; }
         }
 
         public static string temporaryCachePath
         {
-            get { return s_temporaryCachePath ?? Path.Combine(Path.GetTempPath(), "unity-standin", "cache"); }
+            get { return Existing(s_temporaryCachePath ?? Path.Combine(Path.GetTempPath(), "unity-standin", "cache")); }
             set { s_temporaryCachePath = value; }
+        }
+
+        // The engine guarantees these folders exist.
+        static string Existing(string path)
+        {
+            Directory.CreateDirectory(path);
+            return path;
         }
 
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
@@ -116,16 +123,16 @@ namespace UnityEngine
 
         public static void Quit()
         {
-            if (Engine.QuitRequested)
+            if (EngineLoop.QuitRequested)
             {
                 return;
             }
-            Engine.QuitRequested = true;
+            EngineLoop.QuitRequested = true;
             if (quitting != null)
             {
                 quitting();
             }
-            Engine.Broadcast("OnApplicationQuit", null);
+            EngineLoop.Broadcast("OnApplicationQuit", null);
         }
 
         public static void Quit(int exitCode)
@@ -136,7 +143,7 @@ namespace UnityEngine
         public static bool RequestAdvertisingIdentifierAsync(AdvertisingIdentifierCallback delegateMethod)
         {
             string id = advertisingIdentifier;
-            Engine.s_pollers.Add(() =>
+            EngineLoop.s_pollers.Add(() =>
             {
                 delegateMethod(id ?? "", id != null, id == null ? "advertising identifier unavailable" : null);
                 return true;

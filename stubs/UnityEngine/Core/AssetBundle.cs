@@ -280,7 +280,7 @@ namespace UnityEngine
             {
                 foreach (Object o in m_assets.Values)
                 {
-                    Engine.DestroyNow(o);
+                    EngineLoop.DestroyNow(o);
                 }
             }
             m_assets.Clear();

@@ -66,10 +66,10 @@ namespace UnityEngine
         {
             foreach (string message in new string[] { "Awake", "OnEnable" })
             {
-                MethodInfo m = Engine.FindMessage(so.GetType(), message, 0);
+                MethodInfo m = EngineLoop.FindMessage(so.GetType(), message, 0);
                 if (m != null)
                 {
-                    Engine.Call(so, m, null);
+                    EngineLoop.Call(so, m, null);
                 }
             }
         }
@@ -280,7 +280,7 @@ namespace UnityEngine
                     {
                         types = e.Types;
                     }
-                    found = Array.Find(types, t => t != null && t.Name == name);
+                    found = Array.Find(types, t => t != null && t.Name == name && typeof(Object).IsAssignableFrom(t));
                     if (found != null)
                     {
                         break;
@@ -400,7 +400,8 @@ namespace UnityEngine
             return o;
         }
 
-        // {"name":..,"active":..,"tag":..,"layer":..,"components":["Type" or {"type":..,"fields":{..}}],"children":[..]}
+        // {"name":..,"active":..,"tag":..,"layer":..,"components":["Type" or {"type":..,"fields":{..}}],"children":[..],
+        //  "transform":{"localPosition":[x,y,z],"localEulerAngles":[..],"localScale":[..],"anchorMin":[x,y],"anchorMax":[..],"pivot":[..],"sizeDelta":[..],"anchoredPosition":[..]}}
         internal static GameObject Prefab(JObject j, Transform parent)
         {
             GameObject go = new GameObject((string)j["name"] ?? "GameObject", true);
@@ -429,6 +430,27 @@ namespace UnityEngine
                     if (fields != null)
                     {
                         JsonConvert.PopulateObject(fields.ToString(), comp, SerializedFields.Settings);
+                    }
+                }
+            }
+            JObject tj = j["transform"] as JObject;
+            if (tj != null)
+            {
+                Transform tr = go.m_transform;
+                RectTransform rt = tr as RectTransform;
+                foreach (JProperty p in tj.Properties())
+                {
+                    float[] v = p.Value.ToObject<float[]>();
+                    switch (p.Name)
+                    {
+                        case "localPosition": tr.localPosition = new Vector3(v[0], v[1], v[2]); break;
+                        case "localEulerAngles": tr.localEulerAngles = new Vector3(v[0], v[1], v[2]); break;
+                        case "localScale": tr.localScale = new Vector3(v[0], v[1], v[2]); break;
+                        case "anchorMin": rt.anchorMin = new Vector2(v[0], v[1]); break;
+                        case "anchorMax": rt.anchorMax = new Vector2(v[0], v[1]); break;
+                        case "pivot": rt.pivot = new Vector2(v[0], v[1]); break;
+                        case "sizeDelta": rt.sizeDelta = new Vector2(v[0], v[1]); break;
+                        case "anchoredPosition": rt.anchoredPosition = new Vector2(v[0], v[1]); break;
                     }
                 }
             }

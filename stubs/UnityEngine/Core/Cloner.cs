@@ -103,20 +103,31 @@ namespace UnityEngine
             return f.IsPublic || f.DeclaringType.Assembly == typeof(Object).Assembly || f.IsDefined(typeof(SerializeField), true);
         }
 
+        static readonly Dictionary<Type, FieldInfo[]> s_fields = new Dictionary<Type, FieldInfo[]>();
+
+        static FieldInfo[] SerializedFields(Type type)
+        {
+            FieldInfo[] fields;
+            if (!s_fields.TryGetValue(type, out fields))
+            {
+                List<FieldInfo> list = new List<FieldInfo>();
+                for (Type t = type; t != null && !IsEngineBase(t); t = t.BaseType)
+                {
+                    list.AddRange(Array.FindAll(t.GetFields(Fields), Serialized));
+                }
+                s_fields[type] = fields = list.ToArray();
+            }
+            return fields;
+        }
+
         static void CopyFields(object src, object dst, Type type, Dictionary<object, object> map, int depth)
         {
-            for (Type t = type; t != null && !IsEngineBase(t); t = t.BaseType)
+            foreach (FieldInfo f in SerializedFields(type))
             {
-                foreach (FieldInfo f in t.GetFields(Fields))
+                object v = CopyValue(f.GetValue(src), map, depth);
+                if (v != Skip)
                 {
-                    if (Serialized(f))
-                    {
-                        object v = CopyValue(f.GetValue(src), map, depth);
-                        if (v != Skip)
-                        {
-                            f.SetValue(dst, v);
-                        }
-                    }
+                    f.SetValue(dst, v);
                 }
             }
         }

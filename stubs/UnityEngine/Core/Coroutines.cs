@@ -60,9 +60,9 @@ namespace UnityEngine
                 if (m_stack.Count == 0)
                 {
                     m_done = true;
-                    foreach (Coroutine c in Engine.s_coroutines.ToArray())
+                    foreach (Coroutine c in EngineLoop.s_coroutines.ToArray())
                     {
-                        if (c.m_wait == this && !c.m_done && Engine.s_phase == 1)
+                        if (c.m_wait == this && !c.m_done && EngineLoop.s_phase == 1)
                         {
                             c.Step();
                         }
@@ -246,7 +246,7 @@ namespace UnityEngine
         // Runs the work on the next frame and completes the operation then.
         internal void FinishNextFrame(Action work)
         {
-            Engine.s_pollers.Add(() =>
+            EngineLoop.s_pollers.Add(() =>
             {
                 try
                 {

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Time, advanced by Engine.Tick.
+// Stand-in for the Unity engine: Time, advanced by EngineLoop.Tick.
 namespace UnityEngine
 {
     public static class Time

@@ -39,6 +39,15 @@ namespace UnityEngine.EventSystems
             base.OnDisable();
         }
 
+        protected virtual void Update()
+        {
+            BaseInputModule module = currentInputModule;
+            if (current == this && module != null && module.IsActive())
+            {
+                module.Process();
+            }
+        }
+
         public void SetSelectedGameObject(GameObject selected)
         {
             SetSelectedGameObject(selected, new BaseEventData(this));
@@ -242,9 +251,21 @@ namespace UnityEngine.EventSystems
 
         public virtual void Process() { }
 
-        public void SetPointerData(PointerEventData data)
+        protected PointerEventData GetPointerData(int id, out bool created)
         {
-            m_Pointers[data.pointerId] = data;
+            PointerEventData data;
+            created = !m_Pointers.TryGetValue(id, out data);
+            if (created)
+            {
+                data = new PointerEventData(eventSystem) { pointerId = id };
+                m_Pointers[id] = data;
+            }
+            return data;
+        }
+
+        protected void RemovePointerData(PointerEventData data)
+        {
+            m_Pointers.Remove(data.pointerId);
         }
 
         public virtual bool IsPointerOverGameObject(int pointerId)
@@ -254,7 +275,4 @@ namespace UnityEngine.EventSystems
         }
     }
 
-    public class StandaloneInputModule : BaseInputModule
-    {
-    }
 }

@@ -21,19 +21,5 @@ namespace UnityEngine
         {
             return max <= min ? min : s_rng.Next(min, max);
         }
-
-        public static Vector2 insideUnitCircle
-        {
-            get
-            {
-                double a = s_rng.NextDouble() * System.Math.PI * 2, r = System.Math.Sqrt(s_rng.NextDouble());
-                return new Vector2((float)(r * System.Math.Cos(a)), (float)(r * System.Math.Sin(a)));
-            }
-        }
-
-        public static Quaternion rotation
-        {
-            get { return Quaternion.Euler(Range(0f, 360f), Range(0f, 360f), Range(0f, 360f)); }
-        }
     }
 }

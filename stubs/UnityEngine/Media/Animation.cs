@@ -13,9 +13,6 @@ namespace UnityEngine
         readonly List<AnimationEvent> m_events = new List<AnimationEvent>();
 
         public float length { get; set; }
-        public float frameRate { get; set; } = 60f;
-        public WrapMode wrapMode { get; set; }
-        public bool legacy { get; set; }
         public bool isLooping { get; set; }
 
         public AnimationEvent[] events
@@ -36,10 +33,6 @@ namespace UnityEngine
         public float time { get; set; }
         public string functionName { get; set; } = "";
         public string stringParameter { get; set; } = "";
-        public float floatParameter { get; set; }
-        public int intParameter { get; set; }
-        public Object objectReferenceParameter { get; set; }
-        public SendMessageOptions messageOptions { get; set; }
     }
 
     public class RuntimeAnimatorController : Object
@@ -47,15 +40,8 @@ namespace UnityEngine
         public AnimationClip[] animationClips { get; set; } = new AnimationClip[0];
     }
 
-    public class AnimatorOverrideController : RuntimeAnimatorController
-    {
-        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
-    }
-
     public class Avatar : Object
     {
-        public bool isValid { get { return true; } }
-        public bool isHuman { get; set; }
     }
 
     public struct AnimatorStateInfo
@@ -65,12 +51,9 @@ namespace UnityEngine
         internal float m_length;
         internal bool m_loop;
 
-        public int fullPathHash { get { return m_hash; } }
-        public int shortNameHash { get { return m_hash; } }
         public float normalizedTime { get { return m_normalizedTime; } }
         public float length { get { return m_length; } }
         public bool loop { get { return m_loop; } }
-        public float speed { get { return 1f; } }
 
         public bool IsName(string name)
         {
@@ -80,19 +63,18 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
+        static readonly List<Animator> s_playing = new List<Animator>();
+        static bool s_hooked;
+
         readonly Dictionary<int, object> m_params = new Dictionary<int, object>();
         AnimatorStateInfo m_state;
-        float m_stateStart;
+        AnimationClip m_clip;
+        float m_time;
 
         public float speed { get; set; } = 1f;
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
         public Avatar avatar { get; set; }
-        public bool applyRootMotion { get; set; }
         public bool keepAnimatorControllerStateOnDisable { get; set; }
-        public AnimatorCullingMode cullingMode { get; set; }
-        public AnimatorUpdateMode updateMode { get; set; }
-        public bool isInitialized { get { return runtimeAnimatorController != null; } }
-        public int layerCount { get { return 1; } }
 
         public static int StringToHash(string name)
         {
@@ -111,43 +93,86 @@ namespace UnityEngine
         }
 
         public void SetTrigger(string name) { m_params[StringToHash(name)] = true; }
-        public void SetTrigger(int id) { m_params[id] = true; }
         public void ResetTrigger(string name) { m_params[StringToHash(name)] = false; }
-        public void ResetTrigger(int id) { m_params[id] = false; }
         public void SetBool(string name, bool value) { m_params[StringToHash(name)] = value; }
-        public void SetBool(int id, bool value) { m_params[id] = value; }
         public bool GetBool(string name) { return Param<bool>(StringToHash(name)); }
-        public bool GetBool(int id) { return Param<bool>(id); }
         public void SetFloat(string name, float value) { m_params[StringToHash(name)] = value; }
-        public void SetFloat(int id, float value) { m_params[id] = value; }
         public float GetFloat(string name) { return Param<float>(StringToHash(name)); }
-        public float GetFloat(int id) { return Param<float>(id); }
         public void SetInteger(string name, int value) { m_params[StringToHash(name)] = value; }
-        public void SetInteger(int id, int value) { m_params[id] = value; }
         public int GetInteger(string name) { return Param<int>(StringToHash(name)); }
-        public int GetInteger(int id) { return Param<int>(id); }
 
         public void Play(string stateName) { Play(stateName, -1, 0f); }
         public void Play(string stateName, int layer) { Play(stateName, layer, 0f); }
 
+        // Plays the controller's clip of that name; its events reach the object's scripts as the time passes them.
         public void Play(string stateName, int layer, float normalizedTime)
         {
-            AnimationClip clip = null;
-            if (runtimeAnimatorController != null)
+            m_clip = runtimeAnimatorController != null ? Array.Find(runtimeAnimatorController.animationClips, c => c != null && c.name == stateName) : null;
+            m_state = new AnimatorStateInfo { m_hash = StringToHash(stateName), m_length = m_clip != null ? m_clip.length : 0f, m_loop = m_clip != null && m_clip.isLooping };
+            m_time = float.IsInfinity(normalizedTime) || float.IsNaN(normalizedTime) ? 0f : normalizedTime * m_state.m_length;
+            if (!s_hooked)
             {
-                clip = Array.Find(runtimeAnimatorController.animationClips, c => c != null && c.name == stateName);
+                s_hooked = true;
+                EngineLoop.Updated += TickAll;
+                EngineLoop.Resetting += s_playing.Clear;
             }
-            m_state = new AnimatorStateInfo { m_hash = StringToHash(stateName), m_length = clip != null ? clip.length : 0f, m_loop = clip != null && clip.isLooping };
-            m_stateStart = Time.time - (float.IsInfinity(normalizedTime) ? 0f : normalizedTime) * m_state.m_length / (speed != 0f ? speed : 1f);
+            if (!s_playing.Contains(this))
+            {
+                s_playing.Add(this);
+            }
         }
 
-        public void CrossFade(string stateName, float transitionDuration) { Play(stateName); }
-        public void CrossFade(string stateName, float transitionDuration, int layer) { Play(stateName, layer); }
+        static void TickAll()
+        {
+            foreach (Animator a in s_playing.ToArray())
+            {
+                if (a == null)
+                {
+                    s_playing.Remove(a);
+                }
+                else if (a.isActiveAndEnabled)
+                {
+                    a.Advance(Time.deltaTime * a.speed);
+                }
+            }
+        }
+
+        void Advance(float dt)
+        {
+            float len = m_state.m_length;
+            if (m_clip == null || len <= 0f || dt <= 0f)
+            {
+                m_time += dt;
+                return;
+            }
+            float from = m_time, to = m_time + dt;
+            if (!m_state.m_loop)
+            {
+                to = Math.Min(to, len);
+                if (from >= len)
+                {
+                    return;
+                }
+            }
+            m_time = to;
+            AnimationEvent[] evts = m_clip.events;
+            for (float cycle = (float)Math.Floor(from / len) * len; cycle <= to && evts.Length > 0; cycle += len)
+            {
+                foreach (AnimationEvent e in evts)
+                {
+                    float t = cycle + e.time;
+                    if ((t > from || (from == 0f && t == 0f)) && t <= to && gameObject != null)
+                    {
+                        gameObject.SendMessage(e.functionName, string.IsNullOrEmpty(e.stringParameter) ? null : e.stringParameter, SendMessageOptions.DontRequireReceiver);
+                    }
+                }
+            }
+        }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
             AnimatorStateInfo s = m_state;
-            s.m_normalizedTime = s.m_length > 0f ? (Time.time - m_stateStart) * speed / s.m_length : 0f;
+            s.m_normalizedTime = s.m_length > 0f ? m_time / s.m_length : 0f;
             return s;
         }
 
@@ -155,7 +180,9 @@ namespace UnityEngine
         {
             m_params.Clear();
             m_state = new AnimatorStateInfo();
-            m_stateStart = Time.time;
+            m_clip = null;
+            m_time = 0f;
+            s_playing.Remove(this);
         }
     }
 
@@ -165,9 +192,6 @@ namespace UnityEngine
         string m_playing;
 
         public AnimationClip clip { get; set; }
-        public bool playAutomatically { get; set; } = true;
-        public WrapMode wrapMode { get; set; }
-        public bool isPlaying { get { return m_playing != null; } }
 
         public void AddClip(AnimationClip clip, string newName)
         {
@@ -177,55 +201,10 @@ namespace UnityEngine
             }
         }
 
-        public void RemoveClip(string clipName)
-        {
-            m_clips.Remove(clipName);
-        }
-
         public AnimationClip GetClip(string name)
         {
             AnimationClip c;
             return m_clips.TryGetValue(name, out c) ? c : null;
-        }
-
-        public int GetClipCount()
-        {
-            return m_clips.Count;
-        }
-
-        public bool Play()
-        {
-            if (clip == null)
-            {
-                return false;
-            }
-            m_playing = clip.name;
-            return true;
-        }
-
-        public bool Play(string animation)
-        {
-            if (!m_clips.ContainsKey(animation))
-            {
-                return false;
-            }
-            m_playing = animation;
-            return true;
-        }
-
-        public bool IsPlaying(string name)
-        {
-            return m_playing == name;
-        }
-
-        public void Stop()
-        {
-            m_playing = null;
-        }
-
-        public System.Collections.IEnumerator GetEnumerator()
-        {
-            return m_clips.Values.GetEnumerator();
         }
     }
 
@@ -237,20 +216,6 @@ namespace UnityEngine
         Loop = 2,
         PingPong = 4,
         ClampForever = 8
-    }
-
-    public enum AnimatorCullingMode
-    {
-        AlwaysAnimate,
-        CullUpdateTransforms,
-        CullCompletely
-    }
-
-    public enum AnimatorUpdateMode
-    {
-        Normal,
-        AnimatePhysics,
-        UnscaledTime
     }
 
     public struct Keyframe
@@ -298,42 +263,13 @@ namespace UnityEngine
             }
         }
 
-        public int length { get { return m_keys.Count; } }
-        public Keyframe this[int index] { get { return m_keys[index]; } }
         public WrapMode preWrapMode { get; set; }
         public WrapMode postWrapMode { get; set; }
-
-        public int AddKey(float time, float value)
-        {
-            return AddKey(new Keyframe(time, value));
-        }
-
-        public int AddKey(Keyframe key)
-        {
-            int i = m_keys.FindIndex(k => k.time >= key.time);
-            if (i >= 0 && m_keys[i].time == key.time)
-            {
-                return -1;
-            }
-            i = i < 0 ? m_keys.Count : i;
-            m_keys.Insert(i, key);
-            return i;
-        }
 
         public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
         {
             float t = timeEnd != timeStart ? (valueEnd - valueStart) / (timeEnd - timeStart) : 0f;
             return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, t), new Keyframe(timeEnd, valueEnd, t, 0f));
-        }
-
-        public static AnimationCurve Constant(float timeStart, float timeEnd, float value)
-        {
-            return new AnimationCurve(new Keyframe(timeStart, value), new Keyframe(timeEnd, value));
-        }
-
-        public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
-        {
-            return new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
         }
 
         float WrapTime(float time)

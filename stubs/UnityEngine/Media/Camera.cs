@@ -42,11 +42,8 @@ namespace UnityEngine
             }
         }
 
-        public static int allCamerasCount { get { return allCameras.Length; } }
-
         public float depth { get; set; }
         public int cullingMask { get; set; } = -1;
-        public int eventMask { get; set; } = -1;
         public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
         public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
         public bool orthographic { get; set; }
@@ -56,10 +53,6 @@ namespace UnityEngine
         public float farClipPlane { get; set; } = 1000f;
         public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
         public RenderTexture targetTexture { get; set; }
-        public DepthTextureMode depthTextureMode { get; set; }
-        public bool allowHDR { get; set; }
-        public bool allowMSAA { get; set; }
-        public bool useOcclusionCulling { get; set; } = true;
         public int renderCount { get; private set; }
 
         float m_aspect = -1f;
@@ -75,11 +68,6 @@ namespace UnityEngine
                 return pixelHeight > 0 ? (float)pixelWidth / pixelHeight : 1f;
             }
             set { m_aspect = value; }
-        }
-
-        public void ResetAspect()
-        {
-            m_aspect = -1f;
         }
 
         public Rect pixelRect
@@ -162,8 +150,6 @@ namespace UnityEngine
 
         readonly List<KeyValuePair<CameraEvent, CommandBuffer>> m_buffers = new List<KeyValuePair<CameraEvent, CommandBuffer>>();
 
-        public int commandBufferCount { get { return m_buffers.Count; } }
-
         public void AddCommandBuffer(CameraEvent evt, CommandBuffer buffer)
         {
             m_buffers.Add(new KeyValuePair<CameraEvent, CommandBuffer>(evt, buffer));
@@ -195,11 +181,4 @@ namespace UnityEngine
     }
 
     [Flags]
-    public enum DepthTextureMode
-    {
-        None = 0,
-        Depth = 1,
-        DepthNormals = 2,
-        MotionVectors = 4
-    }
 }

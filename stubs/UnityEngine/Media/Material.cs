@@ -51,9 +51,6 @@ namespace UnityEngine
         public static void SetGlobalFloat(string name, float value) { s_globals[name] = value; }
         public static void SetGlobalInt(string name, int value) { s_globals[name] = value; }
         public static void SetGlobalColor(string name, Color value) { s_globals[name] = value; }
-        public static void SetGlobalVector(string name, Vector4 value) { s_globals[name] = value; }
-        public static void SetGlobalVectorArray(string name, Vector4[] values) { s_globals[name] = values; }
-        public static void SetGlobalTexture(string name, Texture value) { s_globals[name] = value; }
         public static float GetGlobalFloat(string name) { return GetGlobal<float>(name); }
         public static int GetGlobalInt(string name) { return GetGlobal<int>(name); }
         public static Color GetGlobalColor(string name) { return GetGlobal<Color>(name); }
@@ -99,16 +96,8 @@ namespace UnityEngine
             set { m_renderQueue = value; }
         }
 
-        public string[] shaderKeywords
-        {
-            get { return new List<string>(m_keywords).ToArray(); }
-            set { m_keywords.Clear(); if (value != null) m_keywords.UnionWith(value); }
-        }
-
-        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
         public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
-        public Vector2 mainTextureScale { get { return GetTextureScale("_MainTex"); } set { SetTextureScale("_MainTex", value); } }
 
         T Get<T>(string key, T fallback)
         {
@@ -117,45 +106,26 @@ namespace UnityEngine
         }
 
         public bool HasProperty(string name) { return m_values.ContainsKey(name); }
-        public bool HasProperty(int id) { return HasProperty(Shader.NameOf(id)); }
 
         public void SetFloat(string name, float value) { m_values[name] = value; }
         public void SetFloat(int id, float value) { SetFloat(Shader.NameOf(id), value); }
         public float GetFloat(string name) { return Get(name, 0f); }
-        public float GetFloat(int id) { return GetFloat(Shader.NameOf(id)); }
         public void SetInt(string name, int value) { SetFloat(name, value); }
-        public void SetInt(int id, int value) { SetFloat(id, value); }
-        public int GetInt(string name) { return (int)GetFloat(name); }
         public void SetColor(string name, Color value) { m_values[name] = value; }
-        public void SetColor(int id, Color value) { SetColor(Shader.NameOf(id), value); }
         public Color GetColor(string name) { return Get(name, Color.white); }
-        public Color GetColor(int id) { return GetColor(Shader.NameOf(id)); }
         public void SetVector(string name, Vector4 value) { m_values[name] = value; }
-        public void SetVector(int id, Vector4 value) { SetVector(Shader.NameOf(id), value); }
         public Vector4 GetVector(string name) { return Get(name, Vector4.zero); }
-        public Vector4 GetVector(int id) { return GetVector(Shader.NameOf(id)); }
         public void SetTexture(string name, Texture value) { m_values[name] = value; }
         public void SetTexture(int id, Texture value) { SetTexture(Shader.NameOf(id), value); }
         public Texture GetTexture(string name) { return Get<Texture>(name, null); }
-        public Texture GetTexture(int id) { return GetTexture(Shader.NameOf(id)); }
         public void SetTextureOffset(string name, Vector2 value) { m_values[name + "_ST.offset"] = value; }
-        public void SetTextureOffset(int id, Vector2 value) { SetTextureOffset(Shader.NameOf(id), value); }
         public Vector2 GetTextureOffset(string name) { return Get(name + "_ST.offset", Vector2.zero); }
         public void SetTextureScale(string name, Vector2 value) { m_values[name + "_ST.scale"] = value; }
-        public void SetTextureScale(int id, Vector2 value) { SetTextureScale(Shader.NameOf(id), value); }
         public Vector2 GetTextureScale(string name) { return Get(name + "_ST.scale", Vector2.one); }
 
         public void EnableKeyword(string keyword) { m_keywords.Add(keyword); }
         public void DisableKeyword(string keyword) { m_keywords.Remove(keyword); }
         public bool IsKeywordEnabled(string keyword) { return m_keywords.Contains(keyword); }
-
-        public void CopyPropertiesFromMaterial(Material source)
-        {
-            foreach (KeyValuePair<string, object> p in source.m_values)
-            {
-                m_values[p.Key] = p.Value;
-            }
-        }
     }
 
     public static class RenderSettings
@@ -165,7 +135,5 @@ namespace UnityEngine
         public static Color fogColor { get; set; }
         public static float fogStartDistance { get; set; }
         public static float fogEndDistance { get; set; }
-        public static float fogDensity { get; set; }
-        public static Color ambientLight { get; set; }
     }
 }

@@ -13,8 +13,6 @@ namespace UnityEngine
         internal float m_simulationSpeed = 1f;
         internal bool m_loop = true;
         internal float m_duration = 5f;
-        internal bool m_playOnAwake = true;
-        internal bool m_emissionEnabled = true;
         internal float m_rateOverTime = 10f;
         internal Burst[] m_bursts = new Burst[0];
         bool m_playing;
@@ -23,9 +21,6 @@ namespace UnityEngine
         public MainModule main { get { return new MainModule(this); } }
         public EmissionModule emission { get { return new EmissionModule(this); } }
         public bool isPlaying { get { return m_playing && !m_paused; } }
-        public bool isPaused { get { return m_paused; } }
-        public bool isStopped { get { return !m_playing; } }
-        public bool isEmitting { get { return m_playing && !m_paused && m_emissionEnabled; } }
         public float time { get; set; }
         public int particleCount { get; set; }
 
@@ -108,7 +103,6 @@ namespace UnityEngine
             public short minCount { get; set; }
             public short maxCount { get; set; }
             public int cycleCount { get; set; }
-            public float repeatInterval { get; set; }
         }
 
         public struct MainModule
@@ -128,7 +122,6 @@ namespace UnityEngine
             public float simulationSpeed { get { return m_ps.m_simulationSpeed; } set { m_ps.m_simulationSpeed = value; } }
             public bool loop { get { return m_ps.m_loop; } set { m_ps.m_loop = value; } }
             public float duration { get { return m_ps.m_duration; } set { m_ps.m_duration = value; } }
-            public bool playOnAwake { get { return m_ps.m_playOnAwake; } set { m_ps.m_playOnAwake = value; } }
         }
 
         public struct EmissionModule
@@ -140,7 +133,6 @@ namespace UnityEngine
                 m_ps = ps;
             }
 
-            public bool enabled { get { return m_ps.m_emissionEnabled; } set { m_ps.m_emissionEnabled = value; } }
             public float rateOverTimeMultiplier { get { return m_ps.m_rateOverTime; } set { m_ps.m_rateOverTime = value; } }
             public int burstCount { get { return m_ps.m_bursts.Length; } set { Array.Resize(ref m_ps.m_bursts, Math.Max(0, value)); } }
 
@@ -168,8 +160,6 @@ namespace UnityEngine
     {
         public Material trailMaterial { get; set; }
         public SpriteMaskInteraction maskInteraction { get; set; }
-        public ParticleSystemRenderMode renderMode { get; set; }
-        public Mesh mesh { get; set; }
     }
 
     public enum SpriteMaskInteraction
@@ -177,15 +167,5 @@ namespace UnityEngine
         None,
         VisibleInsideMask,
         VisibleOutsideMask
-    }
-
-    public enum ParticleSystemRenderMode
-    {
-        Billboard,
-        Stretch,
-        HorizontalBillboard,
-        VerticalBillboard,
-        Mesh,
-        None
     }
 }

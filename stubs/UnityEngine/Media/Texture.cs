@@ -14,7 +14,6 @@ namespace UnityEngine
         public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
         public TextureWrapMode wrapMode { get; set; }
         public int anisoLevel { get; set; } = 1;
-        public Vector2 texelSize { get { return new Vector2(m_width > 0 ? 1f / m_width : 0f, m_height > 0 ? 1f / m_height : 0f); } }
     }
 
     public class Texture2D : Texture
@@ -36,7 +35,6 @@ namespace UnityEngine
         }
 
         public TextureFormat format { get { return m_format; } }
-        public int mipmapCount { get { return 1; } }
 
         public Color GetPixel(int x, int y)
         {
@@ -51,11 +49,6 @@ namespace UnityEngine
             {
                 m_pixels[y * m_width + x] = color;
             }
-        }
-
-        public Color[] GetPixels()
-        {
-            return GetPixels(0, 0, m_width, m_height);
         }
 
         public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
@@ -87,25 +80,7 @@ namespace UnityEngine
             }
         }
 
-        public Color32[] GetPixels32()
-        {
-            return Array.ConvertAll(m_pixels, c => (Color32)c);
-        }
-
-        public void SetPixels32(Color32[] colors)
-        {
-            m_pixels = Array.ConvertAll(colors, c => (Color)c);
-        }
-
         public void Apply()
-        {
-        }
-
-        public void Apply(bool updateMipmaps)
-        {
-        }
-
-        public void Apply(bool updateMipmaps, bool makeNoLongerReadable)
         {
         }
 
@@ -117,18 +92,41 @@ namespace UnityEngine
             return true;
         }
 
-        public byte[] GetRawTextureData()
+        // Takes a PNG or JPEG's size from its header; the pixels stay blank (nothing is decoded).
+        public bool LoadImage(byte[] data)
         {
-            byte[] data = new byte[m_pixels.Length * 4];
-            for (int i = 0; i < m_pixels.Length; i++)
+            int w = 0, h = 0;
+            if (data == null || data.Length < 24)
             {
-                Color32 c = m_pixels[i];
-                data[i * 4] = c.r;
-                data[i * 4 + 1] = c.g;
-                data[i * 4 + 2] = c.b;
-                data[i * 4 + 3] = c.a;
+                return false;
             }
-            return data;
+            if (data[0] == 0x89 && data[1] == 'P' && data[2] == 'N' && data[3] == 'G')
+            {
+                w = (data[16] << 24) | (data[17] << 16) | (data[18] << 8) | data[19];
+                h = (data[20] << 24) | (data[21] << 16) | (data[22] << 8) | data[23];
+            }
+            else if (data[0] == 0xFF && data[1] == 0xD8)
+            {
+                int i = 2;
+                while (i + 9 < data.Length && data[i] == 0xFF)
+                {
+                    byte marker = data[i + 1];
+                    int len = (data[i + 2] << 8) | data[i + 3];
+                    if (marker >= 0xC0 && marker <= 0xCF && marker != 0xC4 && marker != 0xC8 && marker != 0xCC)
+                    {
+                        h = (data[i + 5] << 8) | data[i + 6];
+                        w = (data[i + 7] << 8) | data[i + 8];
+                        break;
+                    }
+                    i += 2 + len;
+                }
+            }
+            if (w <= 0 || h <= 0)
+            {
+                return false;
+            }
+            m_format = TextureFormat.RGBA32;
+            return Resize(w, h);
         }
 
         public void LoadRawTextureData(byte[] data)
@@ -138,13 +136,6 @@ namespace UnityEngine
             {
                 m_pixels[i] = new Color32(data[i * 4], data[i * 4 + 1], data[i * 4 + 2], data[i * 4 + 3]);
             }
-        }
-
-        public void LoadRawTextureData(IntPtr data, int size)
-        {
-            byte[] bytes = new byte[size];
-            System.Runtime.InteropServices.Marshal.Copy(data, bytes, 0, size);
-            LoadRawTextureData(bytes);
         }
     }
 
@@ -168,36 +159,7 @@ namespace UnityEngine
         public int depth { get; set; }
         public RenderTextureFormat format { get; set; }
         public bool useMipMap { get; set; }
-        public int antiAliasing { get; set; } = 1;
-        public bool IsCreated() { return created; }
-        internal bool created;
-
-        public static RenderTexture active { get; set; }
-
-        public bool Create()
-        {
-            created = true;
-            return true;
-        }
-
-        public void Release()
-        {
-            created = false;
-        }
-
-        public void DiscardContents()
-        {
-        }
-
-        public static RenderTexture GetTemporary(int width, int height)
-        {
-            return GetTemporary(width, height, 0, RenderTextureFormat.Default, RenderTextureReadWrite.Default);
-        }
-
-        public static RenderTexture GetTemporary(int width, int height, int depthBuffer)
-        {
-            return GetTemporary(width, height, depthBuffer, RenderTextureFormat.Default, RenderTextureReadWrite.Default);
-        }
+        public bool autoGenerateMips { get; set; } = true;
 
         public static RenderTexture GetTemporary(int width, int height, int depthBuffer, RenderTextureFormat format)
         {
@@ -241,39 +203,13 @@ namespace UnityEngine
         float m_pixelsPerUnit = 100f;
         Vector4 m_border;
 
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
-        {
-            return Create(texture, rect, pivot, 100f, 0, SpriteMeshType.Tight, Vector4.zero);
-        }
-
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
-        {
-            return Create(texture, rect, pivot, pixelsPerUnit, 0, SpriteMeshType.Tight, Vector4.zero);
-        }
-
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit, uint extrude, SpriteMeshType meshType, Vector4 border)
         {
             return new Sprite { m_texture = texture, m_rect = rect, m_pivot = pivot, m_pixelsPerUnit = pixelsPerUnit, m_border = border, name = texture != null ? texture.name : "" };
         }
 
         public Texture2D texture { get { return m_texture; } }
-        public Texture2D associatedAlphaSplitTexture { get { return null; } }
         public Rect rect { get { return m_rect; } }
-        public Rect textureRect { get { return m_rect; } }
-        public Vector2 pivot { get { return m_pivot; } }
-        public Vector4 border { get { return m_border; } }
-        public float pixelsPerUnit { get { return m_pixelsPerUnit; } }
-        public bool packed { get { return false; } }
-
-        public Bounds bounds
-        {
-            get
-            {
-                Vector2 size = m_rect.size / m_pixelsPerUnit;
-                Vector2 c = (m_rect.size / 2f - m_pivot) / m_pixelsPerUnit;
-                return new Bounds(new Vector3(c.x, c.y, 0f), new Vector3(size.x, size.y, 0f));
-            }
-        }
     }
 
     public enum SpriteMeshType

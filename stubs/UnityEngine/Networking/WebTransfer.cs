@@ -47,11 +47,11 @@ namespace UnityEngine.Networking
 
         public long Received { get { return Interlocked.Read(ref m_received); } }
 
-        // Starts the transfer; onDone runs on the main thread, in Engine.Tick, once it has finished.
+        // Starts the transfer; onDone runs on the main thread, in EngineLoop.Tick, once it has finished.
         public void Start(Action onDone)
         {
             Task.Run(Run);
-            Engine.s_pollers.Add(() =>
+            EngineLoop.s_pollers.Add(() =>
             {
                 if (!m_finished)
                 {
@@ -79,7 +79,7 @@ namespace UnityEngine.Networking
                 }
                 else if (uri.IsFile)
                 {
-                    string path = Uri.UnescapeDataString(uri.LocalPath);
+                    string path = uri.LocalPath;
                     if (File.Exists(path))
                     {
                         data = File.ReadAllBytes(path);

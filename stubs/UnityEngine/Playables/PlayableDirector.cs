@@ -22,10 +22,18 @@ namespace UnityEngine.Playables
         public PlayableAsset playableAsset { get; set; }
         public DirectorWrapMode extrapolationMode { get; set; } = DirectorWrapMode.Hold;
         public DirectorUpdateMode timeUpdateMode { get; set; } = DirectorUpdateMode.GameTime;
-        public bool playOnAwake { get; set; } = true;
         public double time { get; set; }
         public double initialTime { get; set; }
         public PlayState state { get { return m_state; } }
+
+        void SetState(PlayState value)
+        {
+            m_state = value;
+            if (m_graph.m_data != null)
+            {
+                m_graph.m_data.playing = value == PlayState.Playing;
+            }
+        }
         public double duration { get { return playableAsset != null ? playableAsset.duration : 0.0; } }
         public PlayableGraph playableGraph { get { return m_graph; } }
 
@@ -34,8 +42,8 @@ namespace UnityEngine.Playables
             if (!s_hooked)
             {
                 s_hooked = true;
-                Engine.Updated += TickAll;
-                Engine.Resetting += s_playing.Clear;
+                EngineLoop.Updated += TickAll;
+                EngineLoop.Resetting += s_playing.Clear;
             }
         }
 
@@ -117,6 +125,10 @@ namespace UnityEngine.Playables
                 }
                 Playable p = new Playable(n);
                 bool on = time >= n.start && (time < n.start + n.duration || (time >= duration && n.start + n.duration >= duration && extrapolationMode == DirectorWrapMode.Hold));
+                if (on)
+                {
+                    n.time = time - n.start;
+                }
                 if (on && !n.active)
                 {
                     n.active = true;
@@ -129,7 +141,6 @@ namespace UnityEngine.Playables
                 }
                 if (on)
                 {
-                    n.time = time - n.start;
                     n.behaviour.PrepareFrame(p, info);
                     n.behaviour.ProcessFrame(p, info, n.bindingKey != null ? GetGenericBinding(n.bindingKey) : null);
                 }
@@ -140,7 +151,7 @@ namespace UnityEngine.Playables
         {
             Hook();
             Build();
-            m_state = PlayState.Playing;
+            SetState(PlayState.Playing);
             if (!s_playing.Contains(this))
             {
                 s_playing.Add(this);
@@ -159,17 +170,11 @@ namespace UnityEngine.Playables
             Play();
         }
 
-        public void Play(PlayableAsset asset, DirectorWrapMode mode)
-        {
-            extrapolationMode = mode;
-            Play(asset);
-        }
-
         public void Pause()
         {
             if (m_state == PlayState.Playing)
             {
-                m_state = PlayState.Paused;
+                SetState(PlayState.Paused);
                 s_playing.Remove(this);
                 paused?.Invoke(this);
             }
@@ -179,7 +184,7 @@ namespace UnityEngine.Playables
         {
             if (m_graph.IsValid() && m_state == PlayState.Paused)
             {
-                m_state = PlayState.Playing;
+                SetState(PlayState.Playing);
                 s_playing.Add(this);
                 played?.Invoke(this);
             }
@@ -189,7 +194,7 @@ namespace UnityEngine.Playables
         {
             bool had = m_graph.IsValid();
             s_playing.Remove(this);
-            m_state = PlayState.Paused;
+            SetState(PlayState.Paused);
             DestroyGraph();
             time = initialTime;
             if (had)
@@ -232,12 +237,6 @@ namespace UnityEngine.Playables
             Process(0f);
         }
 
-        public void RebuildGraph()
-        {
-            DestroyGraph();
-            Build();
-        }
-
         public void SetGenericBinding(Object key, Object value)
         {
             if (!ReferenceEquals(key, null))
@@ -250,11 +249,6 @@ namespace UnityEngine.Playables
         {
             Object v;
             return !ReferenceEquals(key, null) && m_bindings.TryGetValue(key, out v) ? v : null;
-        }
-
-        public void ClearGenericBinding(Object key)
-        {
-            m_bindings.Remove(key);
         }
 
         public void SetReferenceValue(PropertyName id, Object value)

@@ -63,11 +63,6 @@ namespace UnityEngine.Playables
     {
         Paused,
         Playing,
-        Delayed
-    }
-
-    public enum DirectorWrapMode
-    {
         Hold,
         Loop,
         None
@@ -128,6 +123,7 @@ namespace UnityEngine.Playables
     internal sealed class GraphData
     {
         public IExposedPropertyTable resolver;
+        public bool playing;
         public readonly List<PlayableNode> nodes = new List<PlayableNode>();
         public bool destroyed;
     }
@@ -215,11 +211,6 @@ namespace UnityEngine.Playables
             return new PlayableGraph(new GraphData());
         }
 
-        public static PlayableGraph Create(string name)
-        {
-            return Create();
-        }
-
         internal PlayableNode NewNode(PlayableBehaviour behaviour)
         {
             if (m_data == null)
@@ -232,8 +223,8 @@ namespace UnityEngine.Playables
         }
 
         public bool IsValid() { return m_data != null && !m_data.destroyed; }
+        public bool IsPlaying() { return m_data != null && !m_data.destroyed && m_data.playing; }
         public IExposedPropertyTable GetResolver() { return m_data != null ? m_data.resolver : null; }
-        public int GetPlayableCount() { return m_data != null ? m_data.nodes.Count : 0; }
 
         public void Destroy()
         {

@@ -60,7 +60,6 @@ namespace UnityEngine.Rendering
         readonly List<string> m_commands = new List<string>();
 
         public string name { get; set; } = "";
-        public int sizeInBytes { get { return m_commands.Count; } }
         public IList<string> commands { get { return m_commands.AsReadOnly(); } }
 
         public void GetTemporaryRT(int nameID, int width, int height, int depthBuffer, FilterMode filter)
@@ -91,11 +90,6 @@ namespace UnityEngine.Rendering
         public void SetGlobalTexture(string propertyName, RenderTargetIdentifier value)
         {
             m_commands.Add("SetGlobalTexture " + propertyName + " " + value);
-        }
-
-        public void Clear()
-        {
-            m_commands.Clear();
         }
 
         public void Release()

@@ -23,7 +23,7 @@ namespace UnityEngine.SceneManagement
 
         public GameObject[] GetRootGameObjects()
         {
-            return Engine.s_gameObjects.FindAll(g => g.m_transform.m_parent == null && !g.m_dontDestroy).ToArray();
+            return EngineLoop.s_gameObjects.FindAll(g => g.m_transform.m_parent == null && !g.m_dontDestroy).ToArray();
         }
 
         public static bool operator ==(Scene a, Scene b) { return a.m_name == b.m_name; }
@@ -85,7 +85,7 @@ namespace UnityEngine.SceneManagement
         {
             AsyncOperation op = new AsyncOperation();
             op.m_progress = 0.9f;
-            Engine.s_pollers.Add(() =>
+            EngineLoop.s_pollers.Add(() =>
             {
                 if (!op.allowSceneActivation)
                 {

@@ -32,8 +32,8 @@ namespace UnityEngine.UI
         protected CanvasUpdateRegistry()
         {
             Canvas.willRenderCanvases += PerformUpdate;
-            Engine.LateUpdated += Canvas.ForceUpdateCanvases;
-            Engine.Resetting += () =>
+            EngineLoop.LateUpdated += Canvas.ForceUpdateCanvases;
+            EngineLoop.Resetting += () =>
             {
                 m_Layout.Clear();
                 m_Graphic.Clear();

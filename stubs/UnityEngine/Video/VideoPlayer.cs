@@ -8,10 +8,6 @@ namespace UnityEngine.Video
     public class VideoClip : Object
     {
         public double length { get; set; }
-        public double frameRate { get; set; } = 30.0;
-        public uint width { get; set; }
-        public uint height { get; set; }
-        public string originalPath { get; set; }
     }
 
     public class VideoPlayer : Behaviour
@@ -38,27 +34,24 @@ namespace UnityEngine.Video
         public bool playOnAwake { get; set; } = true;
         public bool isLooping { get; set; }
         public bool waitForFirstFrame { get; set; } = true;
-        public bool skipOnDrop { get; set; } = true;
         public VideoRenderMode renderMode { get; set; }
         public VideoAudioOutputMode audioOutputMode { get; set; }
         public VideoAspectRatio aspectRatio { get; set; }
         public RenderTexture targetTexture { get; set; }
-        public Camera targetCamera { get; set; }
         public float playbackSpeed { get; set; } = 1f;
         public double time { get; set; }
         public bool isPrepared { get { return m_prepared; } }
         public bool isPlaying { get { return m_playing && !m_paused; } }
         public bool isPaused { get { return m_paused; } }
         public double length { get { return clip != null ? clip.length : 0.0; } }
-        public Texture texture { get { return m_prepared ? targetTexture : null; } }
 
         static void Hook()
         {
             if (!s_hooked)
             {
                 s_hooked = true;
-                Engine.Updated += TickAll;
-                Engine.Resetting += s_live.Clear;
+                EngineLoop.Updated += TickAll;
+                EngineLoop.Resetting += s_live.Clear;
             }
         }
 

@@ -208,7 +208,7 @@ namespace BRASABEX.Engine
                 path = "assets/res/syncload/" + path;
 
             EnumFilePatchStatus filePatchStatus = PatchMgr.Inst.GetFilePatchStatus(path);
-            if (filePatchStatus == EnumFilePatchStatus.New)
+            if (filePatchStatus == EnumFilePatchStatus.NotPatched)
                 return PatchMgr.Inst.SyncLoadPath + path;
             else if (filePatchStatus == EnumFilePatchStatus.Patched)
                 return PatchMgr.Inst.PatchPath + path;

@@ -28,7 +28,7 @@ namespace BRASABEX.Engine
         protected int m_nCullModelMask = 0;
         public UInt32 ID { get; private set; }
         public CPos Pos { get; private set; }
-        public CRenderObject RenderObject { get; private set; }
+        public CRenderObject RenderObject { get; protected set; }
         /// <summary>
         /// True when any bit of m_nCullModelMask is set.
         /// </summary>
@@ -37,7 +37,7 @@ namespace BRASABEX.Engine
 
         public virtual void Destroy()
         {
-            RenderObject.Destroy();
+            if (RenderObject != null) RenderObject.Destroy();
             RenderObject = null;
             CEngineObjectMgr.Inst.DelObject(this);
         }

@@ -29,13 +29,13 @@ namespace BRASABEX.Engine
                 if (CResourceCache.s_UseImportantCache)
                 {
                    if (m_Important == o.m_Important)
-                        return m_LastAccessTime.CompareTo(o.m_LastAccessTime);
+                        return o.m_LastAccessTime.CompareTo(m_LastAccessTime);
                     else
                         return m_Important ? -1 : 1;     //m_Important 类型大的排在前面
                 }
                 else
                 {
-                    return m_LastAccessTime.CompareTo(o.m_LastAccessTime);
+                    return o.m_LastAccessTime.CompareTo(m_LastAccessTime);
                 }
             }
         }
@@ -177,6 +177,7 @@ namespace BRASABEX.Engine
                 Array.Sort(entries);
 
                 int half = size / 2;
+                while (half < size && s_UseImportantCache && entries[half].m_Important) ++half;
                 Dictionary<string, CCacheEntry> newCache = new Dictionary<string, CCacheEntry>();
                 for (int i = 0; i < half; ++i)
                 {

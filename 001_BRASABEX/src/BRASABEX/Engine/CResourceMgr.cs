@@ -410,21 +410,21 @@ namespace BRASABEX.Engine
                     // 大厅
                     CEffectMgr.Inst.ClearStageEffects(GameStageType.GameDeck);
                     CEffectMgr.Inst.ClearStageEffects(GameStageType.StoryMode);
-                    yield return CCoroutineMgr.Inst.StartCoroutine(CEffectMgr.Inst.LoadStageEffects(GameStageType.GameHall));
+                    yield return new WaitUntil(CCoroutineMgr.Inst.StartCoroutine(CEffectMgr.Inst.LoadStageEffects(GameStageType.GameHall)).IsReady);
                 }
                 else if (scene_type == 1)
                 {
                     // 关卡
                     CEffectMgr.Inst.ClearStageEffects(GameStageType.GameHall);
                     CEffectMgr.Inst.ClearStageEffects(GameStageType.StoryMode);
-                    yield return CCoroutineMgr.Inst.StartCoroutine(CEffectMgr.Inst.LoadStageEffects(GameStageType.GameDeck));
+                    yield return new WaitUntil(CCoroutineMgr.Inst.StartCoroutine(CEffectMgr.Inst.LoadStageEffects(GameStageType.GameDeck)).IsReady);
                 }
                 else if (scene_type == 2)
                 {
                     //剧情模式
                     CEffectMgr.Inst.ClearStageEffects(GameStageType.GameDeck);
                     CEffectMgr.Inst.ClearStageEffects(GameStageType.GameHall);
-                    yield return CCoroutineMgr.Inst.StartCoroutine(CEffectMgr.Inst.LoadStageEffects(GameStageType.StoryMode));
+                    yield return new WaitUntil(CCoroutineMgr.Inst.StartCoroutine(CEffectMgr.Inst.LoadStageEffects(GameStageType.StoryMode)).IsReady);
                 }
                 ret.Progress = 0.95f;
 
@@ -607,6 +607,7 @@ namespace BRASABEX.Engine
                     {
                         clone.name = go.name;
                         m_ActivedPool.Add(clone, res.Path);
+                        pool.activedCount++;
                         queue.Add(clone);
                     }
                 }
@@ -666,7 +667,7 @@ namespace BRASABEX.Engine
             {
                 return;
             }
-            
+            DoShrinkPool();
             if (!IsCheckClearCacheResultDone())
             {
                 return;

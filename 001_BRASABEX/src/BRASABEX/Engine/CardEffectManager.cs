@@ -132,7 +132,7 @@ namespace BRASABEX.Engine
             }
             float beginWeight = beginValue;
             smr.SetBlendShapeWeight(key, beginWeight);
-            var tw = DOTween.To(() => { return beginWeight; }, x => { beginWeight = x; smr.SetBlendShapeWeight(key, beginWeight); }, endValue, duration);
+            var tw = DOTween.To(() => { return beginWeight; }, x => { beginWeight = x; smr.SetBlendShapeWeight(key, beginWeight); }, endValue, duration).SetEase(ease).SetLoops(loop).OnComplete(() => { if (onComplate != null) onComplate.Call(); });
 
             int tweenId = ++alloc_id;
             tweenDic[tweenId] = tw;
@@ -183,7 +183,7 @@ namespace BRASABEX.Engine
                 weights = x; 
                 smr.SetBlendShapeWeight(0, weights.x); 
                 smr.SetBlendShapeWeight(1, weights.y); 
-            }, new Vector2(v0, v1), duration);
+            }, new Vector2(v0, v1), duration).SetEase(ease).SetLoops(loop).OnComplete(() => { if (onComplate != null) onComplate.Call(); });
 
             int tweenId = ++alloc_id;
             tweenDic[tweenId] = tw;
@@ -301,7 +301,7 @@ namespace BRASABEX.Engine
                 return -1;
             }
 
-            var tw = go.transform.DOLocalMove(pos, duration).SetEase(ease).OnComplete(() =>
+            var tw = go.transform.DOLocalMove(pos, duration).SetEase(ease).OnStart(() => { if (onStart != null) onStart.Call(); }).OnComplete(() =>
             {
                 if (onComplate != null)
                 {
@@ -533,7 +533,7 @@ namespace BRASABEX.Engine
             }
 
             System.DateTime startTime = System.DateTime.UtcNow;
-            var tw = go.transform.DOLocalMove(_GetLocalPositionByTarget(go, traceTarget, relativePos), duration).SetEase(ease).OnComplete(() =>
+            var tw = go.transform.DOLocalMove(_GetLocalPositionByTarget(go, traceTarget, relativePos), duration).SetEase(ease).OnStart(() => { if (onStart != null) onStart.Call(); }).OnComplete(() =>
             {
                 if (onComplate != null)
                 {

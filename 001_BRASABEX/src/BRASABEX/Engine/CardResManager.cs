@@ -1,6 +1,7 @@
 /*
  * Gives the card textures (backs, fronts, digits) by name. On first use it loads the card texture
- * bundle at once and keeps every texture in it by file name, lower-cased, without extension.
+ * bundle at once and keeps every texture in it by file name, lower-cased, without extension; a
+ * missing bundle is tried again on the next call.
  */
 using System.Collections.Generic;
 using System.IO;
@@ -27,13 +28,13 @@ namespace BRASABEX.Engine
 
         private void LoadTextures()
         {
-            m_Textures = new Dictionary<string, Texture>();
             AssetBundle bundle = CBundleMgr.Inst.SyncLoad(CARD_BUNDLE);
             if (bundle == null)
             {
                 Debugger.LogError("CardResManager: card texture bundle missing: " + CARD_BUNDLE);
                 return;
             }
+            m_Textures = new Dictionary<string, Texture>();
             foreach (string name in bundle.GetAllAssetNames())
             {
                 Texture tex = bundle.LoadAsset<Texture>(name);
@@ -52,7 +53,7 @@ namespace BRASABEX.Engine
                 LoadTextures();
             }
             Texture tex;
-            if (string.IsNullOrEmpty(name) || !m_Textures.TryGetValue(name.ToLower(), out tex))
+            if (m_Textures == null || string.IsNullOrEmpty(name) || !m_Textures.TryGetValue(name.ToLower(), out tex))
             {
                 Debugger.LogError("CardResManager: no card texture " + name);
                 return null;

@@ -12,7 +12,6 @@ using UnityEngine;
 using System.Runtime.InteropServices;
 using UnityEngine.Networking;
 using BRASABEX.Engine;
-using DG.Tweening;
 
 namespace BRASABEX.Engine
 {
@@ -1837,19 +1836,20 @@ namespace BRASABEX.Engine
                 int iret = lzip.decompress_File(obbPath, extractPath, _OBBFilesProgress, null, _OBBBytesProgress, null);
                 if(iret == 1)
                 {
-                    ExtractOBBFileStatus = EnumExtractOBBFileStatus.Done;
                     ExtractOBBFileResult = EnumExtractOBBFileResult.Succeeded;
+                    ExtractOBBFileStatus = EnumExtractOBBFileStatus.Done;
                 }
                 else
                 {
-                    ExtractOBBFileStatus = EnumExtractOBBFileStatus.Done;
                     ExtractOBBFileResult = EnumExtractOBBFileResult.Failed;
+                    ExtractOBBFileStatus = EnumExtractOBBFileStatus.Done;
                 }
             });
 
+            ExtractOBBFileStatus = EnumExtractOBBFileStatus.Copying;
             thread.Start();
 
-            while (ExtractOBBFileStatus == EnumExtractOBBFileStatus.CopyFile)
+            while (ExtractOBBFileStatus == EnumExtractOBBFileStatus.Copying)
             {
                 yield return null;
                 ExtractOBBFileProgress = _OBBFilesProgress[0] / (float) _totalOBBFileCount;
@@ -1915,6 +1915,7 @@ namespace BRASABEX.Engine
                 string error = NativeUtility.GetCopyFilesErrorInfo();
                 Debugger.LogOutput("CopySyncLoadResource write file failed: FMOD_bank_list.txt, Error Info: " + error);
                 CopySyncLoadFileResult = EnumCopySyncLoadFileResult.Failed;
+                CopySyncLoadFileStatus = EnumCopySyncLoadFileStatus.Done;
                 yield break;
             }
 
@@ -1956,6 +1957,7 @@ namespace BRASABEX.Engine
                 string error = NativeUtility.GetCopyFilesErrorInfo();
                 Debugger.LogOutput("CopySyncLoadResource write file failed: VIDEO_list.txt, Error Info: " + error);
                 CopySyncLoadFileResult = EnumCopySyncLoadFileResult.Failed;
+                CopySyncLoadFileStatus = EnumCopySyncLoadFileStatus.Done;
                 yield break;
             }
 
@@ -2023,6 +2025,7 @@ namespace BRASABEX.Engine
                 yield break;
             }
 
+            CopySyncLoadFileStatus = EnumCopySyncLoadFileStatus.Copying;
             NativeUtility.StartCopyFileProcess(srcs.ToArray(), dsts.ToArray());
 
             progress = 0;
@@ -2041,6 +2044,7 @@ namespace BRASABEX.Engine
                 string error = NativeUtility.GetCopyFilesErrorInfo();
                 Debugger.LogOutput("CopySyncLoadResource write file Failed, Error Info: " + error);
                 CopySyncLoadFileResult = EnumCopySyncLoadFileResult.Failed;
+                CopySyncLoadFileStatus = EnumCopySyncLoadFileStatus.Done;
                 yield break;
             }
 

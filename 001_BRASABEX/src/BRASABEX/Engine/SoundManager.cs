@@ -190,8 +190,8 @@ namespace BRASABEX.Engine
             if (musicPath != m_BGMusicName)
             {
                 StopBGMusic();
-                // PlaySound is called with isBGMusic true, so the effect switch does not block
-                // music, but the recording flag still makes it return null.
+                // PlaySound is called with isBGMusic true, so neither the effect switch nor the
+                // recording flag blocks music; it starts paused while recording.
                 m_BGMusicEvent = PlaySound(musicPath, Vector3.zero, m_BGMusicVolume, null, true);
                 // The name is stored even when PlaySound returned null, so a later call with the
                 // same path is skipped by the check above.
@@ -451,14 +451,14 @@ namespace BRASABEX.Engine
         /// <param name="parameters">参数</param>
         public FMOD.Studio.EventInstance PlaySound(string eventName, Vector3 pos, float volume, Dictionary<string, float> parameters = null, bool isBGMusic = false)
         {
-            // Only sounds that are not music are blocked by the effect switch; the recording flag
-            // below blocks every kind.
+            // Only sounds that are not music are blocked by the effect switch or the recording
+            // flag.
             if (!isBGMusic && !EnableEventSound)
             {
                 return null;
             }
 
-            if (isRecordingOrSpeaking)
+            if (isRecordingOrSpeaking && !isBGMusic)
             {
                 return null;
             }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
 using BRASABEX.UI;
+using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {

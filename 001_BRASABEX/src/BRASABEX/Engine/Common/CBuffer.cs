@@ -269,7 +269,7 @@ namespace BRASABEX.Engine.Common
                 throw new Exception("WriteWString:data length is over max length:" + len);
             }
             Write((UInt16)len);
-            return Write(encoding.GetBytes(data)) + 1;
+            return Write(encoding.GetBytes(data)) + 2;
 
         }
         public int WriteUBytes(byte[] buf)
@@ -280,7 +280,7 @@ namespace BRASABEX.Engine.Common
                 throw new Exception("WriteUBytes:data length is over max length:" + len);
             }
             Write((UInt16)len);
-            return Write(buf,len);
+            return Write(buf,len) + 2;
         }
         public int WriteuBytes(byte[] buf)
         {
@@ -290,7 +290,7 @@ namespace BRASABEX.Engine.Common
                 throw new Exception("WriteuBytes:data length is over max length:" + len);
             }
             Write((byte)len);
-            return Write(buf, len);
+            return Write(buf, len) + 1;
         }
 
         public bool CanWrite(int len)
@@ -778,7 +778,7 @@ namespace BRASABEX.Engine.Common
                 }
 
                 ret = new byte[len];
-                Array.Copy(m_Buffer, offset, ret, 0, len);
+                Array.Copy(m_Buffer, m_Head + offset, ret, 0, len);
                 return true;
             }
             catch (Exception ex)

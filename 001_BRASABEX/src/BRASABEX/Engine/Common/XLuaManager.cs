@@ -8,7 +8,7 @@ namespace BRASABEX.Engine.Common
         public const string LUA_DIR = "assets/res/lua/";
         public const string LUA_ENTRY = "main";
 
-        public static LuaNotifyHandler notifyCallback;
+        public static LuaNotifyHandler notifyCallback = new LuaNotifyHandler();
 
         private static LuaEnv m_LuaEnv;
 
@@ -42,7 +42,7 @@ namespace BRASABEX.Engine.Common
         // The game main window is gone: C# stops calling into Lua through the callbacks it holds.
         public static void OnDestroyGameMainWindow()
         {
-            notifyCallback = null;
+            notifyCallback = new LuaNotifyHandler();
             if (m_LuaEnv != null)
             {
                 m_LuaEnv.GC();

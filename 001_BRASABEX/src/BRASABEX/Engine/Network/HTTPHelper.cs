@@ -126,7 +126,7 @@ namespace BRASABEX.Engine.Network
 
 		var host = GetHostByPlayerId(playerId);
 		var usernum = GetUserNumByPlayerId(playerId);
-		var url = $"{VoicePlatformBaseURL}/getfile?key={key}&host={host}&usernum={usernum}";
+		var url = $"{VoicePlatformBaseURL.TrimEnd('/')}/getfile?key={key}&host={host}&usernum={usernum}";
 
 		var headers = new Dictionary<string, string>();
 		headers.Add("User-Agent", PROJECT_CODE);
@@ -313,6 +313,7 @@ namespace BRASABEX.Engine.Network
 					{
 						m_ServerListDownloadFailed.Call(request.downloadHandler.text);
 					}
+					onDownloadFinishCallback?.Invoke(false, request.error);
 				} else
 				{
 					onDownloadFinishCallback?.Invoke(true, request.downloadHandler.text);
@@ -475,7 +476,7 @@ namespace BRASABEX.Engine.Network
 		{
 			if (handler != null && handler.OnLoadFail != null)
 			{
-				var errMsg = $"{((Language) CAppClient.Inst.GetLocalData().Language).ToString()}-----{preURL}-----{errCode}";
+				var errMsg = $"{CAppClient.Inst.GetLocalData().Language}-----{preURL}-----{errCode}";
 				handler.OnLoadFail(errMsg);
 			}
 		}
@@ -504,7 +505,7 @@ namespace BRASABEX.Engine.Network
 
 	private static string GetPlatformStr()
 	{
-		return "android";
+		return Application.platform == RuntimePlatform.IPhonePlayer ? "ios" : "android";
 	}
 
 	private static IEnumerator DownloadFileFromURLImpl(string url, Action<byte[], bool, long, string> ation)

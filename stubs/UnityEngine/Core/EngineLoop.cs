@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the frame loop and lifecycle the host drives (Engine.Tick), not an engine class.
+// Stand-in for the Unity engine: the frame loop and lifecycle the host drives (EngineLoop.Tick), not an engine class.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -6,7 +6,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public static class Engine
+    public static class EngineLoop
     {
         internal static readonly List<GameObject> s_gameObjects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> s_behaviours = new List<MonoBehaviour>();
@@ -47,7 +47,7 @@ namespace UnityEngine
             }
             RunInvokes();
             RunCoroutines(false);
-            Updated?.Invoke();
+            Raise(Updated);
             foreach (MonoBehaviour mb in s_behaviours.ToArray())
             {
                 if (mb.m_live && mb.m_started)
@@ -55,7 +55,7 @@ namespace UnityEngine
                     Send(mb, "LateUpdate", false);
                 }
             }
-            LateUpdated?.Invoke();
+            Raise(LateUpdated);
             s_phase = 2;
             RunCoroutines(true);
             s_phase = 0;
@@ -65,7 +65,7 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            Resetting?.Invoke();
+            Raise(Resetting);
             s_coroutines.Clear();
             s_invokes.Clear();
             s_destroys.Clear();
@@ -90,6 +90,25 @@ namespace UnityEngine
             PlayerPrefs.ResetAll();
             Resources.ResetAll();
             AssetBundle.ResetAll();
+        }
+
+        static void Raise(Action hook)
+        {
+            if (hook == null)
+            {
+                return;
+            }
+            foreach (Action a in hook.GetInvocationList())
+            {
+                try
+                {
+                    a();
+                }
+                catch (Exception e)
+                {
+                    Debug.LogException(e);
+                }
+            }
         }
 
         public static void SendApplicationFocus(bool focus)
@@ -298,6 +317,34 @@ namespace UnityEngine
             if (deactivated)
             {
                 StopCoroutines(mb);
+            }
+        }
+
+        // Sends a message to the awoken scripts of an active object (and of its subtree).
+        internal static void Notify(GameObject go, string message, bool recursive)
+        {
+            if (go == null || !go.activeInHierarchy)
+            {
+                return;
+            }
+            foreach (Component c in go.m_components.ToArray())
+            {
+                MonoBehaviour mb = c as MonoBehaviour;
+                if (mb != null && mb.m_awoken && !mb.m_destroyed)
+                {
+                    MethodInfo m = FindMessage(mb.GetType(), message, 0);
+                    if (m != null)
+                    {
+                        Call(mb, m, null);
+                    }
+                }
+            }
+            if (recursive)
+            {
+                foreach (Transform child in go.m_transform.m_children.ToArray())
+                {
+                    Notify(child.m_gameObject, message, true);
+                }
             }
         }
 

@@ -1,0 +1,182 @@
+/*
+ * The game's main component, carried by the game launcher prefab. The launcher object is destroyed
+ * once the launch succeeds, so the component moves onto a GameObject of its own that lives on. From
+ * there it brings the game up and reports each step to Launcher: LoadMain (CAppClient and the UI
+ * root with UIManager), PreloadResource (the Lua environment and its entry), then Done with
+ * Succeeded, or Failed when a step throws. Every frame it ticks CAppClient and Lua and saves the
+ * local data when it changed. It also hosts coroutines for code that is no MonoBehaviour.
+ */
+using System;
+using System.Collections;
+using BRASABEX.Engine;
+using BRASABEX.Engine.Common;
+using BRASABEX.UI;
+using UnityEngine;
+using XLua;
+
+namespace BRASABEX.Game
+{
+    public class GameMain : MonoBehaviour
+    {
+        private static bool s_Moving;
+
+        public static GameMain Inst { get; private set; }
+
+        public ulong ClientMainPlayerId { get; set; }
+
+        // Server time in seconds.
+        public static long g_App_GetGlobalTime()
+        {
+            return (long)(CAppClient.ServerTime / 1000);
+        }
+
+        void Awake()
+        {
+            if (s_Moving)
+            {
+                Inst = this;
+                return;
+            }
+            enabled = false;
+            if (Inst == null)
+            {
+                s_Moving = true;
+                GameObject go = new GameObject("GameMain");
+                DontDestroyOnLoad(go);
+                go.AddComponent<GameMain>();
+                s_Moving = false;
+            }
+        }
+
+        void Start()
+        {
+            StartCoroutine(Launch());
+        }
+
+        private IEnumerator Launch()
+        {
+            Launcher launcher = Launcher.Inst;
+            launcher.Status = EnumLauncherStatus.LoadMain;
+            yield return null;
+            if (!Step(() =>
+            {
+                CAppClient.IsRunning = true;
+                new CAppClient().Init();
+                CreateUIRoot();
+            }))
+            {
+                yield break;
+            }
+
+            launcher.PreloadResourceProgress = 0f;
+            launcher.Status = EnumLauncherStatus.PreloadResource;
+            yield return null;
+            if (!Step(() =>
+            {
+                LuaEnv luaEnv = XLuaManager.StartUp();
+                UIManager.RegLuaGlobalFunctions(luaEnv);
+                UIManager.instance.InitializeCleanResourcePanel();
+            }))
+            {
+                yield break;
+            }
+            launcher.PreloadResourceProgress = 1f;
+            yield return null;
+
+            launcher.Result = EnumLauncherResult.Succeeded;
+            launcher.Status = EnumLauncherStatus.Done;
+        }
+
+        private bool Step(Action step)
+        {
+            try
+            {
+                step();
+                return true;
+            }
+            catch (Exception e)
+            {
+                Debugger.LogException(e);
+                Launcher.Inst.Result = EnumLauncherResult.Failed;
+                Launcher.Inst.Status = EnumLauncherStatus.Done;
+                return false;
+            }
+        }
+
+        // The AR root comes first: UIManager looks for its ARKitManager when it wakes.
+        private void CreateUIRoot()
+        {
+            GameObject ar = NewRoot("ARRoot");
+            ARKitManager arManager = ar.AddComponent<ARKitManager>();
+            arManager._arRoot = ar;
+            arManager._arCamera = NewChild<Camera>("ARCamera", ar.transform);
+            arManager._arCamera.enabled = false;
+            ar.SetActive(true);
+
+            GameObject root = NewRoot("UIRoot");
+            root.layer = LayerDefine.UI;
+            UIManager ui = root.AddComponent<UIManager>();
+            ui.MainCamera = NewChild<Camera>("UICamera", root.transform);
+            ui.WorldCamera = NewChild<Camera>("WorldCamera", root.transform);
+            ui.CommonUIRoot = NewChild<RectTransform>("CommonUIRoot", root.transform);
+            Canvas canvas = ui.CommonUIRoot.gameObject.AddComponent<Canvas>();
+            canvas.renderMode = RenderMode.ScreenSpaceCamera;
+            canvas.worldCamera = ui.MainCamera;
+            ui.DragUIRoot = NewChild<RectTransform>("DragUIRoot", root.transform);
+            ui.ResourceLoadRoot = NewChild<Transform>("ResourceLoadRoot", root.transform);
+            root.SetActive(true);
+        }
+
+        // Built inactive, so that components wake only once their fields are set.
+        private static GameObject NewRoot(string name)
+        {
+            GameObject go = new GameObject(name);
+            go.SetActive(false);
+            DontDestroyOnLoad(go);
+            return go;
+        }
+
+        private static T NewChild<T>(string name, Transform parent) where T : Component
+        {
+            GameObject go = typeof(T) == typeof(Transform) ? new GameObject(name) : new GameObject(name, typeof(T));
+            go.layer = parent.gameObject.layer;
+            go.transform.SetParent(parent, false);
+            return go.GetComponent<T>();
+        }
+
+        void Update()
+        {
+            if (CAppClient.Inst == null)
+            {
+                return;
+            }
+            CAppClient.Inst.Update();
+            XLuaManager.Tick();
+            CAppClient.Inst.GetLocalData().Update();
+        }
+
+        void OnApplicationPause(bool pause)
+        {
+            if (pause && CAppClient.Inst != null)
+            {
+                CAppClient.Inst.GetLocalData().Update();
+                PlayerPrefs.Save();
+            }
+        }
+
+        void OnApplicationQuit()
+        {
+            OnApplicationPause(true);
+            CAppClient.IsRunning = false;
+        }
+
+        void OnDestroy()
+        {
+            if (Inst == this)
+            {
+                Inst = null;
+                CAppClient.IsRunning = false;
+            }
+        }
+    }
+}

@@ -1,0 +1,72 @@
+/*
+ * Asks the operating system for runtime permissions. Only Android grants them at run time: there
+ * the project's Java utility checks and requests them, and answers a request by sending
+ * OnRequestPermissionResult("<code>,<1|0>") to this object. Other platforms hold them all.
+ */
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class PermissionProvider : SingletonBehaviour<PermissionProvider>
+{
+    public enum PermissionRequestCodeEnum
+    {
+        WriteExternalStorage,
+        Microphone
+    }
+
+    private const string JAVA_CLASS = "com.zenvalor.tools.Utility";
+    private static readonly string[] ANDROID_NAMES = { "android.permission.WRITE_EXTERNAL_STORAGE", "android.permission.RECORD_AUDIO" };
+
+    private Dictionary<PermissionRequestCodeEnum, Action<bool>> m_Pending = new Dictionary<PermissionRequestCodeEnum, Action<bool>>();
+
+    public static PermissionProvider Inst
+    {
+        get { return Instance; }
+    }
+
+    private static bool IsAndroid
+    {
+        get { return Application.platform == RuntimePlatform.Android; }
+    }
+
+    public bool HasPermission(PermissionRequestCodeEnum code)
+    {
+        return !IsAndroid || Utilities.GetStatic<bool>(JAVA_CLASS, "HasPermission", ANDROID_NAMES[(int)code]);
+    }
+
+    public bool ShouldShowRequestPermissionRationale(PermissionRequestCodeEnum code)
+    {
+        return IsAndroid && Utilities.GetStatic<bool>(JAVA_CLASS, "ShouldShowRequestPermissionRationale", ANDROID_NAMES[(int)code]);
+    }
+
+    // Calls back with true when the permission is held or granted; a newer request for the same
+    // permission replaces a pending one, which is answered false.
+    public void VerifyPermission(PermissionRequestCodeEnum code, Action<bool> callback)
+    {
+        if (HasPermission(code))
+        {
+            callback(true);
+            return;
+        }
+        Action<bool> old;
+        if (m_Pending.TryGetValue(code, out old))
+        {
+            old(false);
+        }
+        m_Pending[code] = callback;
+        Utilities.CallStatic<bool>(JAVA_CLASS, "RequestPermission", ANDROID_NAMES[(int)code], (int)code, gameObject.name);
+    }
+
+    public void OnRequestPermissionResult(string result)
+    {
+        string[] parts = result.Split(',');
+        PermissionRequestCodeEnum code = (PermissionRequestCodeEnum)int.Parse(parts[0]);
+        Action<bool> callback;
+        if (m_Pending.TryGetValue(code, out callback))
+        {
+            m_Pending.Remove(code);
+            callback(parts.Length > 1 && parts[1].Trim() == "1");
+        }
+    }
+}

@@ -1,0 +1,13 @@
+/*
+ * Kind of UI object a UIIdentifier tags.
+ */
+namespace UNO
+{
+    public enum UICategory
+    {
+        None,
+        Window,
+        Component,
+        Item,
+    }
+}
