@@ -51,7 +51,7 @@ public class ChatPanelWndMain : MonoBehaviour
 
     }
 
-    void OnDestory()
+    void OnDestroy()
     {
         if(OnHeadClick != null)
         {

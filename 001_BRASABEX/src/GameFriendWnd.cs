@@ -117,7 +117,7 @@ public class GameFriendWnd_NearByFriendTemplate : MonoBehaviour
             itemImgPath = "Assets/Res/UI/Texture/UNO/PlayerHead/Material/PlayerHead_" + itemImgPath + "_Small.mat";
             if (string.IsNullOrEmpty(GameFriendWndMain.nearByFriendDataList[idx].m_playerImgUrl))
             {
-                if (!string.IsNullOrEmpty(itemImgPath))
+                if (!string.IsNullOrEmpty(GameFriendWndMain.nearByFriendDataList[idx].m_playerImgPath))
                 {
                     imghead.SetActive(true);
                     UIManager.Unity_UGUIImageLoadUIMaterial(imgItem, itemImgPath);
@@ -283,7 +283,7 @@ public class GameFriendWnd_RequestFriendTemplate : MonoBehaviour
             itemImgPath = "Assets/Res/UI/Texture/UNO/PlayerHead/Material/PlayerHead_" + itemImgPath + "_Small.mat";
             if (string.IsNullOrEmpty(GameFriendWndMain.requestFriendDataList[idx].m_playerImgUrl))
             {
-                if (!string.IsNullOrEmpty(itemImgPath))
+                if (!string.IsNullOrEmpty(GameFriendWndMain.requestFriendDataList[idx].m_playerImgPath))
                 {
                     imghead.SetActive(true);
                     UIManager.Unity_UGUIImageLoadUIMaterial(imgItem, itemImgPath);

@@ -79,7 +79,7 @@ public class GameScoringWnd_QuickMatchScoreDetailTemplate : MonoBehaviour
             GameScoringWnd_QuickMatchDetailInfoData data = GameScoringWndMain.quickMatchDataList[idx];
             if (data != null)
             {
-
+                m_Index = idx;
                 GameObject bg = transform.Find("bg").gameObject;
                 Text Name = transform.Find("name").gameObject.GetComponent<Text>();
                 Text Score = transform.Find("score").gameObject.GetComponent<Text>();
@@ -149,7 +149,6 @@ public class GameScoringWnd_QuickMatchScoreDetailTemplate : MonoBehaviour
                     btnBrobe.SetActive(data.m_BrokeOrPeak < 0);
                     btnPeak.SetActive(data.m_BrokeOrPeak > 0);
                 }
-                m_Index = idx;
                 m_BrokeOrPeak = data.m_BrokeOrPeak;
 
                 Color color;

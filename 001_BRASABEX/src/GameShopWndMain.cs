@@ -68,7 +68,7 @@ public class GameShopWndMain : MonoBehaviour
         }
     }
 
-    private void OnDestory()
+    private void OnDestroy()
     {
         if (OnBuyItem != null)
         {
@@ -92,6 +92,12 @@ public class GameShopWndMain : MonoBehaviour
         {
             OnMonthlyCardItemClick.Dispose();
             OnMonthlyCardItemClick = null;
+        }
+
+        if (OnOranamentItemClick != null)
+        {
+            OnOranamentItemClick.Dispose();
+            OnOranamentItemClick = null;
         }
     }
 

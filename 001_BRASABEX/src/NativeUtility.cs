@@ -1,9 +1,9 @@
 /*
- * One front for the device services that differ per platform. Android and every other platform go
- * through AndroidUtility's Java calls, the path the launch flow also takes. On iOS the app bundle
- * is a plain folder, so files are copied here on a worker thread, saved strings go to PlayerPrefs
- * and the network kind comes from the engine's reachability; the clipboard and the photo gallery
- * are not reached there.
+ * One front for the device services that differ per platform. On Android they are AndroidUtility's
+ * Java calls. Elsewhere (iOS, the editor, desktops) the streaming assets are a plain folder, so
+ * files are copied here on a worker thread, saved strings go to PlayerPrefs, the network kind comes
+ * from the engine's reachability and the free space from the drive; the clipboard and the photo
+ * gallery are not reached there.
  */
 using System;
 using System.IO;
@@ -13,17 +13,17 @@ using UnityEngine;
 
 public static class NativeUtility
 {
-    private static float s_CopyProgress;
+    private static volatile float s_CopyProgress;
     private static string s_CopyError = string.Empty;
 
-    private static bool IsIOS
+    private static bool IsAndroid
     {
-        get { return Application.platform == RuntimePlatform.IPhonePlayer; }
+        get { return Application.platform == RuntimePlatform.Android; }
     }
 
     public static int GetNetworkInfo()
     {
-        if (!IsIOS)
+        if (IsAndroid)
         {
             return AndroidUtility.GetNetworkInfo_Android();
         }
@@ -40,7 +40,7 @@ public static class NativeUtility
     // Free space in MB; below 0 when unknown.
     public static int GetFreeDiskSpace()
     {
-        if (!IsIOS)
+        if (IsAndroid)
         {
             return (int)AndroidUtility.GetFreeDiskSpace();
         }
@@ -57,7 +57,7 @@ public static class NativeUtility
     // Source paths are relative to the streaming assets; progress runs 0..1, below 0 on error.
     public static void StartCopyFileProcess(string[] srcs, string[] dsts)
     {
-        if (!IsIOS)
+        if (IsAndroid)
         {
             AndroidUtility.StartCopyFileProcess_Android(srcs, dsts, AndroidUtility.IsAndroidOBBPackage());
             return;
@@ -87,42 +87,42 @@ public static class NativeUtility
 
     public static float GetCopyFilesProgress()
     {
-        return IsIOS ? s_CopyProgress : AndroidUtility.GetCopyFilesProgress_Android();
+        return IsAndroid ? AndroidUtility.GetCopyFilesProgress_Android() : s_CopyProgress;
     }
 
     public static string GetCopyFilesErrorInfo()
     {
-        return IsIOS ? s_CopyError : AndroidUtility.GetCopyFilesErrorInfo_Android();
+        return IsAndroid ? AndroidUtility.GetCopyFilesErrorInfo_Android() : s_CopyError;
     }
 
     public static void TryJump2AppStore()
     {
-        string url = PatchMgr.Inst.GetBuildConfigWithDefaultValue(IsIOS ? "appstore_url" : "googleplay_url", string.Empty);
+        string url = PatchMgr.Inst.GetBuildConfigWithDefaultValue(IsAndroid ? "googleplay_url" : "appstore_url", string.Empty);
         if (string.IsNullOrEmpty(url))
         {
-            url = (IsIOS ? "itms-apps://itunes.apple.com/app/id" : "market://details?id=") + Application.identifier;
+            url = (IsAndroid ? "market://details?id=" : "itms-apps://itunes.apple.com/app/id") + Application.identifier;
         }
         Application.OpenURL(url);
     }
 
     public static bool DetectDeviceWithNotch()
     {
-        if (IsIOS)
+        if (IsAndroid)
         {
-            // Notched phones are the ones taller than 2:1.
-            return Mathf.Max(Screen.width, Screen.height) > 2f * Mathf.Min(Screen.width, Screen.height);
+            return AndroidUtility.IsSureNotch() || AndroidUtility.IsManufactoryNotch(SystemInfo.deviceModel);
         }
-        return AndroidUtility.IsSureNotch() || AndroidUtility.IsManufactoryNotch(SystemInfo.deviceModel);
+        // Notched phones are the ones taller than 2:1.
+        return Mathf.Max(Screen.width, Screen.height) > 2f * Mathf.Min(Screen.width, Screen.height);
     }
 
     public static string GetAbosolutePath()
     {
-        return IsIOS ? Application.persistentDataPath : AndroidUtility.GetAbosolutePath();
+        return IsAndroid ? AndroidUtility.GetAbosolutePath() : Application.persistentDataPath;
     }
 
     public static void CopyTextToClipboard(string str)
     {
-        if (!IsIOS)
+        if (IsAndroid)
         {
             AndroidUtility.CopyTextToClipboard(str);
         }
@@ -130,7 +130,7 @@ public static class NativeUtility
 
     public static void RefreshPicture(string filePath)
     {
-        if (!IsIOS)
+        if (IsAndroid)
         {
             AndroidUtility.RefreshPicture(filePath);
         }
@@ -138,7 +138,7 @@ public static class NativeUtility
 
     public static void LoadUUIDFromExternal(Action<string> action)
     {
-        if (!IsIOS)
+        if (IsAndroid)
         {
             AndroidUtility.LoadUUIDFromExternal(action);
             return;
@@ -154,7 +154,7 @@ public static class NativeUtility
 
     public static void SaveUUIDToExternal(string uuid, Action<bool> action)
     {
-        if (!IsIOS)
+        if (IsAndroid)
         {
             AndroidUtility.SaveUUIDToExternal(uuid, action);
             return;
@@ -165,20 +165,20 @@ public static class NativeUtility
 
     private static void Save(string key, string value, Action<string> android)
     {
-        if (IsIOS)
+        if (IsAndroid)
         {
-            PlayerPrefs.SetString("Native_" + key, value);
-            PlayerPrefs.Save();
+            android(value);
         }
         else
         {
-            android(value);
+            PlayerPrefs.SetString("Native_" + key, value);
+            PlayerPrefs.Save();
         }
     }
 
     private static string Load(string key, Func<string> android)
     {
-        return IsIOS ? PlayerPrefs.GetString("Native_" + key, string.Empty) : android();
+        return IsAndroid ? android() : PlayerPrefs.GetString("Native_" + key, string.Empty);
     }
 
     public static void SaveUUIDToLocal(string v) { Save("UUID", v, AndroidUtility.SaveUUIDToLocal); }

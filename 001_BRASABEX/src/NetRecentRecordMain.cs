@@ -50,7 +50,7 @@ public class NetRecentRecordMain : MonoBehaviour {
 		}
 	}
 
-	void OnDestory()
+	void OnDestroy()
 	{
 		if (OnBtnScoreClick != null)
 		{

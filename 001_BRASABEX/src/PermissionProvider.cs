@@ -40,8 +40,8 @@ public class PermissionProvider : SingletonBehaviour<PermissionProvider>
         return IsAndroid && Utilities.GetStatic<bool>(JAVA_CLASS, "ShouldShowRequestPermissionRationale", ANDROID_NAMES[(int)code]);
     }
 
-    // Calls back with true when the permission is held or granted; a newer request for the same
-    // permission replaces a pending one, which is answered false.
+    // Calls back with true when the permission is held or granted; requests for a permission that
+    // is already being asked for get the same answer.
     public void VerifyPermission(PermissionRequestCodeEnum code, Action<bool> callback)
     {
         if (HasPermission(code))
@@ -49,13 +49,17 @@ public class PermissionProvider : SingletonBehaviour<PermissionProvider>
             callback(true);
             return;
         }
-        Action<bool> old;
-        if (m_Pending.TryGetValue(code, out old))
+        Action<bool> pending;
+        if (m_Pending.TryGetValue(code, out pending))
         {
-            old(false);
+            m_Pending[code] = pending + callback;
+            return;
         }
         m_Pending[code] = callback;
-        Utilities.CallStatic<bool>(JAVA_CLASS, "RequestPermission", ANDROID_NAMES[(int)code], (int)code, gameObject.name);
+        using (AndroidJavaClass jc = new AndroidJavaClass(JAVA_CLASS))
+        {
+            jc.CallStatic("RequestPermission", ANDROID_NAMES[(int)code], (int)code, gameObject.name);
+        }
     }
 
     public void OnRequestPermissionResult(string result)

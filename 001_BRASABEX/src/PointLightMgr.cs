@@ -38,13 +38,14 @@ public class PointLightMgr : MonoBehaviour
             lastVectors[i] = pVectors[i];
         }
 
-        if (cnt == len)
+        Color _PointColor = (process > pointTrigger) ? pointCol : new Color(0,0,0);
+        if (cnt == len && _PointColor == _LastPointCol)
             return;
+        _LastPointCol = _PointColor;
 
         Shader.SetGlobalInt("_Points_Num", len);
         Shader.SetGlobalVectorArray("_Points", pVectors);
 
-        Color _PointColor = (process > pointTrigger) ? pointCol : new Color(0,0,0);
         Shader.SetGlobalColor("_PointColor", _PointColor);
     }
 }

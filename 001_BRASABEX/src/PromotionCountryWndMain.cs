@@ -28,7 +28,7 @@ public class PromotionCountryWndMain : MonoBehaviour
 				var ret = GetCurCountryQuery.Call(Inst.clientPromotionMgr);
 				if (ret != null && ret.Length == 1 && ret[0] != null)
 				{
-					return (int)(double)ret[0];
+					return System.Convert.ToInt32(ret[0]);
 				}
 			}
 
@@ -62,7 +62,7 @@ public class PromotionCountryWndMain : MonoBehaviour
 		}
 	}
 
-	void OnDestory()
+	void OnDestroy()
 	{
 		if (OnCountryClick != null)
 		{
@@ -74,6 +74,12 @@ public class PromotionCountryWndMain : MonoBehaviour
 		{
 			clientPromotionMgr.Dispose();
 			clientPromotionMgr = null;
+		}
+
+		if (GetCurCountryQuery != null)
+		{
+			GetCurCountryQuery.Dispose();
+			GetCurCountryQuery = null;
 		}
 	}
 

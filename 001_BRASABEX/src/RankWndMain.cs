@@ -80,7 +80,7 @@ public class RankWndMain : MonoBehaviour {
 		UpdateHeadMedalById = LuaEnv.Instance.Global.GetInPath<LuaFunction>("g_ClientPlayerInfoMgr.UpdateHeadMedalById");
 	}
 
-	void OnDestory()
+	void OnDestroy()
 	{
 		if (OnHeadClick != null)
 		{

@@ -142,7 +142,7 @@ public class RecentMatchReplayWndMain : MonoBehaviour
         }
     }
 
-    private void OnDestory()
+    private void OnDestroy()
     {
         if (OnBtnScoreClick != null)
         {

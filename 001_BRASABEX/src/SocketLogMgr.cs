@@ -17,6 +17,10 @@ public class SocketLogMgr : MonoBehaviour {
     }
 
     RPCConnection pipe;
+    // The log server gets each line as RPC LOG_RPC_ID with one u16-length string ("w").
+    public const ushort LOG_RPC_ID = 1;
+    const int MAX_RECORD = 1000;
+    bool inLog = false;
 
     enum ConnectState
     {
@@ -48,8 +52,22 @@ public class SocketLogMgr : MonoBehaviour {
         _inst = this;
     }
 
+    void OnDestroy()
+    {
+        Application.logMessageReceived -= LogCallback;
+        if (pipe != null)
+            pipe.Close();
+    }
+
     public void LogStart(string ip, ushort port)
     {
+        ipConfig = new IpConfig(ip, port);
+        if (pipe == null)
+        {
+            pipe = new RPCConnection(onConnected, onConnectFailed, onDisconnected);
+            Application.logMessageReceived += LogCallback;
+        }
+        TryReconnect();
     }
     public void LogFilter(int type)
     {
@@ -73,8 +91,12 @@ public class SocketLogMgr : MonoBehaviour {
     {
         connectState = ConnectState.Connected;
 
-        pipe.DropSend(false);
+        _pipe.DropSend(false);
         Debug.Log("~~~~onConnected");
+        List<string> record = new List<string>(logRecord);
+        logRecord.Clear();
+        foreach (string line in record)
+            Log(line);
     }
 
     void onConnectFailed(RPCConnection _pipe)
@@ -95,10 +117,23 @@ public class SocketLogMgr : MonoBehaviour {
 
     public void Log(string _log)
     {
+        if (inLog)
+            return;
+        inLog = true;
+        if (connectState != ConnectState.Connected || !pipe.Send(LOG_RPC_ID, "w", _log))
+        {
+            if (logRecord.Count >= MAX_RECORD)
+                logRecord.RemoveAt(0);
+            logRecord.Add(_log);
+        }
+        inLog = false;
     }
 
     void TryReconnect()
     {
-
+        if (ipConfig == null)
+            return;
+        connectState = ConnectState.Connectting;
+        pipe.Connect(ipConfig.ip, ipConfig.port);
     }
 }

@@ -29,6 +29,7 @@ public class UGUIAnimatorHelper4Text : MonoBehaviour
 
         m_ShadowList = new List<Shadow>();
         transform.GetComponents<Shadow>(m_ShadowList);
+        m_ShadowList.RemoveAll(s => s is Outline);
         m_ShadowRawAlphaList = new List<float>();
         for (int i = 0; i < m_ShadowList.Count; i++)
         {

@@ -10,6 +10,8 @@ public class VoiceManager
 
 	private static int s_NextCallbackKey = 0;
 
+	private static bool IsIOS { get { return Application.platform == RuntimePlatform.IPhonePlayer; } }
+
 	public static Dictionary<int, Action<string>> OnRecordStartCallbacks = new Dictionary<int, Action<string>>();
 
 	public static Dictionary<int, Action<string>> OnRecordSuccessCallbacks = new Dictionary<int, Action<string>>();
@@ -60,44 +62,44 @@ public class VoiceManager
 
 	public static void InitRecordMgr()
 	{
-		AndroidVoice.InitRecordMgr();
+		if (IsIOS) IOSVoice.InitRecordMgr(); else AndroidVoice.InitRecordMgr();
 	}
 
 	public static void StartRecord()
 	{
-		AndroidVoice.StopPlay();
-		AndroidVoice.StartRecord();
+		if (IsIOS) IOSVoice.StopPlay(); else AndroidVoice.StopPlay();
+		if (IsIOS) IOSVoice.StartRecord(); else AndroidVoice.StartRecord();
 	}
 
 	public static void CancelRecord()
 	{
-		AndroidVoice.CancelRecord();
+		if (IsIOS) IOSVoice.CancelRecord(); else AndroidVoice.CancelRecord();
 	}
 
 	public static void StopRecord()
 	{
-		AndroidVoice.StopRecord();
+		if (IsIOS) IOSVoice.StopRecord(); else AndroidVoice.StopRecord();
 	}
 
 	public static void Play(string path)
 	{
-		AndroidVoice.StartPlay(path);
+		if (IsIOS) IOSVoice.StartPlay(path); else AndroidVoice.StartPlay(path);
 	}
 
 	public static void StopPlay()
 	{
-		AndroidVoice.StopPlay();
+		if (IsIOS) IOSVoice.StopPlay(); else AndroidVoice.StopPlay();
 	}
 
 	public static void StartRecordNoSaveFile()
 	{
-		AndroidVoice.StopPlay();
-		AndroidVoice.StartRecordNoSaveFile();
+		if (IsIOS) IOSVoice.StopPlay(); else AndroidVoice.StopPlay();
+		if (IsIOS) IOSVoice.StartRecordNoSaveFile(); else AndroidVoice.StartRecordNoSaveFile();
 	}
 
 	public static void StopRecordNoSaveFile()
 	{
-		AndroidVoice.StopRecordNoSaveFile();
+		if (IsIOS) IOSVoice.StopRecordNoSaveFile(); else AndroidVoice.StopRecordNoSaveFile();
 	}
 
 	public static void OnApplicationPause(bool pauseStatus)

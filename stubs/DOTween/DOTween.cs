@@ -18,7 +18,7 @@ namespace DG.Tweening
             {
                 foreach (Tween t in s_Tweens.ToArray())
                 {
-                    if (!t.killed && t.playing && t.parent == null)
+                    if (!t.killed && t.playing && !t.completed && t.parent == null)
                     {
                         t.Goto(t.position + (t.independent ? Time.unscaledDeltaTime : Time.deltaTime) * t.timeScale);
                     }
@@ -40,6 +40,7 @@ namespace DG.Tweening
         {
             if (s_Runner == null)
             {
+                s_Tweens.Clear();
                 GameObject go = new GameObject("[DOTween]");
                 go.hideFlags = HideFlags.HideAndDontSave;
                 UnityEngine.Object.DontDestroyOnLoad(go);

@@ -320,7 +320,7 @@ namespace DG.Tweening
             return DOTween.Make(target, () => N(target.fillAmount), v => target.fillAmount = v.X, N(endValue), duration);
         }
 
-        // Writes endValue over the starting text from the left, one more character as the tween goes on.
+        // Writes endValue from the left while the starting text gives way at the same pace.
         public static Tweener DOText(this Text target, string endValue, float duration)
         {
             string s0 = "";
@@ -331,9 +331,9 @@ namespace DG.Tweening
                 return Num.Zero;
             }, v =>
             {
-                int n = Math.Max(0, Math.Min(endValue.Length, (int)Math.Round(v.X)));
-                target.text = endValue.Substring(0, n) + (n < s0.Length ? s0.Substring(n) : "");
-            }, N(endValue.Length), duration);
+                float x = Math.Max(0f, Math.Min(1f, v.X));
+                target.text = endValue.Substring(0, (int)Math.Round(x * endValue.Length)) + s0.Substring((int)Math.Round(x * s0.Length));
+            }, N(1f), duration);
         }
 
         public static Tweener DOFade(this CanvasGroup target, float endValue, float duration)

@@ -324,6 +324,7 @@ namespace DG.Tweening
                     Startup();
                     position = delay;
                     curLoop = 0;
+                    completed = false;
                 }
                 else
                 {
@@ -480,7 +481,7 @@ namespace DG.Tweening
                 Item it = m_Items[i];
                 if (it.tween != null)
                 {
-                    if (x >= it.time || it.tween.started)
+                    if ((x >= it.time || it.tween.started) && !(it.tween.completed && x - it.time >= it.tween.Span))
                     {
                         it.tween.Goto(x - it.time);
                     }

@@ -49,12 +49,13 @@ namespace UnityEngine.UI
         protected int directionSign;
         protected GridLayoutGroup m_GridLayout;
 
-        HorizontalOrVerticalLayoutGroup m_Layout;
-        bool m_Inited;
-        bool m_FirstLate;
-        float m_Pos;
-        float m_Size;
-        float m_LastPos;
+        [NonSerialized] HorizontalOrVerticalLayoutGroup m_Layout;
+        [NonSerialized] bool m_Inited;
+        [NonSerialized] bool m_FirstLate;
+        [NonSerialized] float m_Pos;
+        [NonSerialized] float m_Size;
+        [NonSerialized] float m_LastPos;
+        [NonSerialized] int m_Origin;
 
         public bool isDragging { get; private set; }
 
@@ -172,6 +173,7 @@ namespace UnityEngine.UI
             offset = Math.Max(0, totalCount >= 0 ? Math.Min(offset, totalCount - 1) : offset);
             ReturnAll();
             itemTypeStart = offset - offset % rows;
+            m_Origin = itemTypeStart;
             itemTypeEnd = itemTypeStart;
             while (m_Size < ViewLength && NewItemAtEnd(animate) > 0)
             {
@@ -191,6 +193,7 @@ namespace UnityEngine.UI
             int end = Math.Max(0, totalCount - offset);
             itemTypeEnd = end + (end % rows == 0 ? 0 : rows - end % rows);
             itemTypeStart = itemTypeEnd;
+            m_Origin = 0;
             while (m_Size < ViewLength && NewItemAtStart() > 0)
             {
             }
@@ -204,8 +207,20 @@ namespace UnityEngine.UI
             {
                 return;
             }
-            content.anchoredPosition = position + offsets;
-            m_Pos = -directionSign * GetDimension(position + offsets);
+            // The position counts from the row that the last refill put at the start of the view.
+            int rows = contentConstraintCount;
+            int before = (m_Origin - itemTypeStart) / rows;
+            float pos = -directionSign * GetDimension(position + offsets);
+            for (int r = 0; r < before && r * rows < content.childCount; r++)
+            {
+                pos += RowSize(r * rows, rows);
+            }
+            float rowSize, scrollable;
+            if (before < 0 && Measure(out rowSize, out scrollable))
+            {
+                pos += before * rowSize;
+            }
+            m_Pos = pos;
             UpdateBounds();
         }
 

@@ -24,10 +24,10 @@ namespace Picker
         public UnityEvent<int> onSelectItem = new UnityEvent<int>();
 
         readonly List<MassivePickerItem> m_Items = new List<MassivePickerItem>();
-        bool m_Started;
-        bool m_Dragging;
-        float m_Pos;
-        int m_Selected = -1;
+        [NonSerialized] bool m_Started;
+        [NonSerialized] bool m_Dragging;
+        [NonSerialized] float m_Pos;
+        [NonSerialized] int m_Selected = -1;
 
         public int GetSelectedItemIndex()
         {
@@ -133,7 +133,7 @@ namespace Picker
 
     public class MassivePickerItem : MonoBehaviour
     {
-        internal int itemIndex = -1;
+        [NonSerialized] internal int itemIndex = -1;
 
         protected virtual void Awake()
         {

@@ -44,9 +44,14 @@ namespace XLua
             int callError = LuaApi.lua_pcall(luaEnv.L, LuaApi.lua_gettop(luaEnv.L) - _oldTop - 2, nRet, _oldTop + 1);
             if (callError != 0)
             {
-                int savedTop = _oldTop;
-                InvokeSessionEnd();
-                luaEnv.ThrowExceptionFromError(savedTop);
+                try
+                {
+                    luaEnv.ThrowExceptionFromError(_oldTop);
+                }
+                finally
+                {
+                    InvokeSessionEnd();
+                }
             }
         }
 

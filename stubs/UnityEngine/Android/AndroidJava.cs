@@ -10,7 +10,6 @@ namespace UnityEngine
     public class AndroidJavaObject : IDisposable
     {
         static readonly Dictionary<string, Func<object[], object>> s_answers = new Dictionary<string, Func<object[], object>>();
-        static readonly Dictionary<string, object> s_statics = new Dictionary<string, object>();
         readonly Dictionary<string, object> m_fields = new Dictionary<string, object>();
         readonly string m_className;
 
@@ -41,7 +40,6 @@ namespace UnityEngine
             lock (s_answers)
             {
                 s_answers.Clear();
-                s_statics.Clear();
             }
         }
 
@@ -92,23 +90,7 @@ namespace UnityEngine
 
         public T GetStatic<T>(string fieldName)
         {
-            object v;
-            lock (s_answers)
-            {
-                if (!s_statics.TryGetValue(m_className + "#" + fieldName, out v))
-                {
-                    v = null;
-                }
-            }
-            return v != null ? Convert<T>(v) : Convert<T>(Answer(fieldName, null));
-        }
-
-        public void SetStatic<T>(string fieldName, T val)
-        {
-            lock (s_answers)
-            {
-                s_statics[m_className + "#" + fieldName] = val;
-            }
+            return Convert<T>(Answer(fieldName, null));
         }
 
         public void Dispose()

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Animator, Animation, clips, controllers, curves and gradients (state holders; curves evaluate for real).
+// Stand-in for the Unity engine: Animator, Animation, clips and controllers (state; a playing clip's events reach the scripts) and AnimationCurve (evaluated for real).
 using System;
 using System.Collections.Generic;
 
@@ -186,10 +186,9 @@ namespace UnityEngine
         }
     }
 
-    public class Animation : Behaviour, System.Collections.IEnumerable
+    public class Animation : Behaviour
     {
         readonly Dictionary<string, AnimationClip> m_clips = new Dictionary<string, AnimationClip>();
-        string m_playing;
 
         public AnimationClip clip { get; set; }
 
@@ -211,11 +210,9 @@ namespace UnityEngine
     public enum WrapMode
     {
         Default = 0,
-        Once = 1,
         Clamp = 1,
         Loop = 2,
-        PingPong = 4,
-        ClampForever = 8
+        PingPong = 4
     }
 
     public struct Keyframe

@@ -179,6 +179,4 @@ namespace UnityEngine
         Depth = 3,
         Nothing = 4
     }
-
-    [Flags]
 }

@@ -51,6 +51,7 @@ namespace UnityEngine
         public static void SetGlobalFloat(string name, float value) { s_globals[name] = value; }
         public static void SetGlobalInt(string name, int value) { s_globals[name] = value; }
         public static void SetGlobalColor(string name, Color value) { s_globals[name] = value; }
+        public static void SetGlobalVectorArray(string name, Vector4[] values) { s_globals[name] = values; }
         public static float GetGlobalFloat(string name) { return GetGlobal<float>(name); }
         public static int GetGlobalInt(string name) { return GetGlobal<int>(name); }
         public static Color GetGlobalColor(string name) { return GetGlobal<Color>(name); }
@@ -108,7 +109,6 @@ namespace UnityEngine
         public bool HasProperty(string name) { return m_values.ContainsKey(name); }
 
         public void SetFloat(string name, float value) { m_values[name] = value; }
-        public void SetFloat(int id, float value) { SetFloat(Shader.NameOf(id), value); }
         public float GetFloat(string name) { return Get(name, 0f); }
         public void SetInt(string name, int value) { SetFloat(name, value); }
         public void SetColor(string name, Color value) { m_values[name] = value; }

@@ -54,17 +54,13 @@ namespace UnityEngine
             });
         }
 
-        public void Pause() { Pause(true); }
-        public void Pause(bool withChildren) { Each(withChildren, ps => ps.m_paused = ps.m_playing); }
+        public void Pause(bool withChildren = true) { Each(withChildren, ps => ps.m_paused = ps.m_playing); }
         public void Stop() { Stop(true); }
         public void Stop(bool withChildren) { Each(withChildren, ps => { ps.m_playing = false; ps.m_paused = false; }); }
         public void Clear() { Clear(true); }
         public void Clear(bool withChildren) { Each(withChildren, ps => ps.particleCount = 0); }
 
-        public void Simulate(float t) { Simulate(t, true, true); }
-        public void Simulate(float t, bool withChildren) { Simulate(t, withChildren, true); }
-
-        public void Simulate(float t, bool withChildren, bool restart)
+        public void Simulate(float t, bool withChildren = true, bool restart = true)
         {
             Each(withChildren, ps =>
             {
@@ -72,15 +68,6 @@ namespace UnityEngine
                 ps.m_playing = true;
                 ps.m_paused = true;
             });
-        }
-
-        public bool IsAlive() { return IsAlive(true); }
-
-        public bool IsAlive(bool withChildren)
-        {
-            bool alive = false;
-            Each(withChildren, ps => alive |= ps.m_playing || ps.particleCount > 0);
-            return alive;
         }
 
         public struct Burst
@@ -141,11 +128,6 @@ namespace UnityEngine
                 int n = Math.Min(bursts.Length, m_ps.m_bursts.Length);
                 Array.Copy(m_ps.m_bursts, bursts, n);
                 return n;
-            }
-
-            public void SetBursts(Burst[] bursts)
-            {
-                SetBursts(bursts, bursts.Length);
             }
 
             public void SetBursts(Burst[] bursts, int size)

@@ -128,15 +128,6 @@ namespace UnityEngine
             m_format = TextureFormat.RGBA32;
             return Resize(w, h);
         }
-
-        public void LoadRawTextureData(byte[] data)
-        {
-            int n = Math.Min(m_pixels.Length, data.Length / 4);
-            for (int i = 0; i < n; i++)
-            {
-                m_pixels[i] = new Color32(data[i * 4], data[i * 4 + 1], data[i * 4 + 2], data[i * 4 + 3]);
-            }
-        }
     }
 
     public class RenderTexture : Texture
@@ -177,7 +168,7 @@ namespace UnityEngine
                     return rt;
                 }
             }
-            return new RenderTexture(width, height, depthBuffer, format) { created = true };
+            return new RenderTexture(width, height, depthBuffer, format);
         }
 
         public static void ReleaseTemporary(RenderTexture temp)
@@ -199,13 +190,10 @@ namespace UnityEngine
     {
         Texture2D m_texture;
         Rect m_rect;
-        Vector2 m_pivot;
-        float m_pixelsPerUnit = 100f;
-        Vector4 m_border;
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit, uint extrude, SpriteMeshType meshType, Vector4 border)
         {
-            return new Sprite { m_texture = texture, m_rect = rect, m_pivot = pivot, m_pixelsPerUnit = pixelsPerUnit, m_border = border, name = texture != null ? texture.name : "" };
+            return new Sprite { m_texture = texture, m_rect = rect, name = texture != null ? texture.name : "" };
         }
 
         public Texture2D texture { get { return m_texture; } }
@@ -221,19 +209,8 @@ namespace UnityEngine
     public enum TextureFormat
     {
         Alpha8 = 1,
-        ARGB4444 = 2,
-        RGB24 = 3,
         RGBA32 = 4,
-        ARGB32 = 5,
-        RGB565 = 7,
-        R16 = 9,
-        DXT1 = 10,
-        DXT5 = 12,
-        RGBA4444 = 13,
-        BGRA32 = 14,
-        ETC_RGB4 = 34,
-        ETC2_RGBA8 = 47,
-        ASTC_RGB_4x4 = 48
+        ARGB32 = 5
     }
 
     public enum FilterMode
@@ -246,22 +223,13 @@ namespace UnityEngine
     public enum TextureWrapMode
     {
         Repeat,
-        Clamp,
-        Mirror,
-        MirrorOnce
+        Clamp
     }
 
     public enum RenderTextureFormat
     {
         ARGB32 = 0,
-        Depth = 1,
-        ARGBHalf = 2,
-        Shadowmap = 3,
-        RGB565 = 4,
-        ARGB4444 = 5,
-        ARGB1555 = 6,
-        Default = 7,
-        DefaultHDR = 9
+        Default = 7
     }
 
     public enum RenderTextureReadWrite

@@ -125,10 +125,6 @@ namespace UnityEngine.Playables
                 }
                 Playable p = new Playable(n);
                 bool on = time >= n.start && (time < n.start + n.duration || (time >= duration && n.start + n.duration >= duration && extrapolationMode == DirectorWrapMode.Hold));
-                if (on)
-                {
-                    n.time = time - n.start;
-                }
                 if (on && !n.active)
                 {
                     n.active = true;
@@ -261,11 +257,6 @@ namespace UnityEngine.Playables
             Object v;
             idValid = m_references.TryGetValue(id, out v);
             return v;
-        }
-
-        public void ClearReferenceValue(PropertyName id)
-        {
-            m_references.Remove(id);
         }
     }
 }

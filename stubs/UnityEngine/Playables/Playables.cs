@@ -13,17 +13,11 @@ namespace UnityEngine
             m_name = name ?? "";
         }
 
-        public static bool IsNullOrEmpty(PropertyName prop)
-        {
-            return string.IsNullOrEmpty(prop.m_name);
-        }
-
         public static implicit operator PropertyName(string name) { return new PropertyName(name); }
         public static bool operator ==(PropertyName a, PropertyName b) { return a.Equals(b); }
         public static bool operator !=(PropertyName a, PropertyName b) { return !a.Equals(b); }
 
         public bool Equals(PropertyName other) { return (m_name ?? "") == (other.m_name ?? ""); }
-        public override bool Equals(object other) { return other is PropertyName && Equals((PropertyName)other); }
         public override int GetHashCode() { return (m_name ?? "").GetHashCode(); }
         public override string ToString() { return m_name ?? ""; }
     }
@@ -32,7 +26,6 @@ namespace UnityEngine
     {
         void SetReferenceValue(PropertyName id, Object value);
         Object GetReferenceValue(PropertyName id, out bool idValid);
-        void ClearReferenceValue(PropertyName id);
     }
 
     [Serializable]
@@ -62,7 +55,11 @@ namespace UnityEngine.Playables
     public enum PlayState
     {
         Paused,
-        Playing,
+        Playing
+    }
+
+    public enum DirectorWrapMode
+    {
         Hold,
         Loop,
         None
@@ -83,13 +80,7 @@ namespace UnityEngine.Playables
         public float effectiveSpeed { get; internal set; }
     }
 
-    public interface IPlayableAsset
-    {
-        double duration { get; }
-        Playable CreatePlayable(PlayableGraph graph, GameObject owner);
-    }
-
-    public abstract class PlayableAsset : ScriptableObject, IPlayableAsset
+    public abstract class PlayableAsset : ScriptableObject
     {
         public virtual double duration { get { return 0.0; } }
         public abstract Playable CreatePlayable(PlayableGraph graph, GameObject owner);
@@ -111,10 +102,8 @@ namespace UnityEngine.Playables
     {
         public GraphData graph;
         public PlayableBehaviour behaviour;
-        public readonly List<PlayableNode> inputs = new List<PlayableNode>();
         public double start;
         public double duration = double.MaxValue;
-        public double time;
         public Object bindingKey;
         public bool active;
         public bool destroyed;
@@ -128,7 +117,7 @@ namespace UnityEngine.Playables
         public bool destroyed;
     }
 
-    public struct Playable : IEquatable<Playable>
+    public struct Playable
     {
         internal readonly PlayableNode m_node;
 
@@ -143,29 +132,6 @@ namespace UnityEngine.Playables
         {
             return new Playable(graph.NewNode(null));
         }
-
-        public bool IsValid() { return m_node != null && !m_node.destroyed; }
-        public PlayableGraph GetGraph() { return new PlayableGraph(m_node != null ? m_node.graph : null); }
-        public double GetTime() { return m_node != null ? m_node.time : 0.0; }
-        public void SetTime(double value) { if (m_node != null) m_node.time = value; }
-        public double GetDuration() { return m_node != null ? m_node.duration : 0.0; }
-        public void SetDuration(double value) { if (m_node != null) m_node.duration = value; }
-        public int GetInputCount() { return m_node != null ? m_node.inputs.Count : 0; }
-        public Playable GetInput(int index) { return new Playable(m_node.inputs[index]); }
-
-        public void AddInput(Playable input)
-        {
-            if (m_node != null && input.m_node != null)
-            {
-                m_node.inputs.Add(input.m_node);
-            }
-        }
-
-        public bool Equals(Playable other) { return m_node == other.m_node; }
-        public override bool Equals(object other) { return other is Playable && Equals((Playable)other); }
-        public override int GetHashCode() { return m_node != null ? m_node.GetHashCode() : 0; }
-        public static bool operator ==(Playable a, Playable b) { return a.m_node == b.m_node; }
-        public static bool operator !=(Playable a, Playable b) { return a.m_node != b.m_node; }
     }
 
     public struct ScriptPlayable<T> where T : PlayableBehaviour, new()
@@ -177,11 +143,6 @@ namespace UnityEngine.Playables
             m_node = node;
         }
 
-        public static ScriptPlayable<T> Create(PlayableGraph graph, int inputCount = 0)
-        {
-            return Create(graph, new T(), inputCount);
-        }
-
         public static ScriptPlayable<T> Create(PlayableGraph graph, T template, int inputCount = 0)
         {
             PlayableNode node = graph.NewNode(template ?? new T());
@@ -189,12 +150,7 @@ namespace UnityEngine.Playables
             return new ScriptPlayable<T>(node);
         }
 
-        public T GetBehaviour() { return m_node != null ? (T)m_node.behaviour : null; }
-        public bool IsValid() { return m_node != null && !m_node.destroyed; }
-        public PlayableGraph GetGraph() { return new PlayableGraph(m_node != null ? m_node.graph : null); }
-
         public static implicit operator Playable(ScriptPlayable<T> p) { return new Playable(p.m_node); }
-        public static explicit operator ScriptPlayable<T>(Playable p) { return new ScriptPlayable<T>(p.m_node); }
     }
 
     public struct PlayableGraph

@@ -5,34 +5,13 @@ namespace UnityEngine.Rendering
 {
     public enum CameraEvent
     {
-        BeforeDepthTexture,
-        AfterDepthTexture,
-        BeforeDepthNormalsTexture,
-        AfterDepthNormalsTexture,
-        BeforeGBuffer,
-        AfterGBuffer,
-        BeforeLighting,
-        AfterLighting,
-        BeforeFinalPass,
-        AfterFinalPass,
-        BeforeForwardOpaque,
-        AfterForwardOpaque,
-        BeforeImageEffectsOpaque,
-        AfterImageEffectsOpaque,
-        BeforeSkybox,
-        AfterSkybox,
-        BeforeForwardAlpha,
-        AfterForwardAlpha,
-        BeforeImageEffects,
-        AfterImageEffects,
-        AfterEverything
+        AfterEverything = 20
     }
 
     public enum BuiltinRenderTextureType
     {
         None = 0,
-        CurrentActive = 1,
-        CameraTarget = 2
+        CurrentActive = 1
     }
 
     public struct RenderTargetIdentifier

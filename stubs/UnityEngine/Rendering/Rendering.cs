@@ -8,32 +8,4 @@ namespace UnityEngine.Rendering
         TwoSided,
         ShadowsOnly
     }
-
-    public enum BlendMode
-    {
-        Zero,
-        One,
-        DstColor,
-        SrcColor,
-        OneMinusDstColor,
-        SrcAlpha,
-        OneMinusSrcColor,
-        DstAlpha,
-        OneMinusDstAlpha,
-        SrcAlphaSaturate,
-        OneMinusSrcAlpha
-    }
-
-    public enum CompareFunction
-    {
-        Disabled,
-        Never,
-        Less,
-        Equal,
-        LessEqual,
-        Greater,
-        NotEqual,
-        GreaterEqual,
-        Always
-    }
 }

@@ -24,8 +24,6 @@ namespace UnityEngine.Timeline
             }
         }
 
-        public int outputTrackCount { get { return m_Tracks.Count; } }
-        public TrackAsset GetOutputTrack(int index) { return m_Tracks[index]; }
         public IEnumerable<TrackAsset> GetOutputTracks() { return m_Tracks.ToArray(); }
 
         public T CreateTrack<T>(string name) where T : TrackAsset, new()
@@ -38,10 +36,9 @@ namespace UnityEngine.Timeline
 
         public override Playable CreatePlayable(PlayableGraph graph, GameObject owner)
         {
-            Playable root = Playable.Create(graph);
             foreach (TrackAsset t in m_Tracks)
             {
-                if (t == null || t.muted)
+                if (t == null)
                 {
                     continue;
                 }
@@ -58,19 +55,16 @@ namespace UnityEngine.Timeline
                         p.m_node.start = c.start;
                         p.m_node.duration = c.duration;
                         p.m_node.bindingKey = t;
-                        root.AddInput(p);
                     }
                 }
             }
-            return root;
+            return Playable.Create(graph);
         }
     }
 
     public class TrackAsset : PlayableAsset
     {
         [SerializeField] List<TimelineClip> m_Clips = new List<TimelineClip>();
-
-        public bool muted { get; set; }
 
         public IEnumerable<TimelineClip> GetClips() { return m_Clips.ToArray(); }
 
@@ -97,7 +91,6 @@ namespace UnityEngine.Timeline
         public double start { get; set; }
         public double duration { get; set; }
         public double end { get { return start + duration; } }
-        public string displayName { get; set; }
         public Object asset { get; set; }
     }
 }

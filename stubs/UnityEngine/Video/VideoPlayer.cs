@@ -21,7 +21,6 @@ namespace UnityEngine.Video
         bool m_preparing;
         bool m_prepared;
         bool m_playing;
-        bool m_paused;
 
         public event EventHandler prepareCompleted;
         public event EventHandler started;
@@ -41,8 +40,7 @@ namespace UnityEngine.Video
         public float playbackSpeed { get; set; } = 1f;
         public double time { get; set; }
         public bool isPrepared { get { return m_prepared; } }
-        public bool isPlaying { get { return m_playing && !m_paused; } }
-        public bool isPaused { get { return m_paused; } }
+        public bool isPlaying { get { return m_playing; } }
         public double length { get { return clip != null ? clip.length : 0.0; } }
 
         static void Hook()
@@ -124,7 +122,7 @@ namespace UnityEngine.Video
                 }
                 return;
             }
-            if (!m_prepared || !m_playing || m_paused || !isActiveAndEnabled)
+            if (!m_prepared || !m_playing || !isActiveAndEnabled)
             {
                 return;
             }
@@ -162,25 +160,15 @@ namespace UnityEngine.Video
             bool wasPrepared = m_prepared;
             Prepare();
             m_playing = true;
-            m_paused = false;
             if (wasPrepared)
             {
                 started?.Invoke(this);
             }
         }
 
-        public void Pause()
-        {
-            if (m_playing)
-            {
-                m_paused = true;
-            }
-        }
-
         public void Stop()
         {
             m_playing = false;
-            m_paused = false;
             m_prepared = false;
             m_preparing = false;
             time = 0.0;

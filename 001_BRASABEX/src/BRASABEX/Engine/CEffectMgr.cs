@@ -100,7 +100,7 @@ namespace BRASABEX.Engine
 					CFXInfo one = new CFXInfo (path, bimportant, ftype, keyframe, sufferKeyframe, speed);
 					m_EffectInfo.Add (fxid, one);
 
-					m_PathToEffectInfoId[path] = fxid;
+					m_PathToEffectInfoId[Utility.GetLower (path)] = fxid;
 				}
 
 				CResourceMgr.Inst.Release (ret_fxinfo);
@@ -156,7 +156,7 @@ namespace BRASABEX.Engine
 				data.Get("LoadType", out loadType);
 
 				if (loadType > 0 && stage == (int)eStage) {
-					if (!m_StageUIEffectsMap [eStage].ContainsKey(resPath) && m_PathToEffectInfoId.ContainsKey(resPath)) {
+					if (!m_StageUIEffectsMap [eStage].ContainsKey(resPath) && GetEffectInfoId(resPath) != 0) {
 						WaitForResourceLoad wait = CResourceMgr.Inst.Load<GameObject> (resPath);
 						yield return wait;
 
@@ -285,8 +285,8 @@ namespace BRASABEX.Engine
 
 		public void SetEffectImportant(string fxpath, bool bimportant)
 		{
-			if (m_PathToEffectInfoId.ContainsKey (fxpath)) {
-				uint fxid = m_PathToEffectInfoId [fxpath];
+			uint fxid = GetEffectInfoId (fxpath);
+			if (fxid != 0) {
 				if (m_EffectInfo.TryGetValue (fxid, out CFXInfo value)) {
 					value.IsImportant = bimportant;
 				}
@@ -565,7 +565,7 @@ namespace BRASABEX.Engine
 				end_fxid = GetEffectInfoId (endfxpath);
 			}
 
-			return AddBulletPosFX (fxid, end_fxid, srcRO, destX, destZ, flySpeed, maxDuration, delay, playspeed, layer, 0);
+			return AddBulletPosFX (fxid, end_fxid, srcRO, destX, destZ, flySpeed, maxDuration, delay, playspeed, layer, fHeight);
 		}
 
 		public IFX AddBulletPosFX(uint fxId, uint endfxId, CRenderObject srcRO,
@@ -724,12 +724,13 @@ namespace BRASABEX.Engine
 				if (obj.gameObject != null && targetGo != null)
 				{
 					// init
-					obj.Init(fx, targetGo.GetComponent<CRenderObject>(), start, dir, playspeed);
+					obj.Init(fx, targetGo.GetComponent<CRenderObject>(), start, 1.0f, playspeed);
 
 					obj.gameObject.transform.SetParent (targetGo.transform);
 					// 这里不用处理layer，保持挂载对象所在的layer相同
 					obj.gameObject.transform.localScale = new Vector3 (scale, scale, scale);
 					obj.gameObject.transform.localPosition = new Vector3 (x, y, z);
+					obj.gameObject.transform.localEulerAngles = new Vector3 (0, dir, 0);
 
 				}
 

@@ -17,6 +17,7 @@ namespace BRASABEX.Engine
 		private CRenderObject m_DestRO;
 		private IFX m_FX;
 		private Action m_UnregTickHandle;
+		private Action m_UnregEndHandle;
 		private Vector3 m_SrcPosition;
 		private Vector3 m_DestPosition;
 
@@ -55,7 +56,7 @@ namespace BRASABEX.Engine
 			if (!isLoop)
 			{
 				var time = (uint) Math.Max(1,(uint) Math.Ceiling(maxDuration * 1000));
-				CTickMgr.Register(() => { m_FX.Destroy(); }, time, ETickType.Once);
+				m_UnregEndHandle = CTickMgr.Register(() => { m_FX.Destroy(); }, time, ETickType.Once);
 			}
 
 			m_UnregTickHandle = CTickMgr.Register(OnTick, ETickType.Loop);
@@ -102,6 +103,11 @@ namespace BRASABEX.Engine
 			{
 				m_UnregTickHandle();
 				m_UnregTickHandle = null;
+			}
+			if (m_UnregEndHandle != null)
+			{
+				m_UnregEndHandle();
+				m_UnregEndHandle = null;
 			}
 
 			if (!gameObject.activeSelf)

@@ -22,7 +22,7 @@ namespace BRASABEX.Engine
 
     public class CPerformanceMgr
     {
-        private const int FRAME_BUDGET = 10;
+        private const int FRAME_BUDGET = 20;
         private const uint FPS_WINDOW_MS = 2000;
         private const int HIGH_FPS = 25;
         private const int LOW_FPS = 15;

@@ -579,7 +579,7 @@ namespace BRASABEX.Engine
                 return null;
             }
 
-            go.transform.SetParent(go.transform.root);
+            go.transform.SetParent(null);
             go.transform.localPosition = Vector3.zero;
             if (active)
             {

@@ -1,10 +1,11 @@
 /*
  * The game's main component, carried by the game launcher prefab. The launcher object is destroyed
  * once the launch succeeds, so the component moves onto a GameObject of its own that lives on. From
- * there it brings the game up and reports each step to Launcher: LoadMain (CAppClient and the UI
- * root with UIManager), PreloadResource (the Lua environment and its entry), then Done with
- * Succeeded, or Failed when a step throws. Every frame it ticks CAppClient and Lua and saves the
- * local data when it changed. It also hosts coroutines for code that is no MonoBehaviour.
+ * there it brings the game up and reports each step to Launcher: LoadMain (CAppClient),
+ * PreloadResource (the UI root with UIManager, the Lua environment and its entry, in one frame so
+ * that UIManager starts with Lua up), then Done with Succeeded, or Failed when a step throws.
+ * Every frame it ticks CAppClient and Lua and saves the local data when it changed. It also hosts
+ * coroutines for code that is no MonoBehaviour.
  */
 using System;
 using System.Collections;
@@ -62,7 +63,6 @@ namespace BRASABEX.Game
             {
                 CAppClient.IsRunning = true;
                 new CAppClient().Init();
-                CreateUIRoot();
             }))
             {
                 yield break;
@@ -73,6 +73,7 @@ namespace BRASABEX.Game
             yield return null;
             if (!Step(() =>
             {
+                CreateUIRoot();
                 LuaEnv luaEnv = XLuaManager.StartUp();
                 UIManager.RegLuaGlobalFunctions(luaEnv);
                 UIManager.instance.InitializeCleanResourcePanel();
@@ -106,15 +107,14 @@ namespace BRASABEX.Game
         // The AR root comes first: UIManager looks for its ARKitManager when it wakes.
         private void CreateUIRoot()
         {
-            GameObject ar = NewRoot("ARRoot");
+            GameObject ar = NewRoot("ARRoot", LayerDefine.AR);
             ARKitManager arManager = ar.AddComponent<ARKitManager>();
             arManager._arRoot = ar;
             arManager._arCamera = NewChild<Camera>("ARCamera", ar.transform);
             arManager._arCamera.enabled = false;
             ar.SetActive(true);
 
-            GameObject root = NewRoot("UIRoot");
-            root.layer = LayerDefine.UI;
+            GameObject root = NewRoot("UIRoot", LayerDefine.UI);
             UIManager ui = root.AddComponent<UIManager>();
             ui.MainCamera = NewChild<Camera>("UICamera", root.transform);
             ui.WorldCamera = NewChild<Camera>("WorldCamera", root.transform);
@@ -128,9 +128,10 @@ namespace BRASABEX.Game
         }
 
         // Built inactive, so that components wake only once their fields are set.
-        private static GameObject NewRoot(string name)
+        private static GameObject NewRoot(string name, int layer)
         {
             GameObject go = new GameObject(name);
+            go.layer = layer;
             go.SetActive(false);
             DontDestroyOnLoad(go);
             return go;
@@ -138,7 +139,7 @@ namespace BRASABEX.Game
 
         private static T NewChild<T>(string name, Transform parent) where T : Component
         {
-            GameObject go = typeof(T) == typeof(Transform) ? new GameObject(name) : new GameObject(name, typeof(T));
+            GameObject go = new GameObject(name, typeof(T));
             go.layer = parent.gameObject.layer;
             go.transform.SetParent(parent, false);
             return go.GetComponent<T>();

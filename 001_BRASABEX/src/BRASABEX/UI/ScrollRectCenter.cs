@@ -57,7 +57,6 @@ namespace BRASABEX.UI
             }
             Vector3 offset = ViewCenterInContent(content) - content.GetChild(index).localPosition;
             m_Target = content.anchoredPosition + new Vector2(m_ScrollRect.horizontal ? offset.x : 0f, m_ScrollRect.vertical ? offset.y : 0f);
-            m_ScrollRect.velocity = Vector2.zero;
             m_Snapping = true;
         }
 
@@ -103,6 +102,7 @@ namespace BRASABEX.UI
             if (m_Snapping)
             {
                 RectTransform content = m_ScrollRect.content;
+                m_ScrollRect.velocity = Vector2.zero;
                 content.anchoredPosition = Vector2.Lerp(content.anchoredPosition, m_Target, Mathf.Clamp01(snapSpeed * Time.deltaTime));
                 if ((content.anchoredPosition - m_Target).sqrMagnitude < 0.01f)
                 {

@@ -99,7 +99,7 @@ namespace BRASABEX.UI
         {
             if (value && XLuaManager.notifyCallback != null && XLuaManager.notifyCallback.UGUISoundEffectUnit_OnSoundEffectTriggerHandle != null)
             {
-                XLuaManager.notifyCallback.UGUISoundEffectUnit_OnSoundEffectTriggerHandle(DestTabButton, SoundType);
+                XLuaManager.notifyCallback.UGUISoundEffectUnit_OnSoundEffectTriggerHandle(DestTabButton != null ? DestTabButton : _selfTabButton, SoundType);
             }
         }
 

@@ -594,7 +594,7 @@ namespace BRASABEX.UI
         }
 
         //加载UGUISprite资源
-        public void LoadSprite(string spritePath, Image img, Action<bool> onLoadComplete)
+        public void LoadSprite(string spritePath, Image img, Action<bool> onLoadComplete = null)
         {
             if (img != null)
             {

@@ -696,7 +696,7 @@ public class UnoBlurCommandBuffer : MonoBehaviour
     public bool EnabledBlur { get; set; }
     private Material m_Material;
     private Camera _camera;
-    private static Dictionary<Camera, CommandBuffer> m_Cameras = new Dictionary<Camera, CommandBuffer>();
+    private Dictionary<Camera, CommandBuffer> m_Cameras = new Dictionary<Camera, CommandBuffer>();
 
     void Awake()
     {

@@ -119,8 +119,17 @@ namespace BRASABEX.UI
 
         void OnDestroy()
         {
-            XLuaManager.OnDestroyGameMainWindow();
-            instance = null;
+            VoiceManager.onRecordSuccess -= OnRecordSuccess;
+            VoiceManager.onRecordFailed -= OnRecordFailed;
+            VoiceManager.onPlayError -= OnPlayError;
+            VoiceManager.onPlayCompletion -= OnPlayCompletion;
+            VoiceManager.onPlayInterrupt -= OnPlayInterrupt;
+            VoiceManager.onUpdateRecordPermission -= OnUpdateRecordPermission;
+            if (instance == this)
+            {
+                XLuaManager.OnDestroyGameMainWindow();
+                instance = null;
+            }
             CloseAllViews();
            
             m_dicLoaded = null;
@@ -604,7 +613,11 @@ namespace BRASABEX.UI
                 CCoroutineMgr.Inst.CancelCoroutine(m_dicLoading[id]);
                 m_dicLoading.Remove(id);
             }
-            GameObject view = m_dicLoaded[id];
+            GameObject view;
+            if (!m_dicLoaded.TryGetValue(id, out view))
+            {
+                return;
+            }
             m_dicLoaded.Remove(id);
 
             CleanupRef(view);
@@ -779,6 +792,7 @@ namespace BRASABEX.UI
             if (result.Length != 2)
             {
                 Debugger.LogError("Voice Record Callback Params Error!");
+                return;
             }
 
             //成功: 文件路径 , 时长
