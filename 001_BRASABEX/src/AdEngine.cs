@@ -84,7 +84,7 @@ public class AdEngine
 
     public void deleteCache(string placementId)
     {
-        _ajc.CallStatic("deleteCache");
+        _ajc.CallStatic("deleteCache", placementId);
     }
 
     public void destroy()

@@ -117,7 +117,7 @@ class AdMobRewardBasedVideoAd:MonoBehaviour,AdShowInterface
     public void InitAd(bool isOfficial, string placementID)
     {
         this.isOfficial = isOfficial;
-        this.placementID = placementID;
+        this.placementID = _adrewardPlacementID = placementID;
         if (rewardBasedVideo == null)
         {
             DoInitAd();

@@ -27,6 +27,18 @@ public static class Extensions
         return Application.version;
     }
 
+    public static void SetShaderFloatProp(this GameObject go, int propId, float value, int materialIndex)
+    {
+        foreach (Renderer r in go.GetComponentsInChildren<Renderer>(true))
+        {
+            Material[] mats = r.materials;
+            if (materialIndex < mats.Length)
+            {
+                mats[materialIndex].SetFloat(propId, value);
+            }
+        }
+    }
+
     public static void DestroyChildren(this Transform t)
     {
         for (int i = t.childCount - 1; i >= 0; i--)

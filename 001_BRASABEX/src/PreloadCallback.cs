@@ -3,6 +3,7 @@
  * use. Each new PreloadCallback therefore replaces the handler on both platforms.
  */
 using System.Runtime.InteropServices;
+using XLua;
 using UnityEngine;
 public class PreloadCallback : AndroidJavaProxy
 {

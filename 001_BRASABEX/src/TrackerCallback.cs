@@ -7,6 +7,7 @@
  */
 using System;
 using System.Runtime.InteropServices;
+using XLua;
 using UnityEngine;
 public class TrackerCallback : AndroidJavaProxy
 {

@@ -36,6 +36,11 @@ namespace XLua
             GC.SuppressFinalize(this);
         }
 
+        public void Dispose(bool disposeManagedResources)
+        {
+            Dispose();
+        }
+
         void Release(bool now)
         {
             if (disposed || luaEnv == null)

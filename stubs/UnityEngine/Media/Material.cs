@@ -109,6 +109,7 @@ namespace UnityEngine
         public bool HasProperty(string name) { return m_values.ContainsKey(name); }
 
         public void SetFloat(string name, float value) { m_values[name] = value; }
+        public void SetFloat(int id, float value) { SetFloat(Shader.NameOf(id), value); }
         public float GetFloat(string name) { return Get(name, 0f); }
         public void SetInt(string name, int value) { SetFloat(name, value); }
         public void SetColor(string name, Color value) { m_values[name] = value; }
