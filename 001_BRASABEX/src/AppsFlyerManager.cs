@@ -42,14 +42,13 @@ public class AppsFlyerManager : MonoBehaviour
 
     public void StartTracking()
     {
-        initAppsFlyer();
-
         if (Inst.m_bInited)
         {
             return;
         }
 
-        AppsFlyer.init(AppsFlyer.getAppsFlyerId(), "AppsFlyerTrackerCallbacks");
+        initAppsFlyer();
+        AppsFlyer.init("YOUR_APPSFLYER_DEV_KEY", "AppsFlyerTrackerCallbacks");
         m_AppsFlyerId = AppsFlyer.getAppsFlyerId();
         Inst.m_bInited = true;
     }

@@ -115,7 +115,7 @@ public class DravoroRewardedVideoAd : MonoBehaviour, AdShowInterface
 
     private void OnPreloaded(int errorCode)
     {
-        RunOnGameThread(() =>
+        PlayGamesHelperObject.RunOnGameThread(() =>
         {
             m_IsLoaded = errorCode == 0;
             if (!m_IsLoaded)
@@ -145,7 +145,7 @@ public class DravoroRewardedVideoAd : MonoBehaviour, AdShowInterface
 
     private void OnShowFailed(string error)
     {
-        RunOnGameThread(() => NotifyFail(error));
+        PlayGamesHelperObject.RunOnGameThread(() => NotifyFail(error));
     }
 
     private void OnRequestSuccess()
@@ -155,37 +155,31 @@ public class DravoroRewardedVideoAd : MonoBehaviour, AdShowInterface
 
     private void OnShown()
     {
-        RunOnGameThread(() =>
-        {
-            if (XLuaManager.notifyCallback != null && XLuaManager.notifyCallback.OnAdOpening != null)
-                XLuaManager.notifyCallback.OnAdOpening();
-        });
+        Notify(n => n.OnAdOpening);
     }
 
     private void OnCompleted()
     {
-        RunOnGameThread(() =>
-        {
-            if (XLuaManager.notifyCallback != null && XLuaManager.notifyCallback.OnAdWillLogImpressio != null)
-                XLuaManager.notifyCallback.OnAdWillLogImpressio();
-        });
+        Notify(n => n.OnAdWillLogImpressio);
     }
 
     private void OnClosed()
     {
-        RunOnGameThread(() =>
-        {
-            if (XLuaManager.notifyCallback != null && XLuaManager.notifyCallback.OnAdDidClose != null)
-                XLuaManager.notifyCallback.OnAdDidClose();
-        });
+        Notify(n => n.OnAdDidClose);
     }
 
     private void OnClicked()
     {
-        RunOnGameThread(() =>
+        Notify(n => n.OnAdDidClick);
+    }
+
+    private static void Notify(Func<LuaNotifyHandler, Action> pick)
+    {
+        PlayGamesHelperObject.RunOnGameThread(() =>
         {
-            if (XLuaManager.notifyCallback != null && XLuaManager.notifyCallback.OnAdDidClick != null)
-                XLuaManager.notifyCallback.OnAdDidClick();
+            Action action = XLuaManager.notifyCallback != null ? pick(XLuaManager.notifyCallback) : null;
+            if (action != null)
+                action();
         });
     }
 
@@ -194,11 +188,6 @@ public class DravoroRewardedVideoAd : MonoBehaviour, AdShowInterface
         Debugger.LogOutput("~~~~~~~~~~~~~~Dravoro RewardedVideo fail: " + error);
         if (XLuaManager.notifyCallback != null && XLuaManager.notifyCallback.OnAdDidFailWithError != null)
             XLuaManager.notifyCallback.OnAdDidFailWithError(error, AdType);
-    }
-
-    private static void RunOnGameThread(Action action)
-    {
-        PlayGamesHelperObject.RunOnGameThread(action);
     }
 
     public void ClearAd()

@@ -31,6 +31,7 @@ public class PlatformPluginsManager : MonoBehaviour
 
     public void PickDate(string optionalDate, Action<string> callback)
     {
+        m_DatePickerCallback = callback;
     }
     public void OnRecieveDateTime(string args)
     {

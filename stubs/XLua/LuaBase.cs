@@ -156,7 +156,8 @@ namespace XLua
 
         public T GetInPath<T>(string path)
         {
-            return (T)Invoke(luaEnv.getPathRef, new object[] { path }, new Type[] { typeof(T) })[0];
+            object value = Invoke(luaEnv.getPathRef, new object[] { path }, new Type[] { typeof(T) })[0];
+            return value is T found ? found : default(T);
         }
 
         public void SetInPath<T>(string path, T value)

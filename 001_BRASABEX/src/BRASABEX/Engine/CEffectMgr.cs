@@ -844,6 +844,9 @@ namespace BRASABEX.Engine
 				return null;
 			}
 
+			if (add_ui_notexist && BRASABEX.UI.CUIFx.HasFx (parent, fxId)) {
+				return null;
+			}
 			BRASABEX.UI.CUIFx fx_comp = parent.AddComponent<BRASABEX.UI.CUIFx> ();
 			if (fx_comp == null) {
 				return null;
@@ -887,6 +890,11 @@ namespace BRASABEX.Engine
 
 			CFXInfo info = GetEffectInfo(fxId);
 			if (info == null)
+			{
+				return null;
+			}
+
+			if (add_ui_notexist && BRASABEX.UI.CUIFx.HasFx(parent, fxId))
 			{
 				return null;
 			}

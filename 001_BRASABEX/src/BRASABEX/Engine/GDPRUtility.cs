@@ -43,11 +43,11 @@ namespace BRASABEX.Engine
 		/// <summary>
 		/// 加密游戏内ID, 输入强制转换为ulong，因为game memory提供的ID怎么玩都出问题
 		/// </summary>
-		public static double EncryptRoleId( double roleId )
+		public static string EncryptRoleId( ulong roleId )
 		{
 			string id_old = ( (ulong)roleId ).ToString();
 			if ( string.IsNullOrEmpty( id_old ) )
-				return 0;
+				return string.Empty;
 			string[] roleIdKeys = GetRoleIdEncodeKey();
 			StringBuilder id_new = new StringBuilder( id_old.Length );
 			for ( int i = 0; i < id_old.Length; ++i )
@@ -59,15 +59,15 @@ namespace BRASABEX.Engine
 					continue;
 				id_new.Append( index );
 			}
-			return double.Parse( id_new.ToString() );
+			return id_new.ToString();
 		}
 
 		/// <summary>
 		/// 解密游戏内ID, 输入强制转换为ulong，因为game memory提供的ID怎么玩都出问题
 		/// </summary>
-		public static double DecryptRoleId( double roleId )
+		public static ulong DecryptRoleId( string roleId )
 		{
-			string id_old = ( (ulong)roleId ).ToString();
+			string id_old = roleId;
 			if ( string.IsNullOrEmpty( id_old ) )
 				return 0;
 			string[] roleIdKeys = GetRoleIdEncodeKey();
@@ -81,7 +81,7 @@ namespace BRASABEX.Engine
 					continue;
 				id_new.Append( roleIdKeys[i][index] );
 			}
-			return double.Parse( id_new.ToString() );
+			return id_new.Length > 0 ? ulong.Parse( id_new.ToString() ) : 0;
 		}
 	}
 }

@@ -48,6 +48,19 @@ namespace BRASABEX.UI
             get { return m_Instance; }
         }
 
+        // Whether parent already shows (or is loading) the effect fxId.
+        public static bool HasFx(GameObject parent, uint fxId)
+        {
+            foreach (CUIFx fx in parent.GetComponents<CUIFx>())
+            {
+                if (!fx.m_Unloaded && fx.m_Handle != null && fx.m_Handle.m_FxId == fxId && (fx.m_Instance != null || fx.m_Coroutine != null))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
         public void Init(CFX fx, ulong start, uint duration, float playspeed)
         {
             m_Handle = fx;
