@@ -44,6 +44,7 @@ namespace Host
             GameObject playFab = Root("PlayFab");
             playFab.AddComponent<PlayFabLoginManager>();
             playFab.AddComponent<PlayFabCacheManager>();
+            playFab.AddComponent<PlayFabManager>();
             playFab.SetActive(true);
 
             GameObject root = Root("Launch");

@@ -288,7 +288,7 @@ public class ARKitManager : MonoBehaviour
             return;
         }
 
-        SingletonBehaviour<AmazonS3Manager>.Instance.GetObjectBytes(s3Key, "mn01-ar",
+        SingletonBehaviour<AmazonS3Manager>.Instance.GetObjectBytes(AmazonS3Manager.s3Bucket_directory + "/" + s3Key, "mn01-ar",
             (result, bytes) =>
             {
                 if (result && bytes != null && bytes.Length > 0)

@@ -41,7 +41,7 @@ public class AudienceRewardedVideoAd : MonoBehaviour, AdShowInterface
       if (XLuaManager.notifyCallback != null && XLuaManager.notifyCallback.OnAdDidClick != null)
         XLuaManager.notifyCallback.OnAdDidClick();
     });
-    this.rewardedVideoAd.rewardedVideoAdDidClose = (FBRewardedVideoAdBridgeCallback) (() =>
+    this.rewardedVideoAd.RewardedVideoAdDidClose = (FBRewardedVideoAdBridgeCallback) (() =>
     {
       Debugger.LogOutput((object) "~~~~~~~~~~~~~~RewardedVideo ad DidClose.", (UnityEngine.Object) null);
       if (XLuaManager.notifyCallback != null && XLuaManager.notifyCallback.OnAdDidClose != null)

@@ -69,6 +69,7 @@ public class GameShopWnd_HotTemplate : MonoBehaviour, ILoopScrollRectGoIdx
 
     private void Awake()
     {
+        gameObject.GetComponent<Button>().onClick.AddListener(OnSaleClick);
     }
 
     private void OnSaleClick()

@@ -29,6 +29,7 @@ public class GameShopWnd_ItemsTemplate : MonoBehaviour, ILoopScrollRectGoIdx
 
     private void Awake()
     {
+        gameObject.GetComponent<Button>().onClick.AddListener(OnSaleClick);
     }
 
     /// <summary>

@@ -34,6 +34,7 @@ namespace AppsFlyerSDK
 
         public static void init(string devKey, string callbackObjectName)
         {
+            DevKey = devKey;
             Started = true;
             PlayGamesHelperObject.RunOnGameThread(() =>
             {

@@ -17,7 +17,15 @@ namespace AudienceNetwork
         public FBRewardedVideoAdBridgeCallback RewardedVideoAdWillLogImpression;
         public FBRewardedVideoAdBridgeErrorCallback RewardedVideoAdDidFailWithError;
         public FBRewardedVideoAdBridgeCallback RewardedVideoAdDidClick;
+        // The SDK's backing field: only what goes through the property's setter reaches the native bridge.
         public FBRewardedVideoAdBridgeCallback rewardedVideoAdDidClose;
+        private FBRewardedVideoAdBridgeCallback m_bridgeDidClose;
+
+        public FBRewardedVideoAdBridgeCallback RewardedVideoAdDidClose
+        {
+            get { return rewardedVideoAdDidClose; }
+            set { rewardedVideoAdDidClose = m_bridgeDidClose = value; }
+        }
 
         public RewardedVideoAd(string placementId)
         {
@@ -67,7 +75,7 @@ namespace AudienceNetwork
                 RewardedVideoAdWillLogImpression?.Invoke();
                 PlayGamesHelperObject.RunOnGameThread(() =>
                 {
-                    rewardedVideoAdDidClose?.Invoke();
+                    m_bridgeDidClose?.Invoke();
                 });
             });
             return true;

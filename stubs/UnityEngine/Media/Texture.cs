@@ -92,7 +92,7 @@ namespace UnityEngine
             return true;
         }
 
-        // Takes a PNG or JPEG's size from its header; the pixels stay blank (nothing is decoded).
+        // Takes a PNG or JPEG's size from its header; the pixels stay blank (nothing is decoded). A PNG loads as ARGB32, as in the engine.
         public bool LoadImage(byte[] data)
         {
             int w = 0, h = 0;
@@ -125,7 +125,7 @@ namespace UnityEngine
             {
                 return false;
             }
-            m_format = TextureFormat.RGBA32;
+            m_format = data[0] == 0x89 ? TextureFormat.ARGB32 : TextureFormat.RGBA32;
             return Resize(w, h);
         }
     }

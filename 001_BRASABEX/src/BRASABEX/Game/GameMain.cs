@@ -2,7 +2,8 @@
  * The game's main component, carried by the game launcher prefab. The launcher object is destroyed
  * once the launch succeeds, so the component moves onto a GameObject of its own that lives on. From
  * there it brings the game up and reports each step to Launcher: LoadMain (CAppClient),
- * PreloadResource (the UI root with UIManager, the Lua environment and its entry, in one frame so
+ * PreloadResource (the UI root with UIManager, SoundManager and the object native voice calls back
+ * (VoiceListener, MicrophoneRecordMgr), the Lua environment and its entry, in one frame so
  * that UIManager starts with Lua up), then Done with Succeeded, or Failed when a step throws.
  * Every frame it ticks CAppClient and Lua and saves the local data when it changed. It also hosts
  * coroutines for code that is no MonoBehaviour.
@@ -67,6 +68,7 @@ namespace BRASABEX.Game
             {
                 yield break;
             }
+            CCoroutine effects = CCoroutineMgr.Inst.StartCoroutine(CEffectMgr.Inst.StartUp());
 
             launcher.PreloadResourceProgress = 0f;
             launcher.Status = EnumLauncherStatus.PreloadResource;
@@ -82,7 +84,7 @@ namespace BRASABEX.Game
                 yield break;
             }
             launcher.PreloadResourceProgress = 1f;
-            yield return null;
+            yield return new WaitUntil(effects.IsReady);
 
             launcher.Result = EnumLauncherResult.Succeeded;
             launcher.Status = EnumLauncherStatus.Done;
@@ -112,18 +114,22 @@ namespace BRASABEX.Game
             arManager._arRoot = ar;
             arManager._arCamera = NewChild<Camera>("ARCamera", ar.transform);
             arManager._arCamera.enabled = false;
+            arManager._arCamera.gameObject.AddComponent<UnoBlurCommandBuffer>();
             ar.SetActive(true);
 
             GameObject root = NewRoot("UIRoot", LayerDefine.UI);
             UIManager ui = root.AddComponent<UIManager>();
             ui.MainCamera = NewChild<Camera>("UICamera", root.transform);
             ui.WorldCamera = NewChild<Camera>("WorldCamera", root.transform);
+            ui.WorldCamera.gameObject.AddComponent<UnoBlurCommandBuffer>();
             ui.CommonUIRoot = NewChild<RectTransform>("CommonUIRoot", root.transform);
             Canvas canvas = ui.CommonUIRoot.gameObject.AddComponent<Canvas>();
             canvas.renderMode = RenderMode.ScreenSpaceCamera;
             canvas.worldCamera = ui.MainCamera;
             ui.DragUIRoot = NewChild<RectTransform>("DragUIRoot", root.transform);
             ui.ResourceLoadRoot = NewChild<Transform>("ResourceLoadRoot", root.transform);
+            NewChild<SoundManager>("SoundManager", root.transform);
+            NewChild<VoiceListener>("VoiceListener", root.transform).gameObject.AddComponent<MicrophoneRecordMgr>();
             root.SetActive(true);
         }
 

@@ -461,6 +461,7 @@ namespace BRASABEX.UI
                 {
                     Unity_UGUIImageLoadUIMaterial(o, defaultPath);
                 }
+                action?.Invoke();
             });
         }
 

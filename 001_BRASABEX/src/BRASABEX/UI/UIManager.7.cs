@@ -211,6 +211,7 @@ namespace BRASABEX.UI
                     modelCamera.transform.localRotation = Quaternion.Euler(0, 0, 0);
                     modelCamera.transform.localScale = Vector3.one;
                     modelCamera.transform.localPosition = Vector3.zero;
+                    UIManager.instance.renderObjectOrthographicCamsCount++;
 
                     var _canvasBg = new GameObject("CanvasBg");
                     _canvasBg.transform.parent = playModeUnLockContainerGo.transform;

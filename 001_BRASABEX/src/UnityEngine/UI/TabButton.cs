@@ -27,8 +27,7 @@ namespace UnityEngine.UI
             get { return m_Group; }
             set
             {
-                m_Group = value;
-                SetTabButtonGroup(m_Group, true);
+                SetTabButtonGroup(value, true);
                 PlayEffect(true);
             }
         }
