@@ -355,12 +355,14 @@ M.Unity_RegisterUGUITabButtonOnValueChanged(tab, function(on) seen[#seen + 1] = 
         {
             Font arial = Cache("UIDynamicFont/Arial.ttf", new Font("Arial"));
             Font french = Cache("UIDynamicFont/Chalk.ttf", new Font("Chalk"));
+            // The game's globals; LocalizeFont fetches them once per process, so they go into notifyCallback too.
             Lua(@"local rows = { { 'EN', 'UIDynamicFont/Arial.ttf' }, { 'FR', 'UIDynamicFont/Chalk.ttf' } }
 function g_LocalizeKeyIsAvailable(t, i) return rows[i] ~= nil end
 function g_GetLocalizeDesignData(t, f, i) return f == 'LanguageType' and rows[i][1] or rows[i][2] end
 local cb = CS.BRASABEX.Engine.Common.XLuaManager.notifyCallback
 cb.LocalizeFont_LocalizeKeyIsAvailable, cb.LocalizeFont_GetLocalizeDesignData = g_LocalizeKeyIsAvailable, g_GetLocalizeDesignData
 UI.LocalizeFont.ForceUpdateFontConvertTable()");
+            string language = CAppClient.Inst.GetLocalData().Language; // kept by PatchMgr for the whole process
             CAppClient.Inst.GetLocalData().Language = "FR";
             GameObject go = Go("Label", UIManager.instance.CommonUIRoot, typeof(Text));
             Text text = go.GetComponent<Text>();
@@ -373,7 +375,7 @@ UI.LocalizeFont.ForceUpdateFontConvertTable()");
             CAppClient.Inst.GetLocalData().Language = "EN";
             Lua("M.ApplyLanguageChange()");
             Assert.True(Run(() => text.font == arial));
-            CAppClient.Inst.GetLocalData().Language = "EN";
+            CAppClient.Inst.GetLocalData().Language = language;
         }
 
         // U14
