@@ -131,6 +131,14 @@ namespace BRASABEX.Game
             NewChild<SoundManager>("SoundManager", root.transform);
             NewChild<VoiceListener>("VoiceListener", root.transform).gameObject.AddComponent<MicrophoneRecordMgr>();
             root.SetActive(true);
+
+            // The platform services Lua reaches through their Inst; the ad providers sit beside their manager.
+            GameObject platform = NewRoot("Platform", 0);
+            foreach (Type t in new[] { typeof(AdShowManager), typeof(AdMobRewardBasedVideoAd), typeof(AudienceRewardedVideoAd), typeof(DravoroRewardedVideoAd), typeof(AppsFlyerManager), typeof(PaymentManager), typeof(PaymentHelperManager), typeof(UniWebViewManager), typeof(FCMManager), typeof(VideoPlayManager) })
+            {
+                platform.AddComponent(t);
+            }
+            platform.SetActive(true);
         }
 
         // Built inactive, so that components wake only once their fields are set.
