@@ -13,6 +13,10 @@ namespace XLua.LuaDLL
 
         static KeraLua.Lua S(IntPtr L)
         {
+            if (L == IntPtr.Zero)
+            {
+                throw new InvalidOperationException("the LuaEnv is disposed");
+            }
             return KeraLua.Lua.FromIntPtr(L);
         }
 

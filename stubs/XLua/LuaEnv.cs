@@ -239,6 +239,7 @@ return objmeta, clsmeta, get, set, getpath, setpath, errfunc";
                 ObjectTranslatorPool.Instance.Remove(L);
                 state.Close();
                 state = null;
+                L = rawL = IntPtr.Zero;
                 if (Instance == this)
                 {
                     Instance = null;
