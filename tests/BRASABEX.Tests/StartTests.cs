@@ -26,12 +26,19 @@ namespace BRASABEX.Tests
 
         public StartTests()
         {
+            s_Session = StartTests.FreshProcess(s_Session, "start-tests-");
+            Application.logMessageReceived += Logged;
+        }
+
+        // Lays the program out as a fresh process would find it: the session's paths, no saved data, no launch yet.
+        public static StartSession FreshProcess(StartSession session, string prefix)
+        {
             AppContext.SetSwitch("System.Runtime.Serialization.EnableUnsafeBinaryFormatterSerialization", true);
-            if (s_Session == null)
+            if (session == null)
             {
-                s_Session = new StartSession(Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N")), true, null);
+                session = new StartSession(Path.Combine(Path.GetTempPath(), prefix + Guid.NewGuid().ToString("N")), true, null);
             }
-            s_Session.Apply();
+            session.Apply();
             if (Directory.Exists(Application.persistentDataPath))
             {
                 Directory.Delete(Application.persistentDataPath, true);
@@ -40,7 +47,7 @@ namespace BRASABEX.Tests
             Launcher.Inst.Status = EnumLauncherStatus.None;
             Launcher.Inst.Result = EnumLauncherResult.None;
             typeof(CAppClient).GetProperty("Inst").SetValue(null, null);
-            Application.logMessageReceived += Logged;
+            return session;
         }
 
         public void Dispose()

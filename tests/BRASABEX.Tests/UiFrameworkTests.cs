@@ -27,20 +27,7 @@ namespace BRASABEX.Tests
         // Starts the program up to GameMain with Lua and UIManager, as the first scene does.
         public UiFrameworkTests()
         {
-            AppContext.SetSwitch("System.Runtime.Serialization.EnableUnsafeBinaryFormatterSerialization", true);
-            if (s_Session == null)
-            {
-                s_Session = new StartSession(Path.Combine(Path.GetTempPath(), "ui-tests-" + Guid.NewGuid().ToString("N")), true, null);
-            }
-            s_Session.Apply();
-            if (Directory.Exists(Application.persistentDataPath))
-            {
-                Directory.Delete(Application.persistentDataPath, true);
-            }
-            EngineLoop.Reset();
-            Launcher.Inst.Status = EnumLauncherStatus.None;
-            Launcher.Inst.Result = EnumLauncherResult.None;
-            typeof(CAppClient).GetProperty("Inst").SetValue(null, null);
+            s_Session = StartTests.FreshProcess(s_Session, "ui-tests-");
             Application.logMessageReceived += Logged;
             VoiceManager.onUpdateRecordPermission = null; // a new process starts without the earlier tests' managers
             FirstScene.Load();

@@ -25,20 +25,7 @@ namespace BRASABEX.Tests
 
         public WindowsTests()
         {
-            AppContext.SetSwitch("System.Runtime.Serialization.EnableUnsafeBinaryFormatterSerialization", true);
-            if (s_Session == null)
-            {
-                s_Session = new StartSession(Path.Combine(Path.GetTempPath(), "wnd-tests-" + Guid.NewGuid().ToString("N")), true, null);
-            }
-            s_Session.Apply();
-            if (Directory.Exists(Application.persistentDataPath))
-            {
-                Directory.Delete(Application.persistentDataPath, true);
-            }
-            EngineLoop.Reset();
-            Launcher.Inst.Status = EnumLauncherStatus.None;
-            Launcher.Inst.Result = EnumLauncherResult.None;
-            typeof(CAppClient).GetProperty("Inst").SetValue(null, null);
+            s_Session = StartTests.FreshProcess(s_Session, "wnd-tests-");
             FirstScene.Load();
             Assert.True(RunUntil(() => Launcher.Inst.Status == EnumLauncherStatus.Done));
             Assert.True(StartSession.Launched, s_Session.Report());
