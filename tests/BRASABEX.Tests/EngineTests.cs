@@ -25,16 +25,7 @@ namespace BRASABEX.Tests
 
         public EngineTests()
         {
-            AppContext.SetSwitch("System.Runtime.Serialization.EnableUnsafeBinaryFormatterSerialization", true);
-            if (s_Session == null)
-            {
-                s_Session = new StartSession(Path.Combine(Path.GetTempPath(), "engine-tests-" + Guid.NewGuid().ToString("N")), true, null);
-            }
-            s_Session.Apply();
-            EngineLoop.Reset();
-            Launcher.Inst.Status = EnumLauncherStatus.None;
-            Launcher.Inst.Result = EnumLauncherResult.None;
-            typeof(CAppClient).GetProperty("Inst").SetValue(null, null);
+            s_Session = StartTests.FreshProcess(s_Session, "engine-tests-");
             FirstScene.Load();
             Assert.True(RunUntil(() => Launcher.Inst.Status == EnumLauncherStatus.Done) && StartSession.Launched, s_Session.Report());
             Application.logMessageReceived += Logged;

@@ -37,16 +37,7 @@ namespace BRASABEX.Tests
 
         public FxTests()
         {
-            AppContext.SetSwitch("System.Runtime.Serialization.EnableUnsafeBinaryFormatterSerialization", true);
-            if (s_Session == null)
-            {
-                s_Session = new StartSession(Path.Combine(Path.GetTempPath(), "fx-tests-" + Guid.NewGuid().ToString("N")), true, null);
-            }
-            s_Session.Apply();
-            EngineLoop.Reset();
-            Launcher.Inst.Status = EnumLauncherStatus.None;
-            Launcher.Inst.Result = EnumLauncherResult.None;
-            typeof(CAppClient).GetProperty("Inst").SetValue(null, null);
+            s_Session = StartTests.FreshProcess(s_Session, "fx-tests-");
             string infos = string.Join(",", Array.ConvertAll(s_Fx, f => "{'Path':'" + f[0] + "','Type':" + f[1] + ",'Speed':0}"));
             Bundle("fx/globalfxdata.asset", "{'m_Script':'CGlobalFxInfo','m_FxInfos':[" + infos + "]}");
             foreach (string[] f in s_Fx)
