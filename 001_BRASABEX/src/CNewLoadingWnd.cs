@@ -158,7 +158,7 @@ public class CNewLoadingWnd : MonoBehaviour
     //加载界面生成菜单
     void GenerateCaiDan(Vector2 screenPos)
     {
-        if (m_CaiDanCreateTimeArray.Count >= m_MaxCaiDanNum || m_CaiDanTemplate.Count == 0)
+        if (m_CaiDanCreateTimeArray.Count >= m_MaxCaiDanNum)
             return;
 
         Vector3 vRealPos = m_MainCamera.ScreenToWorldPoint(screenPos);

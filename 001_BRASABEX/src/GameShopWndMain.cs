@@ -93,12 +93,6 @@ public class GameShopWndMain : MonoBehaviour
             OnMonthlyCardItemClick.Dispose();
             OnMonthlyCardItemClick = null;
         }
-
-        if (OnOranamentItemClick != null)
-        {
-            OnOranamentItemClick.Dispose();
-            OnOranamentItemClick = null;
-        }
     }
 
     /// <summary>

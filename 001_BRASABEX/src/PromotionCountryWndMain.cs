@@ -75,12 +75,6 @@ public class PromotionCountryWndMain : MonoBehaviour
 			clientPromotionMgr.Dispose();
 			clientPromotionMgr = null;
 		}
-
-		if (GetCurCountryQuery != null)
-		{
-			GetCurCountryQuery.Dispose();
-			GetCurCountryQuery = null;
-		}
 	}
 
 	//刷新详细数据

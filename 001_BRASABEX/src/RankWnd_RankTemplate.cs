@@ -54,7 +54,7 @@ public class RankWnd_RankTemplate : MonoBehaviour {
 
 	void UpdateHeadMedalById(GameObject go, int id)
 	{
-		if (GameFriendWndMain.Inst != null && GameFriendWndMain.Inst.notifyHandler != null && GameFriendWndMain.Inst.notifyHandler.UpdateHeadMedalById != null)
+		if (GameFriendWndMain.Inst.notifyHandler != null && GameFriendWndMain.Inst.notifyHandler.UpdateHeadMedalById != null)
 		{
 			GameFriendWndMain.Inst.notifyHandler.UpdateHeadMedalById(go, id);
 		}
@@ -62,7 +62,7 @@ public class RankWnd_RankTemplate : MonoBehaviour {
 
 	void UpdateVipLevelById(GameObject go, int id, int VipHideFlag)
 	{
-		if (GameFriendWndMain.Inst != null && GameFriendWndMain.Inst.notifyHandler != null && GameFriendWndMain.Inst.notifyHandler.UpdateVipLevelById != null)
+		if (GameFriendWndMain.Inst.notifyHandler != null && GameFriendWndMain.Inst.notifyHandler.UpdateVipLevelById != null)
 		{
 			GameFriendWndMain.Inst.notifyHandler.UpdateVipLevelById(go, id, VipHideFlag);
 		}
@@ -70,7 +70,7 @@ public class RankWnd_RankTemplate : MonoBehaviour {
 
 	void UpdateFBIconById(GameObject go, string id)
 	{
-		if (GameFriendWndMain.Inst != null && GameFriendWndMain.Inst.notifyHandler != null && GameFriendWndMain.Inst.notifyHandler.UpdateFBIconById != null)
+		if (GameFriendWndMain.Inst.notifyHandler != null && GameFriendWndMain.Inst.notifyHandler.UpdateFBIconById != null)
 		{
 			GameFriendWndMain.Inst.notifyHandler.UpdateFBIconById(go, id);
 		}

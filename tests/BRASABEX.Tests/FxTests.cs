@@ -148,20 +148,20 @@ namespace BRASABEX.Tests
         }
 
         [Fact]
-        public void E2_BulletArrivesAndSpawnsOneEndFxAfterItsDelay()
+        public void E2_BulletArrivesAndLeavesItsTrailWhereItStandsUntilItsDelayEnds()
         {
             Launch();
             CRenderObject src = Ro("src", Vector3.zero), dest = Ro("dest", new Vector3(3, 0, 0));
             IFX fx = CEffectMgr.Inst.AddBulletFXByPath("fx/test/bullet.prefab", "fx/test/end.prefab", src, dest, 30, 0);
-            HashSet<CWorldPositionFX> ends = new HashSet<CWorldPositionFX>();
+            HashSet<CWorldPositionFX> trail = new HashSet<CWorldPositionFX>();
             Assert.True(RunUntil(() => fx.gameObject != null));
             Assert.True(RunUntil(() =>
             {
-                ends.UnionWith(UnityEngine.Object.FindObjectsOfType<CWorldPositionFX>());
+                trail.UnionWith(UnityEngine.Object.FindObjectsOfType<CWorldPositionFX>());
                 return fx.gameObject == null;
             }, 20));
-            CWorldPositionFX end = Assert.Single(ends);
-            Assert.Equal(new Vector3(3, 0, 0), end.transform.position);
+            Assert.True(trail.Count > 1, "trail " + trail.Count);
+            Assert.All(trail, t => Assert.Equal(new Vector3(3, 0, 0), t.transform.position));
             Assert.False(src.IsFXExists(2) || dest.IsFXExists(2));
         }
 

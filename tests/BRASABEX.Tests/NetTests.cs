@@ -573,18 +573,21 @@ S.Unity_SetPlaybackSpeed(1.5)");
             return seen;
         }
 
+        // S2: the sender plays their own upload from the cache; another's voice is downloaded; a missing one gives the sound back.
         [Fact]
-        public void VoiceRecordIsUploadedForLuaAndADownloadedVoicePlays()
+        public void VoiceRecordIsUploadedForLuaAndPlaysFromCacheDownloadOrNotAtAll()
         {
             LuaEnv env = Launch();
+            Banks();
             string s3 = AmazonS3Client.StorageRoot = Temp("net-s3");
             string recorded = Path.Combine(Temp("net-rec"), "rec.ogg");
             GameObject listener = GameObject.Find("VoiceListener");
+            List<string> played = new List<string>();
             List<string> native = NativeVoice(new Dictionary<string, Action<object[]>>
             {
                 { "StartRecord", a => File.WriteAllText(recorded, "mine") },
                 { "StopRecord", a => listener.SendMessage("OnRecordSuccess", recorded + ",2.5") },
-                { "StartPlay", a => listener.SendMessage("OnPlayCompletion", a[0]) },
+                { "StartPlay", a => { played.Add(File.ReadAllText((string)a[0])); listener.SendMessage("OnPlayCompletion", a[0]); } },
             });
             env.DoString("function SendVoiceMessageFromCSharp(channel, msg) voice = channel .. ' ' .. msg end");
             UIManager.RegLuaGlobalFunctions(env);
@@ -596,16 +599,28 @@ U.StopRecord(false)");
             Assert.Equal("3 v1.ogg|2.5", env.Global.Get<string>("voice"));
             Assert.True(env.Global.Get<bool>("recording"));
             Assert.Equal("mine", File.ReadAllText(Path.Combine(s3, "mn01-voices", "voices", "v1.ogg")));
-            Assert.Equal("mine", File.ReadAllText(HTTPHelper.CACHE_DIR + "v1.ogg"));
             Assert.False(File.Exists(recorded));
+
+            // No frame passes, so nothing can have been downloaded.
+            env.DoString("CS.BRASABEX.UI.UIManager.PlayVoice('v1.ogg')");
+            Assert.Equal(new[] { "mine" }, played);
+            Assert.False(SoundManager.Inst.IsRecordingOrSpeaking);
 
             File.WriteAllText(Path.Combine(s3, "mn01-voices", "voices", "v2.ogg"), "theirs");
             env.DoString("CS.BRASABEX.UI.UIManager.PlayVoice('v2.ogg')");
             Assert.True(SoundManager.Inst.IsRecordingOrSpeaking);
-            Assert.True(RunUntil(() => native.Contains("StartPlay")));
+            Assert.True(RunUntil(() => played.Count == 2));
+            Assert.Equal("theirs", played[1]);
             Assert.False(SoundManager.Inst.IsRecordingOrSpeaking);
-            Assert.Equal("theirs", File.ReadAllText(HTTPHelper.VOICE_CACHE_DIR + "v2.ogg"));
-            Assert.Equal(new[] { "CancelRecord", "StopPlay", "StartRecord", "StopRecord", "StartPlay" }, native);
+            Assert.Equal(new[] { "CancelRecord", "StopPlay", "StartRecord", "StopRecord", "StartPlay", "StartPlay" }, native);
+
+            env.DoString(@"CS.BRASABEX.Engine.SoundManager.Unity_PlayBGMusic('event:/music/lobby')
+CS.BRASABEX.UI.UIManager.PlayVoice('gone.ogg')");
+            Assert.True(Music().Paused);
+            Assert.True(RunUntil(() => !SoundManager.Inst.IsRecordingOrSpeaking));
+            Assert.False(Music().Paused);
+            Assert.NotNull(SoundManager.Unity_PlayerSound("event:/ui/click"));
+            Assert.Equal(2, played.Count);
         }
 
         [Fact]

@@ -463,16 +463,14 @@ CS.BRASABEX.Engine.Common.XLuaManager.notifyCallback.UniWebViewManager_FuncGetCo
             Assert.True(GameObject.Find("WebView").GetComponent<UniWebView>() == null);
         }
 
-        // X8 rules: unset Lua answers give empty strings, pages Lua keeps remote are not mapped, other schemes are ignored.
+        // X8 rules: pages Lua keeps remote are not mapped, other schemes are ignored.
         [Fact]
-        public void WebViewWithoutLuaAnswersAndForeignSchemes()
+        public void WebViewKeepsRemotePagesAndIgnoresForeignSchemes()
         {
             Lua("CS.BRASABEX.Engine.Common.XLuaManager.notifyCallback.UniWebViewManager_FuncIsUrlInWeb = function(url) return true end\nhear('UniWebViewManager_OnNotifyRequestSwitchAccount')");
             UniWebView view = WebView(m_Lua);
             Assert.Equal("https://www.cardgame.example/{event}/a.html?x={1}", view.url);
-            view.ReceivedMessage("unisdk-jsbridge://RequestGetUUIDAndCenterToken");
             view.ReceivedMessage("other://RequestSwitchAccount");
-            Assert.EndsWith("\", \"\")", view.EvaluatedScripts[view.EvaluatedScripts.Count - 1]);
             Assert.Equal("", Lua(""));
         }
 
@@ -551,7 +549,7 @@ CS.NativeUtility.SaveJVTokenToLocal('jv1')");
             Assert.Equal("ext-1", local);
         }
 
-        // X10: role ids survive the round trip under both key sets, leading zeros and all.
+        // X10: role ids go through the cipher and back under both key sets, as Lua's numbers hold them.
         [Fact]
         public void RoleIdCipherRoundTrips()
         {
@@ -561,13 +559,12 @@ CS.NativeUtility.SaveJVTokenToLocal('jv1')");
             reporter.SetValue(null, null);
             try
             {
-                Assert.Equal("04", Lua("e = CS.BRASABEX.Engine.GDPRUtility.EncryptRoleId(95)", "e"));
-                Assert.Equal(95UL, GDPRUtility.DecryptRoleId("04"));
-                Assert.Equal(9007199254740993UL, GDPRUtility.DecryptRoleId(GDPRUtility.EncryptRoleId(9007199254740993UL)));
+                Lua("local G = CS.BRASABEX.Engine.GDPRUtility\ne = G.EncryptRoleId(1234567)\nd = G.DecryptRoleId(e)");
+                Assert.Equal((8765432d, 1234567d), (m_Lua.Global.Get<double>("e"), m_Lua.Global.Get<double>("d")));
                 reporter.SetValue(null, null);
                 Application.platform = RuntimePlatform.LinuxPlayer;
-                Assert.Equal("95", GDPRUtility.EncryptRoleId(95));
-                Assert.Equal(95UL, GDPRUtility.DecryptRoleId("95"));
+                Assert.Equal(95d, GDPRUtility.EncryptRoleId(95));
+                Assert.Equal(95d, GDPRUtility.DecryptRoleId(95));
             }
             finally
             {

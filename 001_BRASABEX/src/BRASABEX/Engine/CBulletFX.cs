@@ -170,6 +170,17 @@ namespace BRASABEX.Engine
 					}
 				}
 			}
+			else 
+			{
+                
+				if(m_EndFxId > 0 && transform!=null)
+				{
+                    // 拖尾特效
+					Vector3 pos = transform.position;
+					float height = transform.localScale.y;
+					CEffectMgr.Inst.AddWorldAbsPosistionFX(m_EndFxId, pos.x, pos.y, pos.z, this.transform.rotation.eulerAngles.x, this.transform.rotation.eulerAngles.y, this.transform.rotation.eulerAngles.z, height);
+				}
+			}
 
 			float destDis = Vector3.Distance(destPosition, selfPosition);
 			// 和目标点或最近距离，进行时间判定
@@ -178,12 +189,6 @@ namespace BRASABEX.Engine
 				if (!m_bArrive)
 				{
 					m_ArriveTime = DateTime.Now;
-					if (m_EndFxId > 0)
-					{
-						// End effect, once, where the bullet arrives
-						Vector3 euler = transform.rotation.eulerAngles;
-						CEffectMgr.Inst.AddWorldAbsPosistionFX(m_EndFxId, destPosition.x, destPosition.y, destPosition.z, euler.x, euler.y, euler.z, transform.localScale.y);
-					}
 				}
 				
 				if (m_DelayDestroy > 0)

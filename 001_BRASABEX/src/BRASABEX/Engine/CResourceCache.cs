@@ -177,7 +177,6 @@ namespace BRASABEX.Engine
                 Array.Sort(entries);
 
                 int half = size / 2;
-                while (half < size && s_UseImportantCache && entries[half].m_Important) ++half;
                 Dictionary<string, CCacheEntry> newCache = new Dictionary<string, CCacheEntry>();
                 for (int i = 0; i < half; ++i)
                 {

@@ -43,11 +43,11 @@ namespace BRASABEX.Engine
 		/// <summary>
 		/// 加密游戏内ID, 输入强制转换为ulong，因为game memory提供的ID怎么玩都出问题
 		/// </summary>
-		public static string EncryptRoleId( ulong roleId )
+		public static double EncryptRoleId( double roleId )
 		{
 			string id_old = ( (ulong)roleId ).ToString();
 			if ( string.IsNullOrEmpty( id_old ) )
-				return string.Empty;
+				return 0;
 			string[] roleIdKeys = GetRoleIdEncodeKey();
 			StringBuilder id_new = new StringBuilder( id_old.Length );
 			for ( int i = 0; i < id_old.Length; ++i )
@@ -59,15 +59,15 @@ namespace BRASABEX.Engine
 					continue;
 				id_new.Append( index );
 			}
-			return id_new.ToString();
+			return double.Parse( id_new.ToString() );
 		}
 
 		/// <summary>
 		/// 解密游戏内ID, 输入强制转换为ulong，因为game memory提供的ID怎么玩都出问题
 		/// </summary>
-		public static ulong DecryptRoleId( string roleId )
+		public static double DecryptRoleId( double roleId )
 		{
-			string id_old = roleId;
+			string id_old = ( (ulong)roleId ).ToString();
 			if ( string.IsNullOrEmpty( id_old ) )
 				return 0;
 			string[] roleIdKeys = GetRoleIdEncodeKey();
@@ -81,7 +81,7 @@ namespace BRASABEX.Engine
 					continue;
 				id_new.Append( roleIdKeys[i][index] );
 			}
-			return id_new.Length > 0 ? ulong.Parse( id_new.ToString() ) : 0;
+			return double.Parse( id_new.ToString() );
 		}
 	}
 }

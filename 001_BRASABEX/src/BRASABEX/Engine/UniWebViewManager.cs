@@ -301,7 +301,7 @@ public class UniWebViewManager : MonoBehaviour
             //请求是否需求显示同意弹窗
             if (message.path.Equals("RequestGetConsentBoxType", StringComparison.OrdinalIgnoreCase))
             {
-                string result = XLuaManager.notifyCallback?.UniWebViewManager_FuncGetConsenboxType?.Invoke() ?? string.Empty;
+                string result = XLuaManager.notifyCallback.UniWebViewManager_FuncGetConsenboxType();
                 if (m_UniWebView != null)
                 {
                     string webResult = string.Format("_UnityInvoke_Platform_SendConsentBoxType(\"{0}\")", EscapeJsString(result));
@@ -313,7 +313,7 @@ public class UniWebViewManager : MonoBehaviour
             if (message.path.Equals("RequestGetUUID", StringComparison.OrdinalIgnoreCase))
             {
                 string uuid = Utilities.GetAppTimeUUID();
-                string type = XLuaManager.notifyCallback?.UniWebViewManager_FuncGetConsenboxType?.Invoke() ?? string.Empty;
+                string type = XLuaManager.notifyCallback.UniWebViewManager_FuncGetConsenboxType();
                 if (m_UniWebView != null)
                 {
                     string webResult = string.Format("_UnityInvoke_Platform_SendUUID(\"{0}\", \"{1}\")", EscapeJsString(uuid), EscapeJsString(type));
@@ -367,7 +367,7 @@ public class UniWebViewManager : MonoBehaviour
             {
                 string uuid = Utilities.GetAppTimeUUID();
                 string centerToken = CAppClient.LoadJVTokenFromLocal();
-                string type = XLuaManager.notifyCallback?.UniWebViewManager_FuncGetConsenboxType?.Invoke() ?? string.Empty;
+                string type = XLuaManager.notifyCallback.UniWebViewManager_FuncGetConsenboxType();
                 if (m_UniWebView != null)
                 {
                     string webResult = string.Format("_UnityInvoke_Platform_GetUUIDAndCenterToken(\"{0}\", \"{1}\", \"{2}\")", EscapeJsString(uuid), EscapeJsString(centerToken), EscapeJsString(type));

@@ -23,8 +23,8 @@ namespace BRASABEX.Engine
                 if (_progress != value)
                 {
                     _progress = value;
-                    if(XLuaManager.notifyCallback != null && XLuaManager.notifyCallback.CMetaSceneHandler_OnLoading != null)
-                        XLuaManager.notifyCallback.CMetaSceneHandler_OnLoading(Engine.Scene.CoreScene.MainCoreScene != null ? Engine.Scene.CoreScene.MainCoreScene.SceneName : SceneName, value);
+                    if(XLuaManager.notifyCallback.CMetaSceneHandler_OnLoading != null)
+                        XLuaManager.notifyCallback.CMetaSceneHandler_OnLoading(Engine.Scene.CoreScene.MainCoreScene.SceneName, value);
                 }
             }
         }

@@ -739,7 +739,7 @@ namespace BRASABEX.UI
                 {
                     SingletonBehaviour<AmazonS3Manager>.Instance.GetVoice(voiceId, HTTPHelper.CACHE_DIR, (success, result) =>
                     {
-                        if (instance != null && result.EndsWith(voiceId))
+                        if (instance != null && (!success || result.EndsWith(voiceId)))
                         {
                             if (success)
                             {

@@ -126,7 +126,7 @@ namespace BRASABEX.Engine.Network
 
 		var host = GetHostByPlayerId(playerId);
 		var usernum = GetUserNumByPlayerId(playerId);
-		var url = $"{VoicePlatformBaseURL.TrimEnd('/')}/getfile?key={key}&host={host}&usernum={usernum}";
+		var url = $"{VoicePlatformBaseURL}/getfile?key={key}&host={host}&usernum={usernum}";
 
 		var headers = new Dictionary<string, string>();
 		headers.Add("User-Agent", PROJECT_CODE);
@@ -256,8 +256,8 @@ namespace BRASABEX.Engine.Network
 		{
 			if (File.Exists(filePath))
 			{
-				Utilities.SafeCreateDirectory(CACHE_DIR + result);
-				File.Copy(filePath, CACHE_DIR + result, true);
+				Utilities.SafeCreateDirectory(VOICE_CACHE_DIR + result);
+				File.Copy(filePath, VOICE_CACHE_DIR + result, true);
 				File.Delete(filePath);
 			}
 
@@ -505,7 +505,7 @@ namespace BRASABEX.Engine.Network
 
 	private static string GetPlatformStr()
 	{
-		return Application.platform == RuntimePlatform.IPhonePlayer ? "ios" : "android";
+		return "android";
 	}
 
 	private static IEnumerator DownloadFileFromURLImpl(string url, Action<byte[], bool, long, string> ation)

@@ -370,7 +370,6 @@ namespace BRASABEX.Engine.Network
             /// </summary>
             void OnError()
             {
-                if (m_Inst.GetNetworkStreamByStreamId(m_StreamId) != this) return; // already destroyed in this poll
                 if (m_Connected)
                 {
                     NetworkMgr_MainThread.Inst.AddCommand(new OnDisconnected_MainThread(m_StreamId));
