@@ -338,8 +338,9 @@ function g_ClientPromotionMgr.OnCountryToggleClick(mgr, on, code) clicks.country
 
         // Entries as the rank manager sends them: 1 rank, 2 id, 3 name, 5 head, 6 grade, 7 value, 8 friend, 9 online, 10 url, 14 me.
         [Fact]
-        public void W13_LeaderboardRowsWithoutFriendWindowBadgesButtonsAndClicks()
+        public void W13_LeaderboardRowsBadgesThroughFriendWindowButtonsAndClicks()
         {
+            new GameObject("friend", typeof(RectTransform), typeof(GameFriendWndMain));
             GameObject p = Prefab("rank");
             p.AddComponent<RankWndMain>().rankScrollRect = Scroll(p, "List", (HeadNodes + "|Img_HeadBg:Button|Btn/BtnAdd:UGUIButtonWithCD|Btn/BtnCoin:Button|Btn/BtnCoin/Label:Text|TxtLev:Text|RankValue:Text"
                 + "|rankNo/No1|rankNo/No2|rankNo/No3|rankNo/TxtNo:Text|rankType/Exp|rankType/Zan|rankType/Meili|rankType/Honor|rankType/Coin|rankType/Huanying|Bg/Normal|Bg/Disable|Hilight|:ScrollID,RankWnd_RankTemplate").Split('|'));
@@ -347,13 +348,17 @@ function g_ClientPromotionMgr.OnCountryToggleClick(mgr, on, code) clicks.country
 function g_ClientRankMgr.IsFriend(mgr, id) return mgr.friends[id] == true end
 function g_ClientRankMgr.OnHeadClick(mgr, id) clicks.head = id end
 function g_ClientRankMgr.AddFriend(mgr, id, name) clicks.add = id .. name end
-function g_ClientRankMgr.UpdateCoinStatus(mgr, id, btn) clicks.coin = id end");
+function g_ClientRankMgr.UpdateCoinStatus(mgr, id, btn) clicks.coin = id end
+local h = CS.GameFriendWndMainHandler()
+h.UpdateVipLevelById = function(go, lv, hide) clicks.vip = (clicks.vip or '') .. go.name .. ';' end
+CS.GameFriendWndMain.Inst.notifyHandler = h");
             GameObject go = Open(p, "RankWndMain");
             Lua(@"wnd:UpdateRankDetailData(4, 2, { { 1, 'p1', 'Ann', 0, 'h.mat', 30, '900', false, true, '', 0, 0, 0, false },
  { 2, 'p2', 'Bob', 0, 'h.mat', 20, '800', true, false, '', 0, 0, 0, false }, { 7, 'p7', 'Me', 0, 'h.mat', 9, '100', false, true, '', 0, 0, 0, true } })");
             LoopScrollRect scroll = go.GetComponent<RankWndMain>().rankScrollRect;
             Transform ann = Cell(scroll, 0), bob = Cell(scroll, 1), me = Cell(scroll, 2);
             Assert.Equal(new[] { "Ann", "Lv30", "900", "7" }, new[] { Text(ann, "Text_Name"), Text(ann, "TxtLev"), Text(ann, "RankValue"), Text(me, "rankNo/TxtNo") });
+            Assert.Equal("VIP;VIP;VIP;", Get<string>("clicks.vip"));
             Assert.Equal(new[] { true, false, true, true, false, true, false, true, true },
                 new[] { On(ann, "rankNo/No1"), On(ann, "rankNo/TxtNo"), On(bob, "rankNo/No2"), On(ann, "rankType/Exp"), On(ann, "rankType/Honor"), On(bob, "Bg/Disable"),
                     On(me, "Btn/BtnAdd"), On(me, "Hilight"), ann.Find("Btn/BtnAdd").GetComponent<Button>().interactable });
