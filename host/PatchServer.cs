@@ -1,5 +1,6 @@
 // The patch/CDN server of the start: a tiny static HTTP/1.1 file server on 127.0.0.1 (GET and HEAD, one request per
-// connection, query strings ignored), serving a folder laid out as PatchMgr asks.
+// connection, query strings ignored), serving a folder laid out as PatchMgr asks. A POST (the analytics) is answered
+// 200 and its body logged.
 using System;
 using System.IO;
 using System.Net;
@@ -61,10 +62,22 @@ namespace Host
                 using (c)
                 using (NetworkStream s = c.GetStream())
                 {
-                    StreamReader reader = new StreamReader(s, Encoding.ASCII, false, 1024, true);
+                    // Latin-1 keeps one char per byte, so the body is read by its Content-Length.
+                    StreamReader reader = new StreamReader(s, Encoding.Latin1, false, 1024, true);
                     string[] request = (reader.ReadLine() ?? "").Split(' ');
+                    int length = 0;
                     for (string line = reader.ReadLine(); !string.IsNullOrEmpty(line); line = reader.ReadLine())
                     {
+                        if (line.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase))
+                        {
+                            int.TryParse(line.Substring(15).Trim(), out length);
+                        }
+                    }
+                    char[] posted = new char[length];
+                    int got = 0;
+                    for (int n = 1; got < length && n > 0; got += n)
+                    {
+                        n = reader.Read(posted, got, length - got);
                     }
                     Interlocked.Increment(ref m_Requests);
                     string method = request[0];
@@ -72,7 +85,11 @@ namespace Host
                     string file = Path.GetFullPath(Path.Combine(m_Root, path.TrimStart('/')));
                     int status = 200;
                     byte[] body;
-                    if (method != "GET" && method != "HEAD")
+                    if (method == "POST")
+                    {
+                        body = new byte[0];
+                    }
+                    else if (method != "GET" && method != "HEAD")
                     {
                         status = 405;
                         body = new byte[0];
@@ -96,7 +113,7 @@ namespace Host
                     }
                     if (Log != null)
                     {
-                        Log("[PatchServer] " + method + " " + path + " " + status);
+                        Log("[PatchServer] " + method + " " + path + " " + status + (method == "POST" ? " " + Encoding.UTF8.GetString(Encoding.Latin1.GetBytes(posted, 0, got)) : ""));
                     }
                 }
             }

@@ -1346,13 +1346,13 @@ public class CLaunchPatchWnd : MonoBehaviour
 
     private IEnumerator TryDownloadNewVersionCoroutine()
     {
-        var url = string.Format(PUBLIC_NEW_VERSION_URL_TEMPLATE, GetChannelName());
+        var url = string.Format(PatchMgr.Inst.GetBuildConfigWithDefaultValue("new_version_url", PUBLIC_NEW_VERSION_URL_TEMPLATE), GetChannelName());
         var www = UnityWebRequest.Get(url.MakeTimestampURL());
         yield return www.Send();
         var succeeded = string.IsNullOrEmpty(www.error) && www.responseCode == 200;
         if (!succeeded)
         {
-            url = string.Format(BACKUP_PUBLIC_NEW_VERSION_URL_TEMPLATE, GetChannelName());
+            url = string.Format(PatchMgr.Inst.GetBuildConfigWithDefaultValue("backup_new_version_url", BACKUP_PUBLIC_NEW_VERSION_URL_TEMPLATE), GetChannelName());
             www = UnityWebRequest.Get(url.MakeTimestampURL());
             yield return www.Send();
             succeeded = string.IsNullOrEmpty(www.error) && www.responseCode == 200;
@@ -1538,7 +1538,7 @@ public class CLaunchPatchWnd : MonoBehaviour
 
     private string GetServerListURLFormat()
     {
-        return SERVER_LIST_GROUP_S3_URL;
+        return PatchMgr.Inst.GetBuildConfigWithDefaultValue("server_group_list_url", SERVER_LIST_GROUP_S3_URL);
     }
 
     private List<IPPort> ParseServerGroups(string content)

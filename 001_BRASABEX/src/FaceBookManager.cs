@@ -1,9 +1,11 @@
 /*
- * Facebook login for sign-in and account binding. No Facebook account can log in from this
- * build, so a login reports failure (not a cancel) to Lua with its reason, and the bind
- * confirmation reports that no account is bound.
+ * Facebook login for sign-in and account binding through the Facebook SDK. A login reports its
+ * result to Lua with its reason; the bind confirmation reports the account the SDK holds (empty
+ * when none).
  */
+using System.Collections.Generic;
 using BRASABEX.Engine.Common;
+using Facebook.Unity;
 
 public class FaceBookManager
 {
@@ -21,14 +23,32 @@ public class FaceBookManager
 
     public void FBLogin(EAuthenticateReason reason)
     {
-        Debugger.LogOutput("FaceBookManager.FBLogin " + reason + ": Facebook is not available");
-        if (XLuaManager.notifyCallback != null && XLuaManager.notifyCallback.UniWebViewManager_OnFBLoginFaild != null)
-            XLuaManager.notifyCallback.UniWebViewManager_OnFBLoginFaild((int)reason, false, "Facebook is not available");
+        if (FB.IsInitialized)
+            LogIn(reason);
+        else
+            FB.Init(() => LogIn(reason));
     }
 
     public void RequestBindConfirm()
     {
         if (XLuaManager.notifyCallback != null && XLuaManager.notifyCallback.UniWebViewManager_OnFBBindAccountConfirm != null)
-            XLuaManager.notifyCallback.UniWebViewManager_OnFBBindAccountConfirm(string.Empty);
+            XLuaManager.notifyCallback.UniWebViewManager_OnFBBindAccountConfirm(AccessToken.CurrentAccessToken != null ? AccessToken.CurrentAccessToken.UserId : string.Empty);
+    }
+
+    private void LogIn(EAuthenticateReason reason)
+    {
+        FB.LogInWithReadPermissions(new List<string> { "public_profile" }, result =>
+        {
+            Debugger.LogOutput("FaceBookManager.FBLogin " + reason + ": " + (result.AccessToken != null ? "signed in" : result.Error));
+            if (XLuaManager.notifyCallback == null)
+                return;
+            if (result.AccessToken != null)
+            {
+                if (XLuaManager.notifyCallback.UniWebViewManager_OnFBLoginSucced != null)
+                    XLuaManager.notifyCallback.UniWebViewManager_OnFBLoginSucced((int)reason);
+            }
+            else if (XLuaManager.notifyCallback.UniWebViewManager_OnFBLoginFaild != null)
+                XLuaManager.notifyCallback.UniWebViewManager_OnFBLoginFaild((int)reason, result.Cancelled, result.Error);
+        });
     }
 }

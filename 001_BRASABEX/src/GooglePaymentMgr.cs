@@ -1,77 +1,67 @@
 /*
- * Google Play billing for the shop. No billing service is reachable from this build, so it
- * answers unpaid: a purchase ends, on a later frame, in PaymentManager's failure path with the
- * billing-unavailable code, the store's inventory is an empty list, nothing is owned or waiting
- * to be consumed, and no local purchase is kept. Lock statuses are kept per product.
+ * Google Play billing for the shop, the Android counterpart of IOSPaymentMgr: each call goes to the
+ * game's Java billing plugin. The plugin answers by message, purchases to PaymentManager's object
+ * (named when payment starts up) and product details to PaymentHelperManager's.
  */
-using System.Collections.Generic;
-using GooglePlayGames.OurUtils;
+using UnityEngine;
 using XLua;
 
 public static class GooglePaymentMgr
 {
-    private const string BillingUnavailable = "3";
-
-    private static readonly Dictionary<string, string> s_LockStatus = new Dictionary<string, string>();
+    static AndroidJavaClass jc = new AndroidJavaClass("com.zenvalor.tools.GooglePaymentUtil");
 
     public static void initPayment()
     {
-        Debugger.LogOutput("GooglePaymentMgr.initPayment: billing is not available");
+        jc.CallStatic("initPayment", PaymentManager.Inst.gameObject.name);
     }
 
     public static void cleanupPayment()
     {
+        jc.CallStatic("cleanupPayment");
     }
 
     public static void startPayment(string productId, string playerId)
     {
-        Debugger.LogOutput("GooglePaymentMgr.startPayment " + productId + ": billing is not available");
-        PlayGamesHelperObject.RunOnGameThread(() =>
-        {
-            if (PaymentManager.Inst != null)
-                PaymentManager.Inst.SendMessage("OnPaymentFail", BillingUnavailable);
-        });
+        jc.CallStatic("startPayment", productId, playerId);
     }
 
     public static void QueryInventoryDetail(LuaTable chargeItemList)
     {
-        PlayGamesHelperObject.RunOnGameThread(() =>
-        {
-            if (PaymentHelperManager.Inst != null)
-                PaymentHelperManager.Inst.SendMessage("OnQueryInventoryDetail", "[]");
-        });
+        jc.CallStatic("queryInventoryDetail", PaymentHelperManager.Inst.gameObject.name, chargeItemList.Cast<string[]>());
     }
 
     public static void queryAndConsumeInventory(LuaTable chargeItemList)
     {
+        jc.CallStatic("queryAndConsumeInventory", (object)chargeItemList.Cast<string[]>());
     }
 
     public static void LoadLocalPurchaseInfo()
     {
+        jc.CallStatic("loadLocalPurchaseInfo");
     }
 
     public static void RemoveLocalPurchaseInfo(string receipt)
     {
+        jc.CallStatic("removeLocalPurchaseInfo", receipt);
     }
 
     public static void ClearAllLocalPurchaseInfo()
     {
+        jc.CallStatic("clearAllLocalPurchaseInfo");
     }
 
     public static string GetLocalPurchaseInfo(string productId)
     {
-        return string.Empty;
+        return jc.CallStatic<string>("getLocalPurchaseInfo", productId);
     }
 
     public static void SetPaymentLockStatus(string productId, string status)
     {
-        if (productId != null)
-            s_LockStatus[productId] = status;
+        jc.CallStatic("setPaymentLockStatus", productId, status);
     }
 
     public static string GetPaymentLockStatus(string productId)
     {
-        string status;
-        return productId != null && s_LockStatus.TryGetValue(productId, out status) && status != null ? status : string.Empty;
+        return jc.CallStatic<string>("getPaymentLockStatus", productId);
     }
 }

@@ -1,8 +1,10 @@
 /*
- * Sign-in with Google Play Games for login and account binding. No Play Games account can sign in
- * from this build, so a sign-in reports failure to Lua with its reason.
+ * Sign-in with Google Play Games for login and account binding. The sign-in result goes to Lua
+ * with its reason; once signed in, the server auth code follows.
  */
 using BRASABEX.Engine.Common;
+using GooglePlayGames;
+using GooglePlayGames.BasicApi;
 
 public class GooglePlayGameManager
 {
@@ -20,8 +22,19 @@ public class GooglePlayGameManager
 
     public void GamesSignIn(EAuthenticateReason reason)
     {
-        Debugger.LogOutput("GooglePlayGameManager.GamesSignIn " + reason + ": Google Play Games is not available");
-        if (XLuaManager.notifyCallback != null && XLuaManager.notifyCallback.UniWebViewManager_OnNotifyGPGSAuthResult != null)
-            XLuaManager.notifyCallback.UniWebViewManager_OnNotifyGPGSAuthResult((int)reason, false);
+        PlayGamesPlatform.Instance.Authenticate(status =>
+        {
+            Debugger.LogOutput("GooglePlayGameManager.GamesSignIn " + reason + ": " + status);
+            bool success = status == SignInStatus.Success;
+            if (XLuaManager.notifyCallback != null && XLuaManager.notifyCallback.UniWebViewManager_OnNotifyGPGSAuthResult != null)
+                XLuaManager.notifyCallback.UniWebViewManager_OnNotifyGPGSAuthResult((int)reason, success);
+            if (!success)
+                return;
+            PlayGamesPlatform.Instance.RequestServerSideAccess(false, code =>
+            {
+                if (XLuaManager.notifyCallback != null && XLuaManager.notifyCallback.UniWebViewManager_OnReceiveGPGSAuthCode != null)
+                    XLuaManager.notifyCallback.UniWebViewManager_OnReceiveGPGSAuthCode((int)reason, code);
+            });
+        });
     }
 }

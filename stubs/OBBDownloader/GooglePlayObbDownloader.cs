@@ -51,7 +51,8 @@ public static class GooglePlayObbDownloadManager
             return files.Length > 0 ? files[0] : null;
         }
 
-        // Nothing is downloaded: the activity reports OK when the main file is present, else Cancel.
+        // The download rests on the store's licence check, which refuses here: the activity reports Cancel, whatever
+        // file is in the folder, and nothing is downloaded.
         public void FetchOBB(string gameObjectName)
         {
             PlayGamesHelperObject.RunOnGameThread(() =>
@@ -59,7 +60,7 @@ public static class GooglePlayObbDownloadManager
                 GameObject target = GameObject.Find(gameObjectName);
                 if (target != null)
                 {
-                    target.SendMessage(GetMainOBBPath() != null ? "onActivityResult_OK" : "onActivityResult_Cancel", "1001", SendMessageOptions.DontRequireReceiver);
+                    target.SendMessage("onActivityResult_Cancel", "1001", SendMessageOptions.DontRequireReceiver);
                 }
             });
         }

@@ -27,7 +27,6 @@ namespace BRASABEX.Tests
         readonly List<string> m_Log = new List<string>();
         readonly Dictionary<string, byte[]> m_Served = new Dictionary<string, byte[]>();
         readonly List<string> m_Answers = new List<string>();
-        readonly string m_ListUrl = CLaunchPatchWnd.SERVER_LIST_GROUP_S3_URL, m_DownloadUrl = CLaunchPatchWnd.PUBLIC_NEW_VERSION_URL_TEMPLATE;
         GameObject m_Root;
         int m_Frames;
 
@@ -76,8 +75,6 @@ namespace BRASABEX.Tests
             {
                 AndroidJavaObject.RegisterAnswer(a.Split('#')[0], a.Split('#')[1], null);
             }
-            CLaunchPatchWnd.SERVER_LIST_GROUP_S3_URL = m_ListUrl;
-            CLaunchPatchWnd.PUBLIC_NEW_VERSION_URL_TEMPLATE = m_DownloadUrl;
             Application.systemLanguage = SystemLanguage.English;
             Input.acceleration = Vector3.zero;
             if (Directory.Exists(PatchMgr.Inst.PatchPath))
@@ -251,9 +248,10 @@ namespace BRASABEX.Tests
             return data.Length;
         }
 
-        // L2
+        // L2: the store's download (behind its licence check) is refused, whatever file is there, and the dialog comes
+        // back; once the OBB is in place, the launch goes on when the game is back in focus.
         [Fact]
-        public void MissingObbIsFetchedWithPermissionAndLaunchGoesOnWhenBackInFocus()
+        public void ObbDownloadIsRefusedAndLaunchGoesOnOnceTheObbIsInPlace()
         {
             string obb = TempDir("obb");
             GooglePlayObbDownloadManager.ExpansionDirectory = obb;
@@ -262,13 +260,11 @@ namespace BRASABEX.Tests
             Assert.True(RunUntil(() => BoxShown));
             Assert.Equal(Lang("OBB_NEED_DOWNLOAD"), BoxMessage);
 
-            Click("OkButton");
-            Assert.True(RunUntil(() => BoxShown));
-            Assert.True(WasLogged("!!! onActivityResult_Cancel requestCode: 1001"));
-
             ZipFile.Open(Path.Combine(obb, "main.1." + Application.identifier + ".obb"), ZipArchiveMode.Create).Dispose();
             Click("OkButton");
-            Assert.True(RunUntil(() => WasLogged("!!! onActivityResult_OK requestCode: 1001")));
+            Assert.True(RunUntil(() => WasLogged("!!! onActivityResult_Cancel requestCode: 1001") && BoxShown));
+            Assert.Equal(Lang("OBB_NEED_DOWNLOAD"), BoxMessage);
+            Assert.False(WasLogged("!!! onActivityResult_OK"));
             EngineLoop.SendApplicationFocus(true);
             Assert.True(RunUntil(() => WasLogged("remote version url:")));
         }
@@ -313,20 +309,18 @@ namespace BRASABEX.Tests
             Assert.True(EngineLoop.QuitRequested);
         }
 
-        // The last copy fails; the dialog's OK opens the download link and quits.
+        // L9: the last copy fails; the dialog's OK opens the link in the local server's download file and quits.
         [Fact]
         public void FailedMediaCopyAsksToReinstallThroughTheDownloadLink()
         {
             File.WriteAllText(Streaming("FMOD_bank_list.txt"), "banks/missing.bank");
-            Serve("download_.txt", "https://store.example/game");
-            CLaunchPatchWnd.PUBLIC_NEW_VERSION_URL_TEMPLATE = Url("download_{0}.txt");
             Load();
             Assert.True(RunUntil(() => BoxShown));
             Assert.Equal(Lang("LAUNCH_PATCH_SETUP_GAME_AGAIN"), BoxMessage);
 
             Click("OkButton");
             Assert.True(RunUntil(() => EngineLoop.QuitRequested));
-            Assert.Equal(new[] { "https://store.example/game" }, Application.OpenedURLs);
+            Assert.Equal(new[] { Url("game/") }, Application.OpenedURLs);
         }
 
         // L4
@@ -415,18 +409,17 @@ got = table.concat({ P:GetGameConst_Int('MaxFriends'), P:GetGameConst_String('Re
             Assert.True(EngineLoop.QuitRequested);
         }
 
-        // L7
+        // L7: the remote IP config names a host and port that are not the game server's; the local server's group list
+        // gives the address the game connects to.
         [Fact]
         public void ServerAddressFollowsRemoteIPConfigAndGroupList()
         {
-            Serve("ipconfig.txt", "{\"version\":\"2\",\"server_port\":\"1\",\"server_group_id\":\"7\",\"server_ip_official\":\"localhost\"}");
-            Serve("login_list/loginlist_7.txt", ";127.0.0.1:" + s_Session.Game.Port + ";");
-            CLaunchPatchWnd.SERVER_LIST_GROUP_S3_URL = Url("login_list/loginlist_{0}.txt");
+            Serve("ipconfig.txt", "{\"version\":\"2\",\"server_port\":\"1\",\"server_group_id\":\"1\",\"server_ip_official\":\"localhost\"}");
             Load();
             Launched();
 
-            Assert.Equal(("localhost", "7", "127.0.0.1", s_Session.Game.Port), (Utilities.ServerHost, Utilities.ServerGroupID, Utilities.ServerIP, Utilities.ServerPort));
-            Assert.Contains("\"server_group_id\":\"7\"", File.ReadAllText(Application.persistentDataPath + "/IPConfig.txt"));
+            Assert.Equal(("localhost", "1", "127.0.0.1", s_Session.Game.Port), (Utilities.ServerHost, Utilities.ServerGroupID, Utilities.ServerIP, Utilities.ServerPort));
+            Assert.Contains("\"server_group_id\":\"1\"", File.ReadAllText(Application.persistentDataPath + "/IPConfig.txt"));
         }
 
         [Fact]

@@ -8,6 +8,8 @@ using AppsFlyerSDK;
 using BRASABEX.Engine;
 using BRASABEX.Engine.Common;
 using BRASABEX.UI;
+using GooglePlayBilling;
+using GooglePlayGames.OurUtils;
 using UnityEngine;
 using UnityEngine.XR.iOS;
 using XLua;
@@ -378,22 +380,42 @@ ad:TryLoadAd()");
             return keys.ToArray();
         }
 
-        // X6: billing answers unpaid, so a purchase ends in the failure path; the store's success message reaches Lua too.
+        // X6: the billing plugin answers unpaid, so a purchase ends in the failure path, nothing is owned and no receipt is
+        // kept; once the test makes the plugin's Java side paid, the purchase goes through the success path.
         [Fact]
-        public void PurchaseFailsUnpaidAndLuaHearsStoreResults()
+        public void PurchaseFailsUnpaidAndSucceedsOnlyWhenPaid()
         {
             Scene("Shop", typeof(PlayFabCacheManager), typeof(PlayFabManager), typeof(PaymentManager), typeof(PaymentHelperManager));
             int before = PlayFabQueue().Count;
-            Lua(@"hear('GameShopWnd_OnSendPaymentFail', 'GameShopWnd_OnSendGoolePaySucc', 'PaymentHelperManager_OnQueryInventoryDetail')
+            Lua(@"hear('GameShopWnd_OnSendPaymentFail', 'GameShopWnd_OnSendGoolePaySucc', 'GameShopWnd_OnSendReceipt', 'PaymentHelperManager_OnQueryInventoryDetail')
 CS.PaymentManager.startPayment('gems_100', 'role9', 'shop')
-CS.PaymentHelperManager.startGetProductInfoForGooglePlay(nil)");
+CS.PaymentHelperManager.startGetProductInfoForGooglePlay({'gems_100', 'gems_500'})
+CS.PaymentManager.queryAndConsumeInventory({'gems_100'})
+CS.PaymentManager.handleMissingReceipt()
+receipt = CS.PaymentManager.GetLocalPurchaseInfo('gems_100')");
             Frames();
-            PaymentManager.Inst.SendMessage("OnGoolePaySucc", "{\"orderId\":\"GPA.1\"}");
-            Assert.Equal(Sorted("GameShopWnd_OnSendPaymentFail:3;PaymentHelperManager_OnQueryInventoryDetail:[];GameShopWnd_OnSendGoolePaySucc:{\"orderId\":\"GPA.1\"};"), Sorted(Lua("")));
-            List<PlayFabRequest> queued = PlayFabQueue().GetRange(before, 3);
-            Assert.Equal(new[] { "client_app_startpayment", "client_app_googlepaymentfail", "client_app_googlepayment_receivereceipt_1" }, queued.ConvertAll(r => r.EventName).ToArray());
-            Assert.Equal("gems_100", queued[0].BodyDic["productionId"]);
-            Assert.Equal("3", queued[1].BodyDic["errorcode"]);
+            Assert.Equal(Sorted("GameShopWnd_OnSendPaymentFail:3;PaymentHelperManager_OnQueryInventoryDetail:[];"), Sorted(Lua("")));
+            Assert.Equal("", m_Lua.Global.Get<string>("receipt"));
+
+            // Test code only: the plugin's Java side as a store that took the money answers, on a later frame.
+            AndroidJavaObject.RegisterAnswer(GooglePaymentUtil.JavaClass, "startPayment", a =>
+            {
+                PlayGamesHelperObject.RunOnGameThread(() => GameObject.Find("Shop").SendMessage("OnGoolePaySucc", "{\"productId\":\"" + a[0] + "\",\"orderId\":\"GPA.1\"}"));
+                return null;
+            });
+            try
+            {
+                Lua("log = ''\nCS.PaymentManager.startPayment('gems_100', 'role9', 'shop')");
+                Frames();
+            }
+            finally
+            {
+                GooglePaymentUtil.Install();
+            }
+            Assert.Equal("GameShopWnd_OnSendGoolePaySucc:{\"productId\":\"gems_100\",\"orderId\":\"GPA.1\"};", Lua(""));
+            List<PlayFabRequest> queued = PlayFabQueue().GetRange(before, PlayFabQueue().Count - before);
+            Assert.Equal(new[] { "client_app_startpayment", "client_app_google_queryAndConsumeInventory", "client_app_handleMissingReceipt", "client_app_googlepaymentfail", "client_app_startpayment", "client_app_googlepayment_receivereceipt_1" }, queued.ConvertAll(r => r.EventName).ToArray());
+            Assert.Equal("3", queued[3].BodyDic["errorcode"]);
         }
 
         // X6 rules: locks are per product; the App Store's answers are parsed field by field, "fail" and bad JSON give nothing.
@@ -458,6 +480,17 @@ CS.BRASABEX.Engine.Common.XLuaManager.notifyCallback.UniWebViewManager_FuncGetCo
             Assert.Equal("UniWebViewManager_OnNotifyWebViewLoadComplete:;UniWebViewManager_OnNotifySendAppJVToken:tok 1;UniWebViewManager_OnGetOpActivitesTgReward:g1:2:5;", Lua(""));
             Assert.Equal("tok 1", CAppClient.LoadJVTokenFromLocal());
             Assert.Equal("_UnityInvoke_Platform_SendConsentBoxType(\"eu\")", view.EvaluatedScripts[view.EvaluatedScripts.Count - 1]);
+
+            // Sign-ins from the page go through their SDKs, which refuse; the bind confirmations find no account.
+            Lua(@"log = ''
+hear('UniWebViewManager_OnNotifyiOSAuthResult', 'UniWebViewManager_OnNotifyGPGSAuthResult', 'UniWebViewManager_OnFBLoginFaild', 'UniWebViewManager_OnFBBindAccountConfirm', 'UniWebViewManager_OnIOSGameCenterBindAccountConfirm', 'UniWebViewManager_OnReceiveGPGSAuthCode', 'UniWebViewManager_OnReceiveGameCenterVerifyReceipt', 'UniWebViewManager_OnFBLoginSucced')");
+            foreach (string path in new[] { "iOSAuthRequest", "RequestBindGPGS", "RequestChangeBindFB", "RequestBindFBConfirm", "RequestBindiOSGameCenterConfirm" })
+            {
+                view.ReceivedMessage("unisdk-jsbridge://" + path);
+            }
+            Frames();
+            Assert.Equal(Sorted("UniWebViewManager_OnFBBindAccountConfirm:;UniWebViewManager_OnIOSGameCenterBindAccountConfirm:;UniWebViewManager_OnNotifyiOSAuthResult:1:false;UniWebViewManager_OnNotifyGPGSAuthResult:2:false;UniWebViewManager_OnFBLoginFaild:3:false:No Facebook account can sign in on this device;"), Sorted(Lua("")));
+
             view.ReceivedMessage("unisdk-jsbridge://NotifyCloseUniWebView");
             Frames(1);
             Assert.True(GameObject.Find("WebView").GetComponent<UniWebView>() == null);

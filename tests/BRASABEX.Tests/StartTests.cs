@@ -156,6 +156,13 @@ namespace BRASABEX.Tests
 
             LocalData saved = Newtonsoft.Json.JsonConvert.DeserializeObject<LocalData>(PlayerPrefs.GetString("UserLocalData"));
             Assert.Equal(CAppClient.Inst.GetLocalData().InstallTime, saved.InstallTime);
+
+            // The analytics POST from Lua arrives at the local server with its body.
+            List<string> served = new List<string>();
+            s_Session.Patch.Log = l => { lock (served) { served.Add(l); } };
+            XLuaManager.GetLuaEnv().DoString("CS.BRASABEX.Engine.CAppClient.SentDRPFLogInfo('login', '{\"role\":\"9\"}')");
+            Assert.True(RunUntil(() => { lock (served) { return served.Contains("[PatchServer] POST /analytics 200 {\"role\":\"9\"}"); } }));
+            s_Session.Patch.Log = null;
             EngineLoop.Reset();
             Assert.Equal(uuid, CAppClient.LoadUUIDFromLocal());
         }

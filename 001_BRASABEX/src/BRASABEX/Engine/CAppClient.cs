@@ -371,7 +371,7 @@ namespace BRASABEX.Engine
         public static IEnumerator PostDRPF(string type, string json)
         {
             string https;
-            https = "https://analytics.example";
+            https = PatchMgr.Inst.GetBuildConfigWithDefaultValue("analytics_url", "https://analytics.example");
             UnityWebRequest request = new UnityWebRequest(https, "POST");
             byte[] postBytes = Encoding.Default.GetBytes(json);
             request.uploadHandler = new UploadHandlerRaw(postBytes);

@@ -43,4 +43,7 @@ local ok, err = pcall(function()
 end)
 print("main.lua: game server " .. tostring(ip) .. ":" .. tostring(port) .. (ok and "" or (" not reached: " .. tostring(err):match("[^\n]*"))))
 
+-- The start's analytics record, posted to the analytics address build_config.txt names.
+CS.BRASABEX.Engine.CAppClient.SentDRPFLogInfo("start", '{"event":"lua_up"}')
+
 print("main.lua: Lua is up, " .. #filled .. " callbacks set")
