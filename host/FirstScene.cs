@@ -36,6 +36,8 @@ namespace Host
             {
                 AndroidJavaObject.RegisterAnswer("com.unity3d.plugin.downloader.UnityUtilities", m, a => File.Exists((string)a[0]) || Directory.Exists((string)a[0]));
             }
+            // The device's content-moderation SDK.
+            EnvSDK.EnvSDKJava.Register();
         }
 
         // Creates the scene: the analytics managers, then the launch root, torn down after launch (CLaunchCtrl wakes last).

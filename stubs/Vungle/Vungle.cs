@@ -19,6 +19,20 @@ public static class Vungle
     public static event Action<string> onAdStartedEvent;
     public static event Action<string, AdFinishedEventArgs> onAdFinishedEvent;
 
+    // A reset engine is a new process: no placement or listener carries over.
+    static Vungle()
+    {
+        UnityEngine.EngineLoop.Resetting += () =>
+        {
+            s_placements.Clear();
+            s_initialized = false;
+            onInitializeEvent = null;
+            adPlayableEvent = null;
+            onAdStartedEvent = null;
+            onAdFinishedEvent = null;
+        };
+    }
+
     public static void init(string appId, string[] placements)
     {
         s_placements.Clear();

@@ -1,5 +1,5 @@
 #if START_HOST
-// Engine core (issue 8, R1-R11): bundles, resources, restorers, coroutines, ticks, pools, cards, registry, cheat checks, slot tracer.
+// Engine core (issue 8, R1-R11; R9 in FxTests): bundles, resources, restorers, coroutines, ticks, pools, cards, cheat checks, slot tracer.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -514,46 +514,9 @@ CE.Unity_PlaySequence(seq)");
             Assert.Equal(5f, card.transform.localPosition.y, 3);
         }
 
-        class Client : CCoreObjectClient
-        {
-            public Client(uint id, CRenderObject ro) : base(id, new CPos(1, 2), 0, 0, 0)
-            {
-                RenderObject = ro;
-            }
-        }
-
-        // R9: the scene's client root, found by the AR manager, and objects registered by id and destroyed together.
-        [Fact]
-        public void ClientObjectsRegisterByIdAndDestroyWithTheirRenderObjects()
-        {
-            GameObject world = new GameObject("World");
-            GameObject rootGo = new GameObject("ClientRoot");
-            rootGo.transform.SetParent(world.transform, false);
-            foreach (string path in new[] { "TempObj", "Canvas", "Canvas/HallCardRoot" })
-            {
-                Transform parent = path.Contains("/") ? rootGo.transform.Find("Canvas") : rootGo.transform;
-                new GameObject(Path.GetFileName(path)).transform.SetParent(parent, false);
-            }
-            GameObject ar = new GameObject("AR");
-            ar.transform.SetParent(world.transform, false);
-            new GameObject("WorldRoot").transform.SetParent(ar.transform, false);
-            rootGo.AddComponent<CClientObjectRoot>();
-            Frames(1);
-            Assert.Same(ar.transform.Find("WorldRoot"), UnityEngine.Object.FindObjectOfType<ARKitManager>().GetARWorldRootTransform());
-
-            CRenderObject ro = CRenderObject.CreateRenderObject(EnumROType.ePlayerModel, CClientObjectRoot.Inst.TempObjRoot.gameObject, "Player", 1);
-            Client client = new Client(801, ro);
-            new Client(802, null);
-            Assert.Same(client, CEngineObjectMgr.Inst.GetObject<Client>(801));
-            CEngineObjectMgr.Inst.DestroyAllObjects();
-            Frames(1);
-            Assert.Empty(CEngineObjectMgr.Inst.GetAllObjects());
-            Assert.True(ro == null);
-        }
-
         // R10
         [Fact]
-        public void LuaCheatChecksSeeProcessesRootFilesAndEmulatorModel()
+        public void LuaCheatChecksSeeProcessesRootFilesEmulatorAndTouches()
         {
             string su = Path.Combine(Application.persistentDataPath, "su");
             Directory.CreateDirectory(Application.persistentDataPath);
@@ -574,6 +537,20 @@ clean = W.IsEmulator()");
                 Assert.False(env.Global.Get<bool>("clean"));
                 SystemInfo.deviceModel = "iTools Phone";
                 Assert.True(WaiGuaUtil.IsEmulator());
+
+                // Clicks and touches that begin, one frame each, go to the touch history; a moving touch does not.
+                Input.mousePosition = new Vector3(401, 402, 0);
+                Input.MouseButtonsDown[0] = true;
+                Frames(1);
+                Input.Touches.Add(new Touch { phase = TouchPhase.Began, position = new Vector2(403, 404) });
+                Input.Touches.Add(new Touch { phase = TouchPhase.Moved, position = new Vector2(405, 406) });
+                Frames(1);
+                Input.Touches.Clear();
+                env.DoString("touches = CS.WaiGuaUtil.GetTouchHistory()");
+                string touches = env.Global.Get<string>("touches");
+                Assert.Contains("[401,402]", touches);
+                Assert.Contains("[403,404]", touches);
+                Assert.DoesNotContain("[405,406]", touches);
             }
             finally
             {

@@ -147,6 +147,49 @@ namespace BRASABEX.Tests
             Assert.False(ro.IsFXExists(1));
         }
 
+        // R9: Lua's client objects are found by id and type; a culled object's one-shot effect drops at once.
+        [Fact]
+        public void R9_ClientObjectsFromLuaRegisterCullEffectsAndDestroyTogether()
+        {
+            LuaEnv env = Launch();
+            // The game scene's client root.
+            GameObject world = new GameObject("World");
+            GameObject rootGo = new GameObject("ClientRoot");
+            rootGo.transform.SetParent(world.transform, false);
+            new GameObject("TempObj").transform.SetParent(rootGo.transform, false);
+            GameObject ar = new GameObject("AR");
+            ar.transform.SetParent(world.transform, false);
+            new GameObject("WorldRoot").transform.SetParent(ar.transform, false);
+            rootGo.AddComponent<CClientObjectRoot>();
+            Frames(1);
+            Assert.Same(ar.transform.Find("WorldRoot"), ARKitManager.Instance.GetARWorldRootTransform());
+
+            env.DoString(@"local E = CS.BRASABEX.Engine
+shown = E.CClientObject(801, E.CPos(1, 2))
+culled = E.CClientObject(802, E.CPos(3, 4))
+culled:SetCullModelMask(1)
+found = E.CEngineObjectMgr.Inst:GetObject(802)
+shownFx = E.CEffectMgr.Inst:AddObjectFXByPath('fx/test/obj.prefab', shown.RenderObject, 0, 1, 1, -1)
+culledFx = E.CEffectMgr.Inst:AddObjectFXByPath('fx/test/obj.prefab', culled.RenderObject, 0, 1, 1, -1)");
+            CClientObject shown = env.Global.Get<CClientObject>("shown");
+            CClientObject culled = env.Global.Get<CClientObject>("culled");
+            Assert.Same(culled, env.Global.Get<CClientObject>("found"));
+            Assert.Same(shown, CEngineObjectMgr.Inst.GetObject<CClientObject>(801));
+            CRenderObject ro = shown.RenderObject;
+            Assert.Same(CClientObjectRoot.Inst.TempObjRoot, ro.transform.parent);
+            IFX shownFx = env.Global.Get<IFX>("shownFx");
+            Assert.True(RunUntil(() => shownFx.gameObject != null));
+            Assert.Same(ro.transform, shownFx.gameObject.transform.parent);
+            Assert.True(env.Global.Get<IFX>("culledFx").gameObject == null);
+            Assert.False(culled.RenderObject.IsFXExists(1));
+
+            env.DoString("CS.BRASABEX.Engine.CEngineObjectMgr.Inst:DestroyAllObjects()");
+            Frames(1);
+            Assert.Empty(CEngineObjectMgr.Inst.GetAllObjects());
+            Assert.True(ro == null);
+            Assert.True(shownFx.gameObject == null);
+        }
+
         [Fact]
         public void E2_BulletArrivesAndSpawnsOneEndFxAfterItsDelay()
         {

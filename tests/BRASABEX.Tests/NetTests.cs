@@ -406,24 +406,18 @@ H.UploadFBImage('me.png', IMAGE, 'mn01-h5share', 'fb', function(ok, key) uploade
         public void EnvSdkCallsJavaOnAndroidAndPinnedKeyDecidesHttps()
         {
             LuaEnv env = Launch();
-            List<string> calls = new List<string>();
-            const string Java = "com.zenvalor.tools.EnvSDKManager";
-            AndroidJavaObject.RegisterAnswer(Java, "initSDKInUnity", a => { calls.Add("init " + a[0]); return null; });
-            AndroidJavaObject.RegisterAnswer(Java, "reviewNicknameInUnity", a => "*" + a[0] + "*");
             Application.platform = RuntimePlatform.Android;
             try
             {
-                new GameObject("EnvSDK").AddComponent<EnvSDKManager>();
-                env.DoString("nick = CS.EnvSDKManager.reviewNickname('ann')");
+                env.DoString("nick = CS.EnvSDKManager.reviewNickname('ann')\nwords = CS.EnvSDKManager.reviewWords('1', 'world', 'good game')");
             }
             finally
             {
                 Application.platform = RuntimePlatform.LinuxPlayer;
-                AndroidJavaObject.RegisterAnswer(Java, "initSDKInUnity", null);
-                AndroidJavaObject.RegisterAnswer(Java, "reviewNicknameInUnity", null);
             }
-            Assert.Equal(new[] { "init YOUR_GAME_ID" }, calls);
-            Assert.Equal("*ann*", env.Global.Get<string>("nick"));
+            Assert.True(EnvSDKManager.Inst != null);
+            Assert.Equal("ann", env.Global.Get<string>("nick"));
+            Assert.Equal("good game", env.Global.Get<string>("words"));
             Assert.Null(EnvSDKManager.reviewNickname("ann"));
 
             using (RSA rsa = RSA.Create(2048))

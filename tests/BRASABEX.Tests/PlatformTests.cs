@@ -1,3 +1,4 @@
+#if START_HOST
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -8,6 +9,7 @@ using AppsFlyerSDK;
 using BRASABEX.Engine;
 using BRASABEX.Engine.Common;
 using BRASABEX.UI;
+using Host;
 using UnityEngine;
 using UnityEngine.XR.iOS;
 using XLua;
@@ -33,7 +35,8 @@ end";
         readonly RuntimePlatform m_Platform = Application.platform;
         readonly string[] m_Saved = { AmazonS3Client.StorageRoot, Application.persistentDataPath, Application.temporaryCachePath, Application.streamingAssetsPath, Application.advertisingIdentifier };
         readonly List<string> m_Answers = new List<string>();
-        readonly LuaEnv m_Lua;
+        static StartSession s_Session;
+        LuaEnv m_Lua;
 
         public PlatformTests()
         {
@@ -47,8 +50,19 @@ end";
             m_Lua = XLuaManager.StartUp();
         }
 
+        // Starts the program from its first scene; the listening entry then runs in the program's Lua.
+        void Launch()
+        {
+            s_Session = StartTests.FreshProcess(s_Session, "platform-tests-");
+            FirstScene.Load();
+            Assert.True(RunUntil(() => StartSession.Launched), s_Session.Report());
+            m_Lua = XLuaManager.GetLuaEnv();
+            m_Lua.DoString(Entry);
+        }
+
         public void Dispose()
         {
+            Application.Quit();
             AmazonS3Client.StorageRoot = m_Saved[0];
             Application.persistentDataPath = m_Saved[1];
             Application.temporaryCachePath = m_Saved[2];
@@ -131,25 +145,13 @@ end";
             return new List<PlayFabRequest>((Queue<PlayFabRequest>)typeof(PlayFabCacheManager).GetField("m_Requests", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
         }
 
-        // The AR root as its prefab holds it: camera, world canvas, indicator, debug plane, camera manager.
-        static ARKitManager ArRoot()
+        // The AR device's session as a fresh process finds it.
+        static void ArSession()
         {
             UnityARSessionNativeInterface.ARFrameUpdatedEvent = null;
             UnityARSessionNativeInterface.ARAnchorAddedEvent = null;
             UnityARSessionNativeInterface.ARAnchorRemovedEvent = null;
             UnityARSessionNativeInterface.GetARSessionNativeInterface().HitTestResults.Clear();
-            GameObject ar = new GameObject("ARRoot");
-            ar.SetActive(false);
-            ARKitManager m = ar.AddComponent<ARKitManager>();
-            m._arRoot = ar;
-            m._arCamera = new GameObject("ARCamera", typeof(Camera)).GetComponent<Camera>();
-            m._arCamera.transform.SetParent(ar.transform, false);
-            m._worldCanvas = ar.AddComponent<Canvas>();
-            m._indicator = new GameObject("Indicator");
-            m._debugPlane = new GameObject("DebugPlane");
-            m._arCameraManager = ar.AddComponent<UnityARCameraManager>();
-            ar.SetActive(true);
-            return m;
         }
 
         static ARHitTestResult HitAt(Vector3 p)
@@ -161,8 +163,9 @@ end";
         [Fact]
         public void ArModeReportsMappingAndSharesWorldMapThroughS3()
         {
+            Launch();
             AmazonS3Client.StorageRoot = Path.Combine(m_Dir, "s3");
-            ArRoot();
+            ArSession();
             Lua("hear('AR_OnWorldMapStatusChanged')\nar = CS.ARKitManager.Instance\nar:EnterARMode(true)");
             UnityARSessionNativeInterface.ARAnchorAddedEvent(new ARPlaneAnchor { identifier = "plane1" });
             UnityARSessionNativeInterface.ARFrameUpdatedEvent(new UnityARCamera { worldMappingStatus = ARWorldMappingStatus.ARWorldMappingStatusMapped });
@@ -186,7 +189,8 @@ end";
         [Fact]
         public void ArRootPickingAndCentreRaycast()
         {
-            ArRoot()._arCamera.tag = "MainCamera";
+            Launch();
+            ArSession();
             Lua("hear('AR_OnMasterWorldRootRetrived')\nar = CS.ARKitManager.Instance\nar:EnterARMode(true)\nar:RetriveWorldRoot(CS.UnityEngine.Vector3.zero, CS.UnityEngine.Vector3.zero)");
             Input.Touches.Add(new Touch { phase = TouchPhase.Began, position = new Vector2(10, 10) });
             Frames(1);
@@ -205,7 +209,7 @@ end";
         [Fact]
         public void ArSeatLookupsAndUiLink()
         {
-            ArRoot();
+            Launch();
             GameObject desk = new GameObject("Desk");
             desk.SetActive(false);
             ARDeskPivot pivot = desk.AddComponent<ARDeskPivot>();
@@ -236,7 +240,7 @@ linked = ui:GetComponent(typeof(CS.GameObject2UIPos)) ~= nil");
         [Fact]
         public void AdNetworksLoadShowAndReportToLua()
         {
-            Scene("Ads", typeof(AdShowManager), Own("AdMobRewardBasedVideoAd"), typeof(AudienceRewardedVideoAd));
+            Launch();
             Lua(@"hear('OnAdDidLoad', 'OnAdDidFailWithError', 'OnAdOpening', 'OnAdWillLogImpressio', 'OnAdDidClose', 'OnAdMediationAdapterName')
 m = CS.AdShowManager.Inst
 m:InitializeAd()
@@ -247,7 +251,10 @@ for i = 2, 3 do ads[i]:InitAd(true, 'unit' .. i); ads[i]:TryLoadAd() end");
             Lua("log = ''\nfor i = 2, 3 do ads[i]:ShowAd() end");
             Frames();
             Assert.Equal(Sorted("OnAdMediationAdapterName:AdMob;OnAdOpening;OnAdWillLogImpressio;OnAdWillLogImpressio;OnAdDidClose;OnAdDidClose;"), Sorted(Lua("")));
-            Assert.Equal("mobileAds: True, appLovin: True, vungleAd: False, admobAd: True, audienceAd: True", Lua("s = m:GetInitStatus()", "s"));
+            Lua("log = ''\nvungle = m:GetComponent('VungleRewardedVideoAd')\nvungle:InitAd(true, 'YOUR_FREECOINS_PLACEMENT_ID')\nvungle:TryLoadAd()\nvungle:ShowAd()");
+            Frames();
+            Assert.Equal("OnAdDidLoad:Vungle;OnAdWillLogImpressio;OnAdDidClose;", Lua(""));
+            Assert.Equal("mobileAds: True, appLovin: True, vungleAd: True, admobAd: True, audienceAd: True", Lua("s = m:GetInitStatus()", "s"));
         }
 
         // X2 rules: consent goes to each SDK as it wants it; Vungle loads its own placements and reports misses.
@@ -575,12 +582,11 @@ CS.NativeUtility.SaveJVTokenToLocal('jv1')");
             }
         }
 
-        // X11: the native date picker answers the Lua callback once; push and profiling managers are found from Lua.
+        // X11: the native date picker answers the Lua callback once; the program's push and profiling managers are found from Lua.
         [Fact]
         public void DatePickerPushAndProfilingHooks()
         {
-            Scene("Push", typeof(FCMManager));
-            Scene("UWA", typeof(UWAManager));
+            Launch();
             Lua("CS.PlatformPluginsManager.Instance:PickDate('', function(d) log = log .. d .. ';' end)\nCS.FCMManager.Inst:initFCM()\ndev = CS.UWAManager.Instance:IsDevelopmentBuild()");
             GameObject picker = GameObject.Find("PlatformPluginsManager");
             picker.SendMessage("OnRecieveDateTime", "2001-02-03");
@@ -589,7 +595,8 @@ CS.NativeUtility.SaveJVTokenToLocal('jv1')");
             Assert.Equal(Debug.isDebugBuild, m_Lua.Global.Get<bool>("dev"));
             UnityEngine.SceneManagement.SceneManager.LoadScene("Game");
             Frames(1);
-            Assert.NotNull(GameObject.Find("UWA"));
+            Assert.True(UWAManager.Instance != null);
         }
     }
 }
+#endif

@@ -570,10 +570,7 @@ wnd:UpdateFriendListData(t)");
         {
             Directory.CreateDirectory(PatchMgr.Inst.MediaPath);
             File.WriteAllBytes(PatchMgr.Inst.MediaPath + "intro.mp4", new byte[16]);
-            GameObject scene = new GameObject("VideoPlayManager");
-            scene.AddComponent<VideoPlayManager>().rtShader = Shader.Find("UI/Default");
             Image img = new GameObject("Video", typeof(RectTransform)).AddComponent<Image>();
-            EngineLoop.Tick(1f / 30f);
             m_Lua.Global.Set("img", img);
             Lua("CS.VideoPlayManager.Inst:LoadVideo(img, 'intro.mp4', 64, 32)");
             UnityEngine.Video.VideoPlayer player = img.GetComponent<UnityEngine.Video.VideoPlayer>();
@@ -583,6 +580,8 @@ wnd:UpdateFriendListData(t)");
             RenderTexture rt = (RenderTexture)img.material.GetTexture("_MainTex");
             Assert.Equal(new[] { 64, 32 }, new[] { rt.width, rt.height });
             Assert.Null(img.sprite);
+            Assert.NotNull(img.material.shader);
+            Assert.Same(VideoPlayManager.Inst.rtShader, img.material.shader);
 
             Lua("CS.VideoPlayManager.Inst:DestroyVideo(img.gameObject)");
             Assert.False(player.isPlaying);

@@ -22,13 +22,14 @@ namespace BRASABEX.Engine
             Pos = pos;
             CEngineObjectMgr.Inst.AddObject(this);
             GameObject objRootGo = CClientObjectRoot.Inst.TempObjRoot.gameObject;
-
+            RenderObject = CRenderObject.CreateRenderObject(EnumROType.ePlayerModel, objRootGo, id.ToString(), 1);
+            RenderObject.EngineObjectId = id;
         }
 
         protected int m_nCullModelMask = 0;
         public UInt32 ID { get; private set; }
         public CPos Pos { get; private set; }
-        public CRenderObject RenderObject { get; protected set; }
+        public CRenderObject RenderObject { get; private set; }
         /// <summary>
         /// True when any bit of m_nCullModelMask is set.
         /// </summary>
@@ -37,7 +38,7 @@ namespace BRASABEX.Engine
 
         public virtual void Destroy()
         {
-            if (RenderObject != null) RenderObject.Destroy();
+            RenderObject.Destroy();
             RenderObject = null;
             CEngineObjectMgr.Inst.DelObject(this);
         }

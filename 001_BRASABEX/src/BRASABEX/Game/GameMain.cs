@@ -5,8 +5,8 @@
  * PreloadResource (the UI root with UIManager, SoundManager and the object native voice calls back
  * (VoiceListener, MicrophoneRecordMgr), the Lua environment and its entry, in one frame so
  * that UIManager starts with Lua up), then Done with Succeeded, or Failed when a step throws.
- * Every frame it ticks CAppClient and Lua and saves the local data when it changed. It also hosts
- * coroutines for code that is no MonoBehaviour.
+ * Every frame it ticks CAppClient and Lua, keeps where touches begin for the cheat checks and saves
+ * the local data when it changed. It also hosts coroutines for code that is no MonoBehaviour.
  */
 using System;
 using System.Collections;
@@ -14,12 +14,14 @@ using BRASABEX.Engine;
 using BRASABEX.Engine.Common;
 using BRASABEX.UI;
 using UnityEngine;
+using UnityEngine.XR.iOS;
 using XLua;
 
 namespace BRASABEX.Game
 {
     public class GameMain : MonoBehaviour
     {
+        private const string VIDEO_SHADER = "assets/res/shader/default.shader";
         private static bool s_Moving;
 
         public static GameMain Inst { get; private set; }
@@ -113,8 +115,15 @@ namespace BRASABEX.Game
             ARKitManager arManager = ar.AddComponent<ARKitManager>();
             arManager._arRoot = ar;
             arManager._arCamera = NewChild<Camera>("ARCamera", ar.transform);
-            arManager._arCamera.enabled = false;
+            arManager._arCamera.tag = "MainCamera";
             arManager._arCamera.gameObject.AddComponent<UnoBlurCommandBuffer>();
+            arManager._worldCanvas = NewChild<Canvas>("WorldCanvas", ar.transform);
+            arManager._worldCanvas.renderMode = RenderMode.WorldSpace;
+            arManager._indicator = NewChild<Transform>("Indicator", ar.transform).gameObject;
+            arManager._debugPlane = NewChild<Transform>("DebugPlane", ar.transform).gameObject;
+            arManager._debugPlane.SetActive(false);
+            arManager._arCameraManager = NewChild<UnityARCameraManager>("ARCameraManager", ar.transform);
+            arManager._arGeneratePlane = NewChild<UnityARGeneratePlane>("GeneratePlanes", ar.transform);
             ar.SetActive(true);
 
             GameObject root = NewRoot("UIRoot", LayerDefine.UI);
@@ -131,12 +140,22 @@ namespace BRASABEX.Game
             NewChild<SoundManager>("SoundManager", root.transform);
             NewChild<VoiceListener>("VoiceListener", root.transform).gameObject.AddComponent<MicrophoneRecordMgr>();
             root.SetActive(true);
+            // Found by UIManager, the AR root rests until EnterARMode wakes it, as ExitARMode leaves it.
+            ar.SetActive(false);
 
             // The platform services Lua reaches through their Inst; the ad providers sit beside their manager.
             GameObject platform = NewRoot("Platform", 0);
-            foreach (Type t in new[] { typeof(AdShowManager), typeof(AdMobRewardBasedVideoAd), typeof(AudienceRewardedVideoAd), typeof(DravoroRewardedVideoAd), typeof(AppsFlyerManager), typeof(PaymentManager), typeof(PaymentHelperManager), typeof(UniWebViewManager), typeof(FCMManager), typeof(VideoPlayManager) })
+            foreach (Type t in new[] { typeof(AdShowManager), typeof(AdMobRewardBasedVideoAd), typeof(AudienceRewardedVideoAd), typeof(VungleRewardedVideoAd), typeof(DravoroRewardedVideoAd), typeof(AppsFlyerManager), typeof(PaymentManager), typeof(PaymentHelperManager), typeof(UniWebViewManager), typeof(FCMManager), typeof(VideoPlayManager), typeof(UWAManager), typeof(EnvSDKManager) })
             {
                 platform.AddComponent(t);
+            }
+            // Video entities draw with a shader of the bundle Launcher keeps loaded.
+            foreach (AssetBundle bundle in AssetBundle.GetAllLoadedAssetBundles())
+            {
+                if (bundle.Contains(VIDEO_SHADER))
+                {
+                    platform.GetComponent<VideoPlayManager>().rtShader = bundle.LoadAsset<Shader>(VIDEO_SHADER);
+                }
             }
             platform.SetActive(true);
         }
@@ -166,6 +185,13 @@ namespace BRASABEX.Game
                 return;
             }
             CAppClient.Inst.Update();
+            foreach (Touch touch in InputHelper.GetTouches())
+            {
+                if (touch.phase == TouchPhase.Began)
+                {
+                    CSystemInfoMgr.Inst.PushTouchPosition((int)touch.position.x, (int)touch.position.y);
+                }
+            }
             XLuaManager.Tick();
             CAppClient.Inst.GetLocalData().Update();
         }
