@@ -242,6 +242,12 @@ scene = CS.BRASABEX.Engine.CResourceMgr.Inst:LoadScene('deck', 1)");
                 Assert.Equal(1, env.Global.Get<int>("asked"));
                 Assert.Equal("star", sr.sprite.name);
                 Assert.Null(sr.GetComponent<CSpriteRendererRef>());
+
+                // A scene that no bundle holds is not loaded: the deck stays the active scene and the load is logged as failed.
+                WaitForSceneLoad missing = Lua("missing = CS.BRASABEX.Engine.CResourceMgr.Inst:LoadScene('nowhere', 1)").Global.Get<WaitForSceneLoad>("missing");
+                Assert.True(RunUntil(missing.IsReady));
+                Assert.Equal("deck", SceneManager.GetActiveScene().name);
+                Assert.Contains(m_Log, l => l.Contains("Load Scene(nowhere) failed"));
             }
             finally
             {

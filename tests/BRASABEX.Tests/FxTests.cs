@@ -264,6 +264,17 @@ namespace BRASABEX.Tests
             Assert.Same(go, again.gameObject);
             Assert.True(go.activeSelf);
             again.Destroy();
+
+            // An effect outside the pool is destroyed: at the end of the frame its last parent no longer lists it.
+            IFX end = CEffectMgr.Inst.AddWorldAbsPosistionFXByPath("fx/test/end.prefab", 0, 0, 0, 0, 0, 0, 1);
+            Assert.True(RunUntil(() => end.gameObject != null));
+            GameObject endGo = end.gameObject;
+            end.Destroy();
+            Transform parent = endGo.transform.parent;
+            int children = parent.childCount;
+            Frames(1);
+            Assert.True(endGo == null);
+            Assert.Equal(children - 1, parent.childCount);
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.IO.Compression;
 using System.Threading;
 using BRASABEX.Engine;
 using BRASABEX.Engine.Common;
@@ -94,6 +95,21 @@ namespace BRASABEX.Tests
             return go;
         }
 
+        // A bundle in the stand-in's format under the streaming assets: a zip of the named (empty) entries.
+        static void Bundle(string bundle, params string[] entries)
+        {
+            string file = Path.Combine(Application.streamingAssetsPath, bundle);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.Delete(file);
+            using (ZipArchive zip = ZipFile.Open(file, ZipArchiveMode.Create))
+            {
+                foreach (string entry in entries)
+                {
+                    zip.CreateEntry(entry);
+                }
+            }
+        }
+
         const string Callbacks = @"
 function LoadWidgetOkCallback(go, id, type, isWindow, var, idx) ok = { go = go, id = id, type = type, win = isWindow, var = var, idx = idx } end
 function LoadWidgetFailCallback(id, type, loaded, var, idx) fail = { id = id, type = type, var = var }; fails = (fails or 0) + 1 end
@@ -162,8 +178,16 @@ function ServerListDownloadOk(text) serverList = text end", true);
             label.AddComponent<LocalizeText>().key = "TITLE";
             label.transform.SetParent(new GameObject("Wnd", typeof(RectTransform)).transform, false);
             label.transform.parent.SetParent(UIManager.instance.CommonUIRoot, false);
-            Lua("CS.BRASABEX.Engine.Common.XLuaManager.notifyCallback.LocalizeText_GetLocalizeDesignData = function(tbl, lang, key) return key .. '!' end\nM.ApplyLanguageChange()");
+            // The picture comes from an atlas that its first language loads; the second language's sprite is asked for later.
+            Bundle("assets/res/ui/uiatlas/lang.assetbundle", "assets/res/ui/uiatlas/lang/title_en.png", "assets/res/ui/uiatlas/lang/title_fr.png");
+            Image flag = new GameObject("Flag", typeof(RectTransform), typeof(Image)).GetComponent<Image>();
+            flag.gameObject.AddComponent<LocalizeImage>().spritePath = "ui/uiatlas/lang/title_{0}.png";
+            flag.transform.SetParent(label.transform.parent, false);
+            Lua("CS.BRASABEX.Engine.CAppClient.Inst:GetLocalData().Language = 'en'");
+            Assert.True(RunUntil(() => flag.sprite != null));
+            Lua("CS.BRASABEX.Engine.Common.XLuaManager.notifyCallback.LocalizeText_GetLocalizeDesignData = function(tbl, lang, key) return key .. '!' end\nCS.BRASABEX.Engine.CAppClient.Inst:GetLocalData().Language = 'fr'\nM.ApplyLanguageChange()");
             Assert.Equal("TITLE!", label.GetComponent<Text>().text);
+            Assert.True(RunUntil(() => flag.sprite.name == "ui/uiatlas/lang/title_fr.png"), flag.sprite.name);
             UIManager.instance.ShowUI(12);
             UIManager.instance.CloseUI(13);
             UIManager.instance.ShowSimpleMessage("NET_ERROR");
@@ -203,7 +227,13 @@ quiet = M.Unity_GetUGUIImage(root, 'Nope', false)");
             m_Lua.Global.Set("dropdown", dropdown);
             Lua("M.Unity_UGUIDropdownSetOptions(dropdown, { 'low', 'high' })");
             Assert.Equal("low,high", string.Join(",", dropdown.options.ConvertAll(o => o.text)));
-            Button button = new GameObject("Ok", typeof(RectTransform), typeof(Button)).GetComponent<Button>();
+            // The button sits in a window on the UI root's canvas, 200 right of and 100 below the screen's centre.
+            GameObject wnd = new GameObject("Wnd", typeof(RectTransform), typeof(Canvas), typeof(GraphicRaycaster));
+            wnd.transform.SetParent(UIManager.instance.CommonUIRoot, false);
+            Button button = new GameObject("Ok", typeof(RectTransform), typeof(Image), typeof(Button)).GetComponent<Button>();
+            button.transform.SetParent(wnd.transform, false);
+            ((RectTransform)button.transform).anchoredPosition = new Vector2(200, -100);
+            ((RectTransform)button.transform).sizeDelta = new Vector2(80, 40);
             Toggle toggle = new GameObject("Tg", typeof(RectTransform), typeof(Toggle)).GetComponent<Toggle>();
             m_Lua.Global.Set("button", button);
             m_Lua.Global.Set("toggle", toggle);
@@ -213,9 +243,16 @@ hToggle = M.Unity_RegisterUGUIToggleOnValueChanged(toggle, function(on) toggled[
 M.Unity_SetUGUIToggleValue(toggle, true, false)
 M.Unity_SetUGUIToggleValue(toggle, false, true)");
             Assert.NotEqual(Get<int>("hClick"), Get<int>("hToggle"));
+            EngineLoop.Tick(1f / 30f);
+            Input.mousePosition = new Vector3(Screen.width / 2 + 200, Screen.height / 2 - 100, 0);
+            Input.MouseButtons[0] = Input.MouseButtonsDown[0] = true;
+            EngineLoop.Tick(1f / 30f);
+            Input.MouseButtons[0] = false;
+            Input.MouseButtonsUp[0] = true;
+            EngineLoop.Tick(1f / 30f);
             Lua("M.Unity_UGUIClickGameObject(button.gameObject)\nM.Unity_UnRegisterLuaFun(hClick)\nM.Unity_UnRegisterLuaFun(hToggle)\nM.Unity_UGUIClickGameObject(button.gameObject)");
             toggle.isOn = true;
-            Assert.Equal(1, Get<int>("clicks"));
+            Assert.Equal(2, Get<int>("clicks"));
             Assert.Equal("false", (string)m_Lua.DoString("return table.concat(toggled, ',')")[0]);
         }
 

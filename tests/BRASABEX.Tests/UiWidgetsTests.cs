@@ -551,8 +551,8 @@ UI.LocalizeFont.ForceUpdateFontConvertTable()");
             Button bg = Go("BgBtn", tips.transform, typeof(Image), typeof(Button)).GetComponent<Button>();
             GameObject point = Go("Point", Go("Level7", canvas.transform).transform, typeof(Empty4Raycast), typeof(PointClick));
             point.GetComponent<RectTransform>().sizeDelta = new Vector2(50, 50);
-            point.transform.position = new Vector3(100, 100, 0);
             Frames(2);
+            point.transform.position = new Vector3(100, 100, 0); // the overlay canvas now lies over the screen, a unit a pixel
             Assert.False(tips.activeSelf);
 
             PointerEventData at = new PointerEventData(EventSystem.current) { position = new Vector2(110, 90) };

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: AssetBundle in the stand-in's own format, a zip archive whose entry names are the
-// asset names (TextAsset = entry bytes, ScriptableObject = JSON of its fields, prefab = JSON tree, art = placeholder).
+// asset names (TextAsset = entry bytes, ScriptableObject = JSON of its fields, prefab = JSON tree, art = placeholder;
+// an image is a sprite texture, a Texture2D with a Sprite sub-asset).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -160,9 +161,10 @@ namespace UnityEngine
             return new List<string>(m_entries.Keys).ToArray();
         }
 
+        // A scene is an entry ending in ".unity" (its content is not read).
         public string[] GetAllScenePaths()
         {
-            return new string[0];
+            return new List<string>(m_entries.Keys).FindAll(k => k.EndsWith(".unity", StringComparison.OrdinalIgnoreCase)).ToArray();
         }
 
         public Object LoadAsset(string name)
@@ -248,6 +250,11 @@ namespace UnityEngine
                 if (o != null && type.IsInstanceOfType(o))
                 {
                     list.Add(o);
+                }
+                // An image is a sprite texture: its Sprite sub-asset comes after it.
+                if (o is Texture2D && type.IsAssignableFrom(typeof(Sprite)))
+                {
+                    list.Add(LoadAsset(key, typeof(Sprite)));
                 }
             }
             return list.ToArray();

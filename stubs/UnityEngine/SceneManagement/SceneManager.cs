@@ -1,6 +1,8 @@
-// Stand-in for the Unity engine: SceneManager (scenes are names only; a single load drops the old scene's objects).
+// Stand-in for the Unity engine: SceneManager (scenes are names only, of the build list or a loaded bundle; a single load
+// drops the old scene's objects).
 using System;
 using System.Collections.Generic;
+using System.IO;
 
 namespace UnityEngine.SceneManagement
 {
@@ -68,7 +70,10 @@ namespace UnityEngine.SceneManagement
         public static void LoadScene(string sceneName, LoadSceneMode mode)
         {
             AsyncOperation op = LoadSceneAsync(sceneName, mode);
-            op.allowSceneActivation = true;
+            if (op != null)
+            {
+                op.allowSceneActivation = true;
+            }
         }
 
         public static AsyncOperation LoadSceneAsync(string sceneName)
@@ -81,8 +86,15 @@ namespace UnityEngine.SceneManagement
             return LoadSceneAsync(BuildScenes[sceneBuildIndex], LoadSceneMode.Single);
         }
 
+        // Only a scene of the build or of a loaded bundle loads; otherwise an error and no operation.
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
+            if (!BuildScenes.Contains(sceneName) && !Array.Exists(AssetBundle.GetAllLoadedAssetBundles(), b => Array.Exists(b.GetAllScenePaths(),
+                p => string.Equals(p, sceneName, StringComparison.OrdinalIgnoreCase) || string.Equals(Path.GetFileNameWithoutExtension(p), sceneName, StringComparison.OrdinalIgnoreCase))))
+            {
+                Debug.LogError("Scene '" + sceneName + "' couldn't be loaded because it has not been added to the build settings or the AssetBundle has not been loaded.");
+                return null;
+            }
             AsyncOperation op = new AsyncOperation();
             op.m_progress = 0.9f;
             EngineLoop.s_pollers.Add(() =>

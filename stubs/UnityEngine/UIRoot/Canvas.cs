@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine: Canvas, CanvasGroup and CanvasRenderer (state holders; the canvas update runs the UI rebuilds).
+// Stand-in for the Unity engine: Canvas (a root screen-space canvas is laid over the screen each frame), CanvasGroup and
+// CanvasRenderer (state holders; the canvas update runs the UI rebuilds).
 using System;
 using System.Collections.Generic;
 
@@ -34,8 +35,12 @@ namespace UnityEngine
 
         public static event WillRenderCanvases willRenderCanvases;
 
-        public RenderMode renderMode { get; set; }
-        public Camera worldCamera { get; set; }
+        RenderMode m_RenderMode;
+        Camera m_WorldCamera;
+
+        // A nested canvas draws in its root canvas's mode and camera.
+        public RenderMode renderMode { get { return Root.m_RenderMode; } set { m_RenderMode = value; } }
+        public Camera worldCamera { get { return Root.m_WorldCamera; } set { m_WorldCamera = value; } }
         public float planeDistance { get; set; } = 100f;
         public bool overrideSorting { get; set; }
         public int sortingOrder { get; set; }
@@ -44,12 +49,62 @@ namespace UnityEngine
         public float scaleFactor { get; set; } = 1f;
         public AdditionalCanvasShaderChannels additionalShaderChannels { get; set; }
 
+        Canvas Root
+        {
+            get
+            {
+                Canvas root = this;
+                for (Transform t = transform.parent; t != null; t = t.parent)
+                {
+                    Canvas c = t.GetComponent<Canvas>();
+                    if (c != null && c.isActiveAndEnabled)
+                    {
+                        root = c;
+                    }
+                }
+                return root;
+            }
+        }
+
         public static void ForceUpdateCanvases()
         {
+            foreach (Object o in FindObjectsOfType(typeof(Canvas)))
+            {
+                ((Canvas)o).LayOverScreen();
+            }
             if (willRenderCanvases != null)
             {
                 willRenderCanvases();
             }
+        }
+
+        // A root canvas in screen space covers the screen (or its camera's view, planeDistance in front of the camera),
+        // scaleFactor pixels to a canvas unit.
+        void LayOverScreen()
+        {
+            if (!enabled || Root != this || m_RenderMode == RenderMode.WorldSpace)
+            {
+                return;
+            }
+            RectTransform rt = (RectTransform)transform;
+            Camera cam = m_RenderMode == RenderMode.ScreenSpaceCamera ? m_WorldCamera : null;
+            Rect px = cam != null ? cam.pixelRect : new Rect(0f, 0f, Screen.width, Screen.height);
+            rt.anchorMin = Vector2.zero;
+            rt.anchorMax = Vector2.zero;
+            rt.pivot = new Vector2(0.5f, 0.5f);
+            rt.sizeDelta = new Vector2(px.width / scaleFactor, px.height / scaleFactor);
+            if (cam == null)
+            {
+                rt.rotation = Quaternion.identity;
+                rt.position = new Vector3(px.width / 2f, px.height / 2f, 0f);
+                rt.localScale = new Vector3(scaleFactor, scaleFactor, scaleFactor);
+                return;
+            }
+            float half = cam.orthographic ? cam.orthographicSize : planeDistance * (float)Math.Tan(cam.fieldOfView * Mathf.Deg2Rad / 2f);
+            float scale = 2f * half / rt.sizeDelta.y;
+            rt.rotation = cam.transform.rotation;
+            rt.position = cam.transform.position + cam.transform.forward * planeDistance;
+            rt.localScale = new Vector3(scale, scale, scale);
         }
     }
 
