@@ -3,7 +3,4 @@
  */
 public enum EnumOSType
 {
-    Unknown,
-    Android,
-    IOS,
 }

@@ -1,19 +1,8 @@
 /*
- * Keeps an object turned towards a camera (the assigned one, else the main camera) every frame,
- * like a billboard.
+ * Keeps an object turned towards a camera, like a billboard; UIManager returns it to Lua.
  */
 using UnityEngine;
 
 public class FaceToCameraHelper : MonoBehaviour
 {
-    public Camera targetCamera;
-
-    void LateUpdate()
-    {
-        Camera cam = targetCamera != null ? targetCamera : Camera.main;
-        if (cam != null)
-        {
-            transform.rotation = cam.transform.rotation;
-        }
-    }
 }

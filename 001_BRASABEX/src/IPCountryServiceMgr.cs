@@ -15,16 +15,13 @@ public class IPCountryServiceMgr : SingletonBehaviour<IPCountryServiceMgr>
     private static readonly string[] COUNTRY_KEYS = { "countryCode", "country_code", "country" };
 
     public string CountryCode { get; private set; }
-    public bool IsDone { get; private set; }
 
     public void StartLoadIPInfo()
     {
-        IsDone = false;
         string url = PatchMgr.Inst.GetBuildConfigWithDefaultValue("ip_country_url", string.Empty);
         if (string.IsNullOrEmpty(url))
         {
             Debugger.LogOutput("IPCountryServiceMgr: no ip_country_url");
-            IsDone = true;
             return;
         }
         StartCoroutine(LoadIPInfo(url));
@@ -67,6 +64,5 @@ public class IPCountryServiceMgr : SingletonBehaviour<IPCountryServiceMgr>
             Debugger.LogErrorFormat("IPCountryServiceMgr: {0} failed: {1}", url, www.error);
         }
         www.Dispose();
-        IsDone = true;
     }
 }

@@ -5,9 +5,5 @@ namespace UNO
 {
     public enum UICategory
     {
-        None,
-        Window,
-        Component,
-        Item,
     }
 }

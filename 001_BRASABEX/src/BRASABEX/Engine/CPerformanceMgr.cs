@@ -15,7 +15,6 @@ namespace BRASABEX.Engine
 
     public enum EPerformanceConsume
     {
-        SMALL = 1,
         MEDIUM = 4,
         BIG = 10
     }

@@ -8,7 +8,7 @@ namespace BRASABEX.Engine
 
     public enum EnumLauncherResult { None, Succeeded, Failed }
 
-    public enum EnumFilePatchStatus { NotPatched, Patched, Deleted, New }
+    public enum EnumFilePatchStatus { NotPatched, Patched, Deleted }
 
     public enum EnumPatchStatus { None, CheckVersion, CheckPatchList, ConfirmDownloadPatch, DownloadPatch, Done }
 

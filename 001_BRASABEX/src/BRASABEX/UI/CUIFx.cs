@@ -43,11 +43,6 @@ namespace BRASABEX.UI
         private bool m_Playing;
         private bool m_Unloaded;
 
-        public GameObject FxObject
-        {
-            get { return m_Instance; }
-        }
-
         // Whether parent already shows (or is loading) the effect fxId.
         public static bool HasFx(GameObject parent, uint fxId)
         {

@@ -18,27 +18,9 @@ namespace BRASABEX.UI
             m_Played.Add(voiceId);
         }
 
-        public bool IsAlreadyBeenPlayed(string voiceId)
-        {
-            return m_Played.Contains(voiceId);
-        }
-
-        public static void AddAutoPlayVoice(string voiceId)
-        {
-            if (!s_AutoPlay.Contains(voiceId))
-            {
-                s_AutoPlay.Add(voiceId);
-            }
-        }
-
         public static void RemoveAutoPlayVoice(string voiceId)
         {
             s_AutoPlay.Remove(voiceId);
-        }
-
-        public static string GetNextAutoPlayVoice()
-        {
-            return s_AutoPlay.Count > 0 ? s_AutoPlay[0] : null;
         }
     }
 }

@@ -24,11 +24,6 @@ namespace BRASABEX.UI
         private Vector2 m_Target;
         private int m_CenterIndex = -1;
 
-        public int CenterIndex
-        {
-            get { return m_CenterIndex; }
-        }
-
         void Awake()
         {
             m_ScrollRect = GetComponent<ScrollRect>();

@@ -15,8 +15,6 @@ namespace BRASABEX.UI
             return ++s_FuncIndex;
         }
 
-        public abstract void RegistAction();
-
         public abstract void UnregistAction();
     }
 
@@ -31,7 +29,7 @@ namespace BRASABEX.UI
             m_Action = action;
         }
 
-        public override void RegistAction()
+        public void RegistAction()
         {
             m_Event.AddListener(m_Action);
         }
@@ -53,7 +51,7 @@ namespace BRASABEX.UI
             m_Action = action;
         }
 
-        public override void RegistAction()
+        public void RegistAction()
         {
             m_Event.AddListener(m_Action);
         }

@@ -1,14 +1,12 @@
 /*
- * Definition of one window type as Lua registers it: prefab path, title, whether it is a window,
- * screen coordinates and the sorting step inside its canvas layer.
+ * Definition of one window type as Lua registers it: prefab path, whether it is a window, screen
+ * coordinates and the sorting step inside its canvas layer.
  */
 namespace BRASABEX.UI
 {
     public class WidgetInfo
     {
-        public int m_id;
         public string m_sPath;
-        public string m_sTitle;
         public bool m_bIswindow;
         public int m_xcoord;
         public int m_ycoord;
@@ -16,9 +14,7 @@ namespace BRASABEX.UI
 
         public WidgetInfo(int id, string path, string title, bool isWindow, int xcoord, int ycoord, int sorting)
         {
-            m_id = id;
             m_sPath = path;
-            m_sTitle = title;
             m_bIswindow = isWindow;
             m_xcoord = xcoord;
             m_ycoord = ycoord;

@@ -1,11 +1,9 @@
 /*
- * How a tab group brings its tabs in: sliding them into place or fading them in.
+ * How a tab group brings its tabs in.
  */
 namespace UnityEngine.UI
 {
     public enum GradientType
     {
-        Move,
-        Alpha,
     }
 }

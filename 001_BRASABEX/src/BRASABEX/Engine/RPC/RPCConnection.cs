@@ -25,25 +25,11 @@ namespace BRASABEX.Engine.RPC
         private bool m_Connected;
         private bool m_DropSend;
 
-        public RPCConnection()
-        {
-        }
-
         public RPCConnection(Action<RPCConnection> connected, Action<RPCConnection> connectFailed, Action<RPCConnection> disconnected)
         {
             onConnected = connected;
             onConnectFailed = connectFailed;
             onDisconnected = disconnected;
-        }
-
-        public bool IsConnected
-        {
-            get { return m_Connected; }
-        }
-
-        public CLuaUnpackInfoTable UnpackTable
-        {
-            get { return m_UnpackTable; }
         }
 
         public void Connect(string ip, ushort port)
@@ -66,24 +52,11 @@ namespace BRASABEX.Engine.RPC
             }
         }
 
-        // Half-close: no more sends, the server's data is still read until it closes.
-        public void Shutdown()
-        {
-            if (m_Stream != null)
-                m_Stream.Shutdown();
-        }
-
         public void DropSend(bool drop)
         {
             m_DropSend = drop;
             if (m_Stream != null)
                 m_Stream.DropSend(drop);
-        }
-
-        public void SetNetworkEncryptCipher(byte cipher)
-        {
-            if (m_Stream != null)
-                m_Stream.SetNetworkEncryptCipher(cipher);
         }
 
         public void AddUnPackFunc(short nFuncId, string lpszTableName, string lpszFuncName, string lpszArgFormat, LuaFunction LuaRef)

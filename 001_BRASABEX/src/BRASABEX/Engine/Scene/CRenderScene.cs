@@ -11,11 +11,9 @@ namespace BRASABEX.Engine.Scene
     public class CRenderScene : MonoBehaviour
     {
         public static CRenderScene Current { get; private set; }
-        public string SceneName { get; private set; }
 
         public void StartUp(string sceneName)
         {
-            SceneName = sceneName;
             Current = this;
             if (XLuaManager.notifyCallback != null && XLuaManager.notifyCallback.CMetaSceneHandler_OnFinishedLoadUnityScene != null)
             {

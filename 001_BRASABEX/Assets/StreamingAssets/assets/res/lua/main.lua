@@ -35,9 +35,8 @@ function traceback(msg) return debug.traceback(msg) end
 -- The game server: RPC 1 carries a string; the server stand-in answers with the same frame.
 local ip, port = CS.Utilities.ServerIP, CS.Utilities.ServerPort
 local ok, err = pcall(function()
-    local conn = CS.BRASABEX.Engine.RPC.RPCConnection()
+    local conn = CS.BRASABEX.Engine.RPC.RPCConnection(function(c) c:Send(1, "s", "hello") end, nil, nil)
     conn:AddUnPackFunc(1, "main", "OnEcho", "s", function(text) print("main.lua: game server answered " .. text) end)
-    pcall(function() conn.onConnected = function(c) c:Send(1, "s", "hello") end end)
     conn:Connect(ip, port)
     CS.BRASABEX.Engine.CAppClient.GasConn = conn
 end)
