@@ -9,6 +9,7 @@ using System.Reflection;
 using System.Threading;
 using BRASABEX.Engine;
 using BRASABEX.Engine.Common;
+using BRASABEX.Engine.Scene;
 using Host;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -205,8 +206,8 @@ namespace BRASABEX.Tests
             Assert.Equal(new[] { "====== cache(2) ======", "imp", "old" }, m_Log.GetRange(0, weak).ToArray());
         }
 
-        // R2 + R3: Lua loads a deck scene; its recorders restore their assets and its stage effects load, and only then
-        // is the handle ready.
+        // R2 + R3: Lua loads a deck scene; its recorders restore their assets and its stage effects load, Lua is asked
+        // about the player, and only then is the handle ready.
         [Fact]
         public void LuaLoadedSceneRestoresRefsAndStageEffectsBeforeReady()
         {
@@ -227,14 +228,18 @@ namespace BRASABEX.Tests
             SceneManager.sceneLoaded += build;
             try
             {
-                LuaEnv env = Lua(@"GameSetting_ResPreLoad = { { SceneId = 1, Fxpath = 'test/glow.prefab', Count = 1, LoadType = 1 } }
+                LuaEnv env = Lua(@"asked = 0
+CS.BRASABEX.Engine.Scene.CoreScene.CreateMainScene('deck', false)
+GameSetting_ResPreLoad = { { SceneId = 1, Fxpath = 'test/glow.prefab', Count = 1, LoadType = 1 } }
 CS.BRASABEX.Engine.CEffectMgr.DisposeLuaTable()
 CS.BRASABEX.Engine.CEffectMgr.RegisterLuaTable()
+CS.BRASABEX.Engine.Common.XLuaManager.notifyCallback.CMetaSceneHandler_IsMainPlayerReady = function() asked = asked + 1 return true end
 scene = CS.BRASABEX.Engine.CResourceMgr.Inst:LoadScene('deck', 1)");
                 WaitForSceneLoad scene = env.Global.Get<WaitForSceneLoad>("scene");
                 Assert.True(RunUntil(scene.IsReady));
                 Assert.NotNull(CEffectMgr.Inst.GetCacheEffectObject("test/glow.prefab"));
                 Assert.Equal(1f, scene.Progress);
+                Assert.Equal(1, env.Global.Get<int>("asked"));
                 Assert.Equal("star", sr.sprite.name);
                 Assert.Null(sr.GetComponent<CSpriteRendererRef>());
 
@@ -247,6 +252,7 @@ scene = CS.BRASABEX.Engine.CResourceMgr.Inst:LoadScene('deck', 1)");
             finally
             {
                 SceneManager.sceneLoaded -= build;
+                CoreScene.DestroyMainScene();
                 CEffectMgr.DisposeLuaTable();
                 CEffectMgr.Inst.ClearStageEffects(GameStageType.GameDeck);
                 fxIds.Remove("test/glow.prefab");
