@@ -36,8 +36,9 @@ namespace Host
             {
                 AndroidJavaObject.RegisterAnswer("com.unity3d.plugin.downloader.UnityUtilities", m, a => File.Exists((string)a[0]) || Directory.Exists((string)a[0]));
             }
-            // The device's content-moderation SDK.
+            // The device's content-moderation SDK and the game's billing plugin.
             EnvSDK.EnvSDKJava.Register();
+            GooglePlayBilling.GooglePaymentUtil.Install();
         }
 
         // Creates the scene: the analytics managers, then the launch root, torn down after launch (CLaunchCtrl wakes last).

@@ -1,7 +1,6 @@
 // Stand-in for the Java side of the game's Google Play billing plugin (com.zenvalor.tools.GooglePaymentUtil), answering
 // through the Android Java stand-in and UnitySendMessage. No store can be paid here, so every path answers unpaid.
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using GooglePlayGames.OurUtils;
 using UnityEngine;
 
@@ -16,13 +15,6 @@ namespace GooglePlayBilling
 
         private static readonly Dictionary<string, string> s_Locks = new Dictionary<string, string>();
         private static string s_Listener;
-
-        // The plugin is part of the device's build: it is there as soon as the stand-ins are.
-        [ModuleInitializer]
-        internal static void Load()
-        {
-            Install();
-        }
 
         // Registers the plugin's methods with the Android Java stand-in. Nothing is ever owned or kept, so consuming,
         // re-sending, removing and clearing purchases (the methods not registered) have nothing to do.

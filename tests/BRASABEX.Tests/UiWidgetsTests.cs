@@ -130,7 +130,6 @@ M.Unity_UGUICreateWheelModelTexture('WheelCam', raw, function(self, ro, camGo) s
             Assert.Same(cam.gameObject, Get<GameObject>("owner.cam"));
             Assert.Same(cam.GetComponent<Camera>(), Get<Camera>("owner.bbCam"));
             Assert.Same(cam.Find("BillBoard").gameObject, Get<GameObject>("owner.bb"));
-            Assert.Equal(EnumROType.eLuckWheel, ro.ROType);
             Assert.Equal(LayerDefine.ModelForUGUI_3D, ro.gameObject.layer);
             Assert.Same(cam.Find("ModelRoot"), ro.transform.parent);
             Assert.Equal(0.034f, cam.Find("ModelRoot").localScale.x, 4); // 1280x720 is 16:9
@@ -165,7 +164,6 @@ M.Unity_UGUICreateEarthModelTexture('EarthCam', earth, 0, function(self, ro) sel
             Assert.True(Run(() => Get<string>("owner.id") != null));
             Transform headCam = UIManager.instance.transform.Find("HeadCam"), earthCam = UIManager.instance.transform.Find("EarthCam");
             Assert.Equal(3f, earthCam.position.z - headCam.position.z, 3);
-            Assert.Equal(EnumROType.ePlayerModel, Get<CRenderObject>("owner.headRo").ROType);
             Assert.Equal(LayerDefine.UIFX, Get<CRenderObject>("owner.earthRo").gameObject.layer);
             Assert.Same(earthCam.GetComponent<Camera>().targetTexture, earth.material.GetTexture("_MainTex"));
             Assert.NotNull(head.material.GetTexture("_MainTex"));
@@ -527,7 +525,6 @@ UI.LocalizeFont.ForceUpdateFontConvertTable()");
             Assert.NotNull(levels.Find("LevelMode_3/LevelMode_3/OrangeMark"));
             Assert.True(levels.Find("LevelMode_2/LevelMode_2/Levelmodel_a").GetComponent<Animator>().enabled);
             Assert.False(levels.Find("LevelMode_1/LevelMode_1/Levelmodel_a").GetComponent<Animator>().enabled);
-            Assert.Equal(EnumROType.eEffect3D, levels.Find("LevelMode_2").GetComponentInChildren<CRenderObject>().ROType);
 
             Transform badges = mgr.m_LevelInfoRoot.transform;
             Assert.Equal(3, badges.childCount);

@@ -22,7 +22,6 @@ namespace BRASABEX.Engine
         private List<CFX> m_FXList = new List<CFX>();
         private bool m_Visible = true;
 
-        public EnumROType ROType { get; private set; }
         public uint EngineObjectId { get; set; }
 
         // Creates an empty object named name under parent (or at the scene root) to hold a model.
@@ -36,7 +35,6 @@ namespace BRASABEX.Engine
             }
             go.transform.localScale = Vector3.one * scale;
             CRenderObject ro = go.AddComponent<CRenderObject>();
-            ro.ROType = type;
             return ro;
         }
 
