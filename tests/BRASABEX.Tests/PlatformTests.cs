@@ -387,12 +387,19 @@ ad:TryLoadAd()");
             return keys.ToArray();
         }
 
+        // The shop's managers, with the billing plugin's Java side registered as the start registers it.
+        static void Shop()
+        {
+            GooglePaymentUtil.Install();
+            Scene("Shop", typeof(PlayFabCacheManager), typeof(PlayFabManager), typeof(PaymentManager), typeof(PaymentHelperManager));
+        }
+
         // X6: the billing plugin answers unpaid, so a purchase ends in the failure path, nothing is owned and no receipt is
         // kept; once the test makes the plugin's Java side paid, the purchase goes through the success path.
         [Fact]
         public void PurchaseFailsUnpaidAndSucceedsOnlyWhenPaid()
         {
-            Scene("Shop", typeof(PlayFabCacheManager), typeof(PlayFabManager), typeof(PaymentManager), typeof(PaymentHelperManager));
+            Shop();
             int before = PlayFabQueue().Count;
             Lua(@"hear('GameShopWnd_OnSendPaymentFail', 'GameShopWnd_OnSendGoolePaySucc', 'GameShopWnd_OnSendReceipt', 'PaymentHelperManager_OnQueryInventoryDetail')
 CS.PaymentManager.startPayment('gems_100', 'role9', 'shop')
@@ -429,7 +436,7 @@ receipt = CS.PaymentManager.GetLocalPurchaseInfo('gems_100')");
         [Fact]
         public void PaymentLocksAndStoreAnswerParsing()
         {
-            Scene("Shop", typeof(PlayFabCacheManager), typeof(PlayFabManager), typeof(PaymentManager), typeof(PaymentHelperManager));
+            Shop();
             Lua("CS.PaymentManager.SetPaymentLockStatus('gems_100', 'locked')\na = CS.PaymentManager.GetPaymentLockStatus('gems_100')\nb = CS.PaymentManager.GetPaymentLockStatus('gems_500')");
             Assert.Equal("locked", m_Lua.Global.Get<string>("a"));
             Assert.Equal("", m_Lua.Global.Get<string>("b"));
