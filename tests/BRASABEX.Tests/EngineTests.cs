@@ -15,6 +15,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using XLua;
 using Xunit;
+using static BRASABEX.Tests.StartTests;
 
 namespace BRASABEX.Tests
 {
@@ -41,21 +42,6 @@ namespace BRASABEX.Tests
         void Logged(string condition, string stackTrace, LogType type)
         {
             m_Log.Add(condition);
-        }
-
-        static bool RunUntil(Func<bool> done)
-        {
-            Stopwatch clock = Stopwatch.StartNew();
-            while (!done())
-            {
-                if (clock.Elapsed.TotalSeconds > 8)
-                {
-                    return false;
-                }
-                EngineLoop.Tick(1f / 30f);
-                Thread.Sleep(1);
-            }
-            return true;
         }
 
         static void Frames(int n)

@@ -1,11 +1,9 @@
 #if START_HOST
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Reflection;
-using System.Threading;
 using BRASABEX.Engine;
 using BRASABEX.Engine.Common;
 using BRASABEX.UI;
@@ -16,6 +14,7 @@ using UnityEngine.Timeline;
 using UnityEngine.UI;
 using XLua;
 using Xunit;
+using static BRASABEX.Tests.StartTests;
 
 namespace BRASABEX.Tests
 {
@@ -64,21 +63,6 @@ namespace BRASABEX.Tests
             {
                 w.Write(json.Replace('\'', '"'));
             }
-        }
-
-        static bool RunUntil(Func<bool> done, int sleepMs = 1, float dt = 1f / 30f)
-        {
-            Stopwatch clock = Stopwatch.StartNew();
-            while (!done())
-            {
-                if (clock.Elapsed.TotalSeconds > 6)
-                {
-                    return false;
-                }
-                EngineLoop.Tick(dt);
-                Thread.Sleep(sleepMs);
-            }
-            return true;
         }
 
         static void Frames(int n)
@@ -202,7 +186,7 @@ culledFx = E.CEffectMgr.Inst:AddObjectFXByPath('fx/test/obj.prefab', culled.Rend
             {
                 trail.UnionWith(UnityEngine.Object.FindObjectsOfType<CWorldPositionFX>());
                 return fx.gameObject == null;
-            }, 20));
+            }, sleepMs: 20));
             Assert.True(trail.Count > 1, "trail " + trail.Count);
             Assert.All(trail, t => Assert.Equal(new Vector3(3, 0, 0), t.transform.position));
             Assert.False(src.IsFXExists(2) || dest.IsFXExists(2));
@@ -216,7 +200,7 @@ culledFx = E.CEffectMgr.Inst:AddObjectFXByPath('fx/test/obj.prefab', culled.Rend
             IFX arc = CEffectMgr.Inst.AddBulletPosFXByPath("fx/test/bullet.prefab", null, src, 4, 0, 10, 0.3f, 0, 1, -1, 1);
             float top = 0;
             Assert.True(RunUntil(() => arc.gameObject != null));
-            Assert.True(RunUntil(() => arc.gameObject == null || (top = Mathf.Max(top, arc.gameObject.transform.position.y)) < 0, 30));
+            Assert.True(RunUntil(() => arc.gameObject == null || (top = Mathf.Max(top, arc.gameObject.transform.position.y)) < 0, sleepMs: 30));
             Assert.True(top > 0.3f, "top " + top);
 
             IFX fx = CEffectMgr.Inst.AddGameObjectFXByPath("fx/test/spark.prefab", src.gameObject, 1, 0, 0, 90, 2);
@@ -336,7 +320,7 @@ culledFx = E.CEffectMgr.Inst:AddObjectFXByPath('fx/test/obj.prefab', culled.Rend
                 Assert.Equal(Vector3.one * 2, ps.transform.localScale);
                 Assert.Equal(6f, ps.emission.rateOverTimeMultiplier, 3);
 
-                Assert.True(RunUntil(() => CPerformanceMgr.Inst.FPSLevel == EnumFPSLevel.VERY_LOW, 1, 0.5f));
+                Assert.True(RunUntil(() => CPerformanceMgr.Inst.FPSLevel == EnumFPSLevel.VERY_LOW, dt: 0.5f));
                 IFX b = CEffectMgr.Inst.AddObjectFXByPath("fx/test/spark.prefab", ro, 0, 1, 1);
                 Assert.True(RunUntil(() => b.gameObject != null));
                 Assert.Equal(2.35f, b.gameObject.GetComponentInChildren<ParticleSystem>().emission.rateOverTimeMultiplier, 3);

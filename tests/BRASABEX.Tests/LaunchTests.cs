@@ -17,6 +17,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using XLua;
 using Xunit;
+using static BRASABEX.Tests.StartTests;
 
 namespace BRASABEX.Tests
 {
@@ -98,21 +99,6 @@ namespace BRASABEX.Tests
             {
                 return m_Log.Exists(l => l.StartsWith(start, StringComparison.Ordinal));
             }
-        }
-
-        static bool RunUntil(Func<bool> done)
-        {
-            System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
-            while (!done())
-            {
-                if (clock.Elapsed.TotalSeconds > 8 || EngineLoop.QuitRequested)
-                {
-                    return false;
-                }
-                EngineLoop.Tick(1f / 30f);
-                Thread.Sleep(1);
-            }
-            return true;
         }
 
         void Load()

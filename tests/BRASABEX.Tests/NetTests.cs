@@ -26,6 +26,7 @@ using UnityEngine.Networking;
 using UnityEngine.UI;
 using XLua;
 using Xunit;
+using static BRASABEX.Tests.StartTests;
 
 namespace BRASABEX.Tests
 {
@@ -90,21 +91,6 @@ namespace BRASABEX.Tests
             string dir = Path.Combine(Path.GetTempPath(), name + "-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
-        }
-
-        static bool RunUntil(Func<bool> done)
-        {
-            System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
-            while (!done())
-            {
-                if (clock.Elapsed.TotalSeconds > 8)
-                {
-                    return false;
-                }
-                EngineLoop.Tick(1f / 30f);
-                Thread.Sleep(1);
-            }
-            return true;
         }
 
         static string PatchUrl

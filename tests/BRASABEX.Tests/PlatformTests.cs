@@ -16,6 +16,7 @@ using UnityEngine;
 using UnityEngine.XR.iOS;
 using XLua;
 using Xunit;
+using static BRASABEX.Tests.StartTests;
 
 namespace BRASABEX.Tests
 {
@@ -108,17 +109,6 @@ end";
             {
                 EngineLoop.Tick(1f / 30f);
             }
-        }
-
-        static bool RunUntil(Func<bool> done)
-        {
-            System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
-            while (!done() && clock.Elapsed.TotalSeconds < 5)
-            {
-                EngineLoop.Tick(1f / 30f);
-                System.Threading.Thread.Sleep(1);
-            }
-            return done();
         }
 
         static GameObject Scene(string name, params Type[] components)

@@ -66,7 +66,8 @@ namespace BRASABEX.Tests
         }
 
         // 30 frames per game second; web requests finish in real time, so frames run until the condition holds.
-        static bool RunUntil(Func<bool> done, Action eachFrame = null)
+        // Every test class runs its frames through this.
+        internal static bool RunUntil(Func<bool> done, Action eachFrame = null, int sleepMs = 1, float dt = 1f / 30f)
         {
             Stopwatch clock = Stopwatch.StartNew();
             while (!done())
@@ -75,12 +76,12 @@ namespace BRASABEX.Tests
                 {
                     return false;
                 }
-                EngineLoop.Tick(1f / 30f);
+                EngineLoop.Tick(dt);
                 if (eachFrame != null)
                 {
                     eachFrame();
                 }
-                Thread.Sleep(1);
+                Thread.Sleep(sleepMs);
             }
             return true;
         }

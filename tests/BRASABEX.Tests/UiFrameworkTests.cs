@@ -2,10 +2,8 @@
 // UIManager driven the way the game's Lua scripts drive it, on the UI root the started program creates.
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
-using System.Threading;
 using BRASABEX.Engine;
 using BRASABEX.Engine.Common;
 using BRASABEX.Engine.Network;
@@ -16,6 +14,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using XLua;
 using Xunit;
+using static BRASABEX.Tests.StartTests;
 
 namespace BRASABEX.Tests
 {
@@ -51,21 +50,6 @@ namespace BRASABEX.Tests
             {
                 m_Log.Add(condition);
             }
-        }
-
-        static bool RunUntil(Func<bool> done)
-        {
-            Stopwatch clock = Stopwatch.StartNew();
-            while (!done())
-            {
-                if (clock.Elapsed.TotalSeconds > 5 || EngineLoop.QuitRequested)
-                {
-                    return false;
-                }
-                EngineLoop.Tick(1f / 30f);
-                Thread.Sleep(1);
-            }
-            return true;
         }
 
         // Runs Lua, then lets UIManager pick up the callbacks again as GameMain does after Lua boots.

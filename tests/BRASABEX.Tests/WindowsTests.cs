@@ -2,7 +2,6 @@
 // Game windows opened the way the game's Lua does: UIManager.LoadWidget on a prefab held in the UI bundle cache,
 // then Update...Data(LuaTable); rows are filled by the scroll view and clicks reach Lua.
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -15,6 +14,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using XLua;
 using Xunit;
+using static BRASABEX.Tests.StartTests;
 
 namespace BRASABEX.Tests
 {
@@ -39,21 +39,6 @@ namespace BRASABEX.Tests
         {
             Application.Quit();
             EngineLoop.Reset();
-        }
-
-        static bool RunUntil(Func<bool> done)
-        {
-            Stopwatch clock = Stopwatch.StartNew();
-            while (!done())
-            {
-                if (clock.Elapsed.TotalSeconds > 5 || EngineLoop.QuitRequested)
-                {
-                    return false;
-                }
-                EngineLoop.Tick(1f / 30f);
-                Thread.Sleep(1);
-            }
-            return true;
         }
 
         void Lua(string chunk)
