@@ -131,12 +131,13 @@ public class AchievementWndMain : MonoBehaviour
             bool canClaimReward;
             achievementData.Get("canClaimReward", out canClaimReward);            
             
+            achievementData.Dispose();
             AchievementWnd_AchievementItemData data = new AchievementWnd_AchievementItemData(id, iconPath, name, desc, progressValue, needProgressValue,
                 coinsReward, diamondReward, itemRewardIconPath, itemReward,itemID, hasCompleted, canClaimReward);
             achievementItemDataList.Add(data);           
         }
 
-        // The scroll view is only updated when at least one entry was read.
+        // The scroll view is refilled only when at least one entry was read; otherwise it is emptied.
         if (achievementItemDataList.Count > 0)
         {
             // totalCount is set before refreshing, so the view knows how many positions it may ask
@@ -149,6 +150,11 @@ public class AchievementWndMain : MonoBehaviour
                 // and the existing cells stay where they are.
                 DetailScrollListView.RefillCells(0, animate);
             }
+        }
+        else
+        {
+            DetailScrollListView.totalCount = 0;
+            DetailScrollListView.RefreshCells();
         }
     }
 
