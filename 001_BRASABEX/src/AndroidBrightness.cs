@@ -16,15 +16,20 @@ public class AndroidBrightness
         if (val > 1f) val = 1f;
         try
         {
-            AndroidJavaClass UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject activity = UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
-            activity.Call("runOnUiThread", new AndroidJavaRunnable(() =>
+            using (AndroidJavaClass UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
             {
-                AndroidJavaObject win = activity.Call<AndroidJavaObject>("getWindow");
-                AndroidJavaObject winp = win.Call<AndroidJavaObject>("getAttributes");
-                winp.Set("screenBrightness", val);
-                win.Call("setAttributes", winp);
-            }));
+                AndroidJavaObject activity = UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+                activity.Call("runOnUiThread", new AndroidJavaRunnable(() =>
+                {
+                    using (activity)
+                    using (AndroidJavaObject win = activity.Call<AndroidJavaObject>("getWindow"))
+                    using (AndroidJavaObject winp = win.Call<AndroidJavaObject>("getAttributes"))
+                    {
+                        winp.Set("screenBrightness", val);
+                        win.Call("setAttributes", winp);
+                    }
+                }));
+            }
         }
         catch (Exception e)
         {
@@ -40,11 +45,13 @@ public class AndroidBrightness
     {
         try
         {
-            AndroidJavaClass UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject activity = UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
-            AndroidJavaObject win = activity.Call<AndroidJavaObject>("getWindow");
-            AndroidJavaObject winp = win.Call<AndroidJavaObject>("getAttributes");
-            return winp.Get<float>("screenBrightness");
+            using (AndroidJavaClass UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+            using (AndroidJavaObject activity = UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject win = activity.Call<AndroidJavaObject>("getWindow"))
+            using (AndroidJavaObject winp = win.Call<AndroidJavaObject>("getAttributes"))
+            {
+                return winp.Get<float>("screenBrightness");
+            }
         }
         catch (Exception e)
         {
@@ -60,15 +67,20 @@ public class AndroidBrightness
     {
         try
         {
-            AndroidJavaClass UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject activity = UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
-            activity.Call("runOnUiThread", new AndroidJavaRunnable(() =>
+            using (AndroidJavaClass UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
             {
-                AndroidJavaObject win = activity.Call<AndroidJavaObject>("getWindow");
-                AndroidJavaObject winp = win.Call<AndroidJavaObject>("getAttributes");
-                winp.Set("screenBrightness", -1f);
-                win.Call("setAttributes", winp);
-            }));
+                AndroidJavaObject activity = UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+                activity.Call("runOnUiThread", new AndroidJavaRunnable(() =>
+                {
+                    using (activity)
+                    using (AndroidJavaObject win = activity.Call<AndroidJavaObject>("getWindow"))
+                    using (AndroidJavaObject winp = win.Call<AndroidJavaObject>("getAttributes"))
+                    {
+                        winp.Set("screenBrightness", -1f);
+                        win.Call("setAttributes", winp);
+                    }
+                }));
+            }
         }
         catch (Exception e)
         {
