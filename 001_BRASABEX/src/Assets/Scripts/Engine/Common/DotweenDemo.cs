@@ -13,6 +13,7 @@ namespace Assets.Scripts.Engine.Common
         private Tween colorTween;
         private Tween emissionTween;
         private Tween offsetTween;
+        private Material mat;
         
 
 
@@ -29,6 +30,17 @@ namespace Assets.Scripts.Engine.Common
         new Vector3(1.076195f, 5.754259f, 4.593299f),
         new Vector3(0.417979f, 5.10138f, 4.898045f)
         };
+        void OnDestroy()
+        {
+            colorTween?.Kill();
+            emissionTween?.Kill();
+            offsetTween?.Kill();
+            if (mat != null)
+            {
+                Destroy(mat);
+            }
+        }
+
         void Start()
         {
 
@@ -37,7 +49,7 @@ namespace Assets.Scripts.Engine.Common
                 .SetEase(Ease.Linear).SetLoops(-1);
 
 
-            Material mat = targetMat.GetComponent<MeshRenderer>().materials[0];
+            mat = targetMat.GetComponent<MeshRenderer>().materials[0];
             colorTween = mat.DOColor(toColorMat, 5).SetLoops(-1, LoopType.Yoyo);
             emissionTween = mat.DOColor(new Color(0, 0, 0, 0), "_EmissionColor", 5).SetLoops(-1, LoopType.Yoyo);
 
