@@ -175,20 +175,19 @@ culledFx = E.CEffectMgr.Inst:AddObjectFXByPath('fx/test/obj.prefab', culled.Rend
         }
 
         [Fact]
-        public void E2_BulletArrivesAndLeavesItsTrailWhereItStandsUntilItsDelayEnds()
+        public void E2_BulletArrivesAndLeavesOneEndEffectWhereItStandsUntilItsDelayEnds()
         {
             Launch();
             CRenderObject src = Ro("src", Vector3.zero), dest = Ro("dest", new Vector3(3, 0, 0));
             IFX fx = CEffectMgr.Inst.AddBulletFXByPath("fx/test/bullet.prefab", "fx/test/end.prefab", src, dest, 30, 0);
-            HashSet<CWorldPositionFX> trail = new HashSet<CWorldPositionFX>();
+            HashSet<CWorldPositionFX> ends = new HashSet<CWorldPositionFX>();
             Assert.True(RunUntil(() => fx.gameObject != null));
             Assert.True(RunUntil(() =>
             {
-                trail.UnionWith(UnityEngine.Object.FindObjectsOfType<CWorldPositionFX>());
+                ends.UnionWith(UnityEngine.Object.FindObjectsOfType<CWorldPositionFX>());
                 return fx.gameObject == null;
             }, sleepMs: 20));
-            Assert.True(trail.Count > 1, "trail " + trail.Count);
-            Assert.All(trail, t => Assert.Equal(new Vector3(3, 0, 0), t.transform.position));
+            Assert.Equal(new Vector3(3, 0, 0), Assert.Single(ends).transform.position);
             Assert.False(src.IsFXExists(2) || dest.IsFXExists(2));
         }
 

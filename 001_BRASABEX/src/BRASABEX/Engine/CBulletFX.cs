@@ -43,6 +43,7 @@ namespace BRASABEX.Engine
 		private bool 				m_Destroy = false;	// 销毁对象
 		private IFX					m_FX;				// 特效逻辑数据
 		private uint				m_EndFxId;			// 拖尾特效ID
+		private bool				m_bEndFxPlayed = false;	// 拖尾特效是否已播放
 
 		private void Play()
 		{
@@ -62,6 +63,7 @@ namespace BRASABEX.Engine
 
 			// 设置数据
 			m_bArrive			= false;
+			m_bEndFxPlayed		= false;
 			transform.position	= m_SrcRO.GetSlotPosition(m_SrcSlot);
 			m_SrcPosition 		= transform.position;
 			if (!m_bUseDestRO)
@@ -173,8 +175,9 @@ namespace BRASABEX.Engine
 			else 
 			{
                 
-				if(m_EndFxId > 0 && transform!=null)
+				if(m_EndFxId > 0 && transform!=null && !m_bEndFxPlayed)
 				{
+					m_bEndFxPlayed = true;
                     // 拖尾特效
 					Vector3 pos = transform.position;
 					float height = transform.localScale.y;
