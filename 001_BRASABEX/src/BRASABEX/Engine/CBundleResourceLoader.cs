@@ -171,6 +171,12 @@ namespace BRASABEX.Engine
             
             ret.Progress = 0.4f;
             AssetBundle bundle = wait.Bundle;
+            if (bundle == null)
+            {
+                Debugger.LogError("load bundle failed : " + bundlePath);
+                CBundleMgr.Inst.Release(wait);
+                yield break;
+            }
             AsyncOperation op = SceneManager.LoadSceneAsync(sceneName);
             while (!op.isDone)
             {
