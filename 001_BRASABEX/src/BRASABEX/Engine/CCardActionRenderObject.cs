@@ -53,6 +53,7 @@ namespace BRASABEX.Engine
 
             cloneMat.SetVector("_NumUV", new Vector4(1, 1 * ((num2 > 0) ? 1 : 0), 0, 0));
            cardBack.material = cloneMat;
+           UnityEngine.Object.Destroy(loadMat);
         }
 
         public override void Destroy()
