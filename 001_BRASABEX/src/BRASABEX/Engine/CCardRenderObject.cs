@@ -46,10 +46,9 @@ namespace BRASABEX.Engine
             }
             else
             {
-                // Without cardMesh, a new copy of the back material takes the texture and replaces
-                // the renderer's material.
-                Material loadMat = cardBack.material;
-                Material cloneMat = new Material(loadMat);
+                // Without cardMesh, the renderer's own back material instance takes the texture and
+                // is assigned back.
+                Material cloneMat = cardBack.material;
                 cloneMat.SetTexture(_BackGround, bgTex);
                 cardBack.material = cloneMat;
             }
@@ -148,7 +147,7 @@ namespace BRASABEX.Engine
 
         /// <summary>
         /// Both textures are loaded by name first, then written to the front: to slot 1 in place on
-        /// the skinned mesh, or to a new copy of the cardFront material.
+        /// the skinned mesh, or to the cardFront renderer's own material instance.
         /// </summary>
         public void UpdateMat4Card(string cardFrontBg, string cardFrontContent)
         {
@@ -165,8 +164,7 @@ namespace BRASABEX.Engine
             else
             {
 
-                Material loadMat = cardFront.material;
-                Material cloneMat = new Material(loadMat);
+                Material cloneMat = cardFront.material;
                 cloneMat.SetTexture(_BackGround, bgTex);
                 cloneMat.SetTexture(_DecoTex1, funTex);
                 cardFront.material = cloneMat;
