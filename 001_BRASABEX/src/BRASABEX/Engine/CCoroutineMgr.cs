@@ -167,7 +167,7 @@ namespace BRASABEX.Engine
                 {
                     while (e.MoveNext())
                     {
-                        if (CPerformanceMgr.Inst.IsBusy || !e.Current.IsReady())
+                        if (CPerformanceMgr.Inst.IsBusy || (e.Current != null && !e.Current.IsReady()))
                         {
                             bGoInQueue = true;
                             break;
