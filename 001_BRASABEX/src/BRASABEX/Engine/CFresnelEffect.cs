@@ -28,16 +28,18 @@ namespace BRASABEX.Engine
 				if (r is MeshRenderer || r is SkinnedMeshRenderer)
 				{
 					Material[] mats = r.sharedMaterials;
-					m_OldMaterial.Add(r, mats);
+					m_OldMaterial.Add(r, r.sharedMaterials);
 					int matLen = mats.Length;
 					for (int i = 0; i < matLen; ++i)
 					{
 						if(mats[i].shader.name!= "L10/ScreenFX/OcclusionEffect")
 						{
+							mats[i] = new Material(mats[i]);
 							mats[i].EnableKeyword("FRESNEL_ON");
 							mats[i].SetColor("_FresnelColor", m_FresnelColor);
 						}
 					}
+					r.sharedMaterials = mats;
 				}
 			}
 		}
@@ -73,6 +75,7 @@ namespace BRASABEX.Engine
 				{
 					material.DisableKeyword("FRESNEL_ON");
 				}
+				render.sharedMaterials = r.Value;
 			}
 
 			m_OldMaterial = null;
