@@ -279,7 +279,7 @@ namespace BRASABEX.Engine
 
 		public override float Duration
 		{
-			get { return m_ParticleSystem.main.loop ? -1 : m_ParticleSystem.main.duration + m_ParticleSystem.main.startLifetimeMultiplier; }
+			get { return m_ParticleSystem.main.loop ? -1 : (m_ParticleSystem.main.duration + m_ParticleSystem.main.startLifetimeMultiplier) / m_PlaySpeed; }
 		}
 
 		public override bool IsImportant
