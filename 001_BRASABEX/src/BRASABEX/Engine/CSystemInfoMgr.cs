@@ -111,7 +111,7 @@ namespace BRASABEX.Engine
                     searchProperty = searchProperty.ToLower();
                     foreach (string keyWord in item.Value)
                     {
-                        if (searchProperty.Contains(keyWord))
+                        if (searchProperty.Contains(keyWord.ToLower()))
                         {
                             return true;
                         }
@@ -210,8 +210,9 @@ namespace BRASABEX.Engine
             for(int i = 0; i < m_TouchCount; ++i)
             {
                 List<int> pos = new List<int>();
-                pos.Add(m_TouchHistory[i].x);
-                pos.Add(m_TouchHistory[i].y);
+                int idx = (m_TouchIndex - m_TouchCount + m_TouchHistory.Length + i) % m_TouchHistory.Length;
+                pos.Add(m_TouchHistory[idx].x);
+                pos.Add(m_TouchHistory[idx].y);
                 posList.Add(pos);
             }
 
