@@ -100,8 +100,14 @@ namespace BRASABEX.Engine
         public static int RegisterExcuteDelayFrame(XLua.LuaFunction func, int frame)
         {
             m_luacoroutinecount++;
-            luacoroutineobjs[m_luacoroutinecount] = GameMain.Inst.StartCoroutine(WaitForSeveralFrame(func, frame, m_luacoroutinecount));
-            return m_luacoroutinecount;
+            int index = m_luacoroutinecount;
+            luacoroutineobjs[index] = null;
+            UnityEngine.Coroutine co = GameMain.Inst.StartCoroutine(WaitForSeveralFrame(func, frame, index));
+            if (luacoroutineobjs.ContainsKey(index))
+            {
+                luacoroutineobjs[index] = co;
+            }
+            return index;
         }
         static IEnumerator WaitForSeveralFrame(XLua.LuaFunction func, int frameCount, int index)
         {
@@ -416,7 +422,14 @@ namespace BRASABEX.Engine
                     Debugger.LogError("Trying to call a tick function, but function is nil");
                     return;
                 }
-                tickFunc();
+                try
+                {
+                    tickFunc();
+                }
+                catch (Exception e)
+                {
+                    Debugger.LogException(e);
+                }
                 NextTickTime += Interval;
 
                 if (Type == ETickType.Once)
@@ -478,12 +491,20 @@ namespace BRASABEX.Engine
                     Debugger.LogError("Trying to call a tick function, but function is nil");
                     return;
                 }
-                tickFunc.Call();
+                try
+                {
+                    tickFunc.Call();
+                }
+                catch (Exception e)
+                {
+                    Debugger.LogException(e);
+                }
 
                 if (m_Type == ETickType.Once)
                 {
                     tickFunc.Dispose();
                     Valid = false;
+                    luatickobjs.Remove((int)tickindex);
                 }
             }
         }
