@@ -86,8 +86,8 @@ namespace BRASABEX.Engine
                 AssetBundle bundle = null;
                 TextAsset codeAsset = null;
                 // Only the Patched status selects the patch folder; every other status falls back
-                // to the package copy. If the patched file is missing, codeAsset stays null and
-                // the native load is skipped without failing the launch.
+                // to the package copy. If the patched file is missing or does not load, codeAsset
+                // stays null and the native load is skipped without failing the launch.
                 if (PatchMgr.Inst.GetFilePatchStatus(CODE_BUNDLE_NAME) == EnumFilePatchStatus.Patched)
                 {
                     // PatchPath is joined with no separator, so it has to end with one.
@@ -96,11 +96,14 @@ namespace BRASABEX.Engine
                     {
                         byte[] bytes = System.IO.File.ReadAllBytes(filePath);
                         bundle = AssetBundle.LoadFromMemory(bytes);
-                        codeAsset = bundle.LoadAsset<TextAsset>(this.CODE_ASSET_NAME);
-                        // Unload(false) releases the bundle but keeps codeAsset usable.
-                        bundle.Unload(false);
+                        if (bundle != null)
+                        {
+                            codeAsset = bundle.LoadAsset<TextAsset>(this.CODE_ASSET_NAME);
+                            // Unload(false) releases the bundle but keeps codeAsset usable.
+                            bundle.Unload(false);
 
-                        Debugger.LogOutputFormat("load assetbundle success from patch:{0}", filePath);
+                            Debugger.LogOutputFormat("load assetbundle success from patch:{0}", filePath);
+                        }
                     }
                 }
                 else
