@@ -23,8 +23,10 @@ namespace BRASABEX.Engine.Network
 	    {
 		    if (m_ServerListDownloadOk != null)
 			    m_ServerListDownloadOk.Dispose();
+		    m_ServerListDownloadOk = null;
 		    if (m_ServerListDownloadFailed != null)
 			    m_ServerListDownloadFailed.Dispose();
+		    m_ServerListDownloadFailed = null;
 	    }
 
 	    private const string PROJECT_CODE = "l15";
@@ -164,6 +166,7 @@ namespace BRASABEX.Engine.Network
 				onDownloadFinishCallback?.Invoke(true, key);
 			}
 		}
+		request.Dispose();
 	}
 
 	private static bool IsPathInCacheDir(string key)
@@ -532,6 +535,8 @@ namespace BRASABEX.Engine.Network
 		var oldTexture = www.texture;
 		if (!www.IsOK() || oldTexture == null)
 		{
+			if (oldTexture != null)
+				UnityEngine.Object.Destroy(oldTexture);
 			action?.Invoke(null);
 			www.Dispose();
 			yield break;
