@@ -441,6 +441,9 @@ namespace BRASABEX.Engine.Network
                 catch (SocketException)
                 {
                 }
+                catch (ObjectDisposedException)
+                {
+                }
                 // Signalled whether or not the connect worked, so Connect stops waiting as soon as
                 // the attempt ends.
                 m_WaitConnect.Set();
