@@ -1340,8 +1340,14 @@ namespace BRASABEX.Engine
                 return false;
             }
 
-            fs.Write(data, start, count);
-            fs.Close();
+            try
+            {
+                fs.Write(data, start, count);
+            }
+            finally
+            {
+                fs.Close();
+            }
             SetFileNoBackup(path);
             return true;
         }
@@ -2231,6 +2237,7 @@ namespace BRASABEX.Engine
 
                 if (!string.IsNullOrEmpty(www.error))
                 {
+                    www.Dispose();
                     yield break;
                 }
 
@@ -2266,6 +2273,7 @@ namespace BRASABEX.Engine
             if (!string.IsNullOrEmpty(www.error))
             {
                 Debugger.LogError(string.Format("~~~~LoadBuildConfig Fail!\r\nFilePath: {0}; Error: {1}", path, www.error));
+                www.Dispose();
                 yield break;
             }
             
@@ -2347,10 +2355,15 @@ namespace BRASABEX.Engine
         public static AssetBundle AssetBundleFromWWW(UnityWebRequest www)
         {
             // 尝试用自定义方式获取
-            AssetBundle bundle = (www.downloadHandler as DownloadHandlerAssetBundle).assetBundle;
+            DownloadHandlerAssetBundle handler = www.downloadHandler as DownloadHandlerAssetBundle;
+            AssetBundle bundle = handler != null ? handler.assetBundle : null;
             if (bundle != null)
             {
                 return bundle;
+            }
+            else if (handler != null)
+            {
+                return null;
             }
             else
             {
