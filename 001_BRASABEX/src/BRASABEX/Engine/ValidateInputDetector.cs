@@ -8,7 +8,7 @@ internal class ValidateInputDetector : MonoBehaviour {
 
     public InputField targetInputField;
 
-    public FilterType filterType;
+    public FilterType filterType = FilterType.EmojiFilter;
 
     Dictionary<FilterType, InputField.OnValidateInput> filterDic;
     public enum FilterType {
