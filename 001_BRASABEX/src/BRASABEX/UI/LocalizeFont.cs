@@ -57,7 +57,6 @@ namespace BRASABEX.UI
         {
             if (!initialized)
             {
-                initialized = true;
                 try
                 {
                     XLua.LuaEnv env = XLuaManager.GetLuaEnv();
@@ -65,6 +64,8 @@ namespace BRASABEX.UI
                     {
                         XLuaManager.notifyCallback.LocalizeFont_GetLocalizeDesignData = env.Global.Get<Func<string /* tableName */, string /* fieldName */, int /* primaryKey */, string>>("g_GetLocalizeDesignData");
                         XLuaManager.notifyCallback.LocalizeFont_LocalizeKeyIsAvailable = env.Global.Get<Func<string /* tableName */, int /* primaryKey */, bool>>("g_LocalizeKeyIsAvailable");
+                        initialized = XLuaManager.notifyCallback.LocalizeFont_GetLocalizeDesignData != null &&
+                            XLuaManager.notifyCallback.LocalizeFont_LocalizeKeyIsAvailable != null;
                     }
                 }
                 catch (NullReferenceException /* ignored */)
@@ -93,7 +94,7 @@ namespace BRASABEX.UI
 
         private static void UpdateFontConvertTable()
         {
-            if (fontConvertTable == null)
+            if (fontConvertTable == null || fontConvertTable.Count == 0)
             {
                 fontConvertTable = new Dictionary<string, string>();
                 Dictionary<string, string[]> languageFontListTable = new Dictionary<string, string[]>();
@@ -265,6 +266,7 @@ namespace BRASABEX.UI
                 }
             }
 
+            UpdateFontConvertTable();
             string convertedFontPath = null;
             if (!fontConvertTable.TryGetValue(string.Format("{0};{1}", language, this.originalFontName), out convertedFontPath))
             {
