@@ -749,6 +749,19 @@ namespace BRASABEX.UI
             instance.LoadMateral(path, img);
         }
 
+        // 运行时为Graphic复制的材质, 换上新的副本时销毁旧的
+        private static readonly Dictionary<Graphic, Material> s_graphicMaterialCopies = new Dictionary<Graphic, Material>();
+
+        private static void KeepMaterialCopy(Graphic graphic, Material copy)
+        {
+            Material old;
+            if (s_graphicMaterialCopies.TryGetValue(graphic, out old) && old != null)
+            {
+                Destroy(old);
+            }
+            s_graphicMaterialCopies[graphic] = copy;
+        }
+
         public static void Unity_UGUIGraphicLoadMaterial(object o, string matPath, string repPath)
         {          
             Graphic img = null;
@@ -772,7 +785,7 @@ namespace BRASABEX.UI
                 {
                      Action<Material> action = (Material tt) =>
                     {
-                        if (img == null)
+                        if (img == null || tt == null)
                         {
                             return;
                         }
@@ -781,6 +794,7 @@ namespace BRASABEX.UI
                         mate.SetTexture("_AlphaTex", tt.GetTexture("_AlphaTex"));
                         img.material = mate;
                         img.SetMaterialDirty();
+                        KeepMaterialCopy(img, mate);
                     };
 
                     CCoroutineMgr.Inst.StartCoroutine(instance.LoadMaterialAsync(repPath, action));
