@@ -83,6 +83,11 @@ namespace BRASABEX.UI
                     canvasGroup = (o as GameObject).AddComponent<CanvasGroup>();
                 }
             }
+            if (canvasGroup == null)
+            {
+                Debugger.LogError("Can't find CanvasGroup");
+                return;
+            }
             canvasGroup.alpha = alpha;
         }
     
@@ -109,7 +114,7 @@ namespace BRASABEX.UI
             //异步加载asset_bundle 
             Action<GameObject> OnPrefabLoadFinish = (GameObject prefab_obj) =>
             {
-                Animator ani_prefab = prefab_obj.GetComponent<Animator>();
+                Animator ani_prefab = prefab_obj != null ? prefab_obj.GetComponent<Animator>() : null;
                 if (ani_prefab != null && ani != null)
                 {
                     RuntimeAnimatorController controller = ani_prefab.runtimeAnimatorController;
@@ -156,6 +161,7 @@ namespace BRASABEX.UI
             else
             {
                 Debugger.LogError("Can't load AssetPrefab,Path: " + prefabPath);
+                OnPrefabLoadFinish(null);
             }
         }
 
@@ -163,7 +169,7 @@ namespace BRASABEX.UI
         {
             CCoroutineMgr.Inst.StartCoroutine(instance.LoadAssetPrefabAsync(prefabPath, (GameObject obj) =>
             {
-                onPrefabLoadFinish(UnityEngine.Object.Instantiate(obj));
+                onPrefabLoadFinish(obj != null ? UnityEngine.Object.Instantiate(obj) : null);
             }));
         }
 
@@ -227,6 +233,14 @@ namespace BRASABEX.UI
             {
                 if (grap == null || grap.gameObject == null || grap.material == null)
                 {
+                    if (tex != null)
+                    {
+                        Destroy(tex);
+                    }
+                    if (action != null)
+                    {
+                        action(null);
+                    }
                     return;
                 }
 
@@ -327,6 +341,7 @@ namespace BRASABEX.UI
                     mat.SetTexture("_MainTex", tex);
                     grap.material = mat;
                     grap.SetMaterialDirty();
+                    KeepMaterialCopy(grap, mat);
                 }
                 else
                 {
@@ -556,6 +571,7 @@ namespace BRASABEX.UI
             new_mat.SetTexture("_BackGroundTex", tex_bg);
             new_mat.SetTexture("_DecoTex1", tex_deco);
             img.material = new_mat;
+            KeepMaterialCopy(img, new_mat);
         }
         //------------------------------Particle相关--------------------------------------
         public static void Unity_SetParticleLayerOffsetFromOrigin(GameObject go, int offset)
