@@ -242,7 +242,8 @@ namespace BRASABEX.UI
             if (obj is Graphic) graphic = obj as Graphic;
             if (graphic == null)
             {
-                graphic = (obj as GameObject).GetComponent<Graphic>();
+                if (obj is GameObject) graphic = (obj as GameObject).GetComponent<Graphic>();
+                else if (obj is Component) graphic = (obj as Component).GetComponent<Graphic>();
             }
 
             if (graphic == null)
@@ -274,7 +275,8 @@ namespace BRASABEX.UI
             if (obj is CanvasGroup) canvasGroup = obj as CanvasGroup;
             if (canvasGroup == null)
             {
-                canvasGroup = (obj as GameObject).GetComponent<CanvasGroup>();
+                if (obj is GameObject) canvasGroup = (obj as GameObject).GetComponent<CanvasGroup>();
+                else if (obj is Component) canvasGroup = (obj as Component).GetComponent<CanvasGroup>();
             }
 
             if (canvasGroup == null)
