@@ -144,6 +144,7 @@ namespace BRASABEX.UI
 						transform.GetComponent<Camera>().targetTexture = tt;
 						temporary = tt;
 					}
+					temporary = modelCamera.targetTexture;
 					temp2 = transform.Find("ModelRoot");
 					if(temp2 == null)
 					{
@@ -167,6 +168,7 @@ namespace BRASABEX.UI
 					f.Call(luaObj, temp2.Find("RenderObject").GetComponent<CRenderObject>());
 					onBillBoadLoaded.Dispose();
 					f.Dispose();
+					targetRawImage.gameObject.SetActive(true);
 				}
 				else
 				{
@@ -493,6 +495,21 @@ namespace BRASABEX.UI
 					{
 						renderObjArr[i].Destroy();
 					}
+					CRenderObject newRenderObj = CRenderObject.CreateRenderObject(EnumROType.ePlayerModel, temp2.gameObject, "RenderObject", 1);
+					newRenderObj.Layer = LayerDefine.ModelForUGUI_3D;
+					Camera existCamera = transform.GetComponent<Camera>();
+					targetImage.material = null;
+					Unity_UGUIImageLoadUIMaterial(targetImage, "Assets/Res/UI/Texture/Material/ModelMatAlpha.mat", (bool bSuccess) =>
+					{
+						if (bSuccess)
+							targetImage.material.SetTexture("_MainTex", temporary);
+						else
+						{
+							Debugger.Log("Unity_UGUIImageLoadUIMaterial error when create 3D headImage!!");
+						}
+						f.Call(luaObj, identifier, newRenderObj, existCamera);
+						f.Dispose();
+					});
 				}
 				else
 				{
@@ -517,7 +534,12 @@ namespace BRASABEX.UI
 					modelCamera.transform.localPosition = Vector3.zero;
 
 					modelCamera.orthographicSize = 0.5f;
-					modelCamera.transform.position = new Vector3(100f, 100f, 3f * instance.renderObjectOrthographicCamsCount);
+					int camSlot = 0;
+					while (IsOrthographicCamSlotUsed(modelCamera.transform, camSlot))
+					{
+						camSlot++;
+					}
+					modelCamera.transform.position = new Vector3(100f, 100f, 3f * camSlot);
 					instance.renderObjectOrthographicCamsCount++;
 					GameObject renderTextureObj = new GameObject("ModelRoot");
 					renderTextureObj.transform.parent = modelCameraObject.transform;
@@ -542,7 +564,7 @@ namespace BRASABEX.UI
 					renderTexture.wrapMode = TextureWrapMode.Clamp;
 					renderTexture.filterMode = FilterMode.Bilinear;
 					renderTexture.anisoLevel = 0;
-					modelCamera.targetTexture = null;
+					modelCamera.targetTexture = renderTexture;
 					temporary = renderTexture;
 
 					temp2 = renderTextureObj.transform;
@@ -570,6 +592,19 @@ namespace BRASABEX.UI
 					});
 				}
 			}
+		}
+
+		private static bool IsOrthographicCamSlotUsed(Transform self, int slot)
+		{
+			Vector3 slotPos = new Vector3(100f, 100f, 3f * slot);
+			foreach (Transform child in instance.transform)
+			{
+				if (child != self && child.GetComponent<Camera>() != null && (child.position - slotPos).sqrMagnitude < 0.0001f)
+				{
+					return true;
+				}
+			}
+			return false;
 		}
 
 		public static void Unity_UGUIDestroy3DHeadImageTexture(string identifier, Image targetImage)
