@@ -54,6 +54,10 @@ namespace BRASABEX.UI
                     {
                         earthGos[i].Destroy();
                     }
+                    var earthBg = CRenderObject.CreateRenderObject(EnumROType.eEarthFx, earthModelParent.gameObject, "RenderObject", 1);
+                    earthBg.Layer = LayerDefine.UIFX;
+                    targetRawImage.material.SetTexture("_MainTex", earthModelTemporary);
+                    f.Call(luaObj, earthBg);
                 }
                 else
                 {
@@ -166,7 +170,7 @@ namespace BRASABEX.UI
                 return Vector3.zero;
             }
 
-            return uiCam.WorldToScreenPoint(pos);
+            return uiCam.ScreenToWorldPoint(pos);
         }
 
         /// <summary>
@@ -231,6 +235,12 @@ namespace BRASABEX.UI
                         if (targetRawImage == null)
                         {
                             Debugger.LogError("LoadUIPrefabAsync:targetRawImage is Destroy!!");
+                            return;
+                        }
+
+                        if (modelCamera == null)
+                        {
+                            UnityEngine.Object.Destroy(playModeGo);
                             return;
                         }
 
