@@ -194,9 +194,9 @@ public class CLaunchCtrl : MonoBehaviour
             }
         }
 
-        if (null != m_LoginPlayFabCo)
+        while (null != m_LoginPlayFabCo)
         {
-            yield return m_LoginPlayFabCo;
+            yield return null;
         }
         TimeTracker.Instance.TraceEvent("Login PlayFab Coroutine Finish");
 
