@@ -294,13 +294,14 @@ public sealed class FontDisableManager
                     if (attri is Outline)
                         continue;
 
-                    // Unlike capture, every non-Outline Shadow is set to the disabled colour, not
-                    // only the first.
+                    // Like capture, only the first non-Outline Shadow is set to the disabled
+                    // colour.
                     attri.effectColor = SHADOW_DISABLE_COLOR;
+                    break;
                 }
             }
-            // All OutlineOpt and all ThickOutlineOpt components are greyed, while capture saved at
-            // most one of them.
+            // Only the outline that capture saved is greyed: the first OutlineOpt, otherwise the
+            // first ThickOutlineOpt.
             OutlineOpt[] newOutlineCompents = go.GetComponents<OutlineOpt>();
             if (newOutlineCompents != null)
             {
@@ -308,15 +309,17 @@ public sealed class FontDisableManager
                 {
                     var attri = newOutlineCompents[i];
                     attri.effectColor = OUTLINE_DISABLE_COLOR;
+                    break;
                 }
             }
             ThickOutlineOpt[] newThickOutlineCompents = go.GetComponents<ThickOutlineOpt>();
-            if (newThickOutlineCompents != null)
+            if (newThickOutlineCompents != null && (newOutlineCompents == null || newOutlineCompents.Length == 0))
             {
                 for (int i = 0, count = newThickOutlineCompents.Length; i < count; i++)
                 {
                     var attri = newThickOutlineCompents[i];
                     attri.effectColor = OUTLINE_DISABLE_COLOR;
+                    break;
                 }
             }
         }
