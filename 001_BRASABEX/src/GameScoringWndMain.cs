@@ -31,8 +31,34 @@ public class GameScoringWnd_DetailInfoData
 
 public class GameScoringWnd_ScoreDetailTemplate : MonoBehaviour
 {
+    private Color[] m_DefaultColors;
+
     public GameScoringWnd_ScoreDetailTemplate()
     {
+    }
+
+    // A recycled row first gets back its texts' own colours and outlines, saved on first use, so a
+    // row without colours of its own does not keep the previous row's.
+    internal static void RestoreDefaultColors(Text[] texts, ref Color[] defaults)
+    {
+        if (defaults == null)
+        {
+            defaults = new Color[texts.Length * 2];
+            for (int i = 0; i < texts.Length; i++)
+            {
+                defaults[i] = texts[i].color;
+                Outline outline = texts[i].GetComponent<Outline>();
+                if (outline != null)
+                    defaults[texts.Length + i] = outline.effectColor;
+            }
+        }
+        for (int i = 0; i < texts.Length; i++)
+        {
+            texts[i].color = defaults[i];
+            Outline outline = texts[i].GetComponent<Outline>();
+            if (outline != null)
+                outline.effectColor = defaults[texts.Length + i];
+        }
     }
 
     public void UpdateData(int idx)
@@ -50,6 +76,8 @@ public class GameScoringWnd_ScoreDetailTemplate : MonoBehaviour
                 Name.text = data.m_Name;
                 Score.text = data.m_Score.ToString();
                 Round.text = data.m_Round.ToString();
+
+                RestoreDefaultColors(new Text[] { Name, Score, Round }, ref m_DefaultColors);
 
                 Color color;
                 if (!string.IsNullOrEmpty(data.m_BGColor) && ColorUtility.TryParseHtmlString(data.m_BGColor, out color))
