@@ -12,6 +12,7 @@ public class GameScoringWnd_QuickMatchScoreDetailTemplate : MonoBehaviour
     Button m_BtnPeak;
     Button m_BtnTicketInfo;
     GameObject m_VipGo;
+    Color[] m_DefaultColors;
 	
     void Awake()
     {
@@ -150,6 +151,8 @@ public class GameScoringWnd_QuickMatchScoreDetailTemplate : MonoBehaviour
                     btnPeak.SetActive(data.m_BrokeOrPeak > 0);
                 }
                 m_BrokeOrPeak = data.m_BrokeOrPeak;
+
+                GameScoringWnd_ScoreDetailTemplate.RestoreDefaultColors(new Text[] { Name, Score, Bonus, Total }, ref m_DefaultColors);
 
                 Color color;
                 if (!string.IsNullOrEmpty(data.m_BGColor) && ColorUtility.TryParseHtmlString(data.m_BGColor, out color))
