@@ -205,6 +205,8 @@ public class GameShopWnd_CoinsTemplate : MonoBehaviour, ILoopScrollRectGoIdx
             #endregion
             transform.Find("AdDetail").gameObject.SetActive(false);
             transform.Find("ImageMonthlyCard").gameObject.SetActive(false);
+            transform.Find("BtnSale").gameObject.SetActive(true);
+            transform.Find("Text_ItemName").gameObject.SetActive(true);
             // GetGoldState=0 代表任何状态都不显示
             // 显示领取
             if (GameShopWndMain.coinsDataList[idx].m_GetGoldState == 1)
