@@ -194,6 +194,10 @@ public class GameShopWnd_DiamondsTemplate : MonoBehaviour, ILoopScrollRectGoIdx
                     goBtnSale2.SetActive(false);
                     goBtnTimeShowInfo.SetActive(true);
                 }
+                else
+                {
+                    transform.Find("BtnSale").gameObject.SetActive(true);
+                }
 
 
                 Text textDiamondsAvailable = transform.Find("Text_ItemName").gameObject.GetComponent<Text>();
