@@ -53,6 +53,9 @@ public class GameShopWnd_HotTemplateData
 public class GameShopWnd_HotTemplate : MonoBehaviour, ILoopScrollRectGoIdx
 {
     private int m_Index = 0;
+    private bool m_DefaultsSaved;
+    private Color m_TitleDefaultColor;
+    private Vector3 m_LogoBasePos;
 
 
     #region ILoopScrollRectGoIdx接口实现
@@ -112,6 +115,12 @@ public class GameShopWnd_HotTemplate : MonoBehaviour, ILoopScrollRectGoIdx
                 var ItemTileShadow = transform.Find("Text_ItemName").gameObject.GetComponent<OutlineOptShadow>();
                 var ItemTitle = transform.Find("Text_ItemName").gameObject.GetComponent<Text>();
                 var isSpecialStyle = GameShopWndMain.hotDataList[idx].m_IsSpecialStyle;
+                if (!m_DefaultsSaved)
+                {
+                    m_TitleDefaultColor = ItemTitle.color;
+                    m_LogoBasePos = transform.Find("SpecialStyle/Logo").GetComponent<RectTransform>().anchoredPosition3D;
+                    m_DefaultsSaved = true;
+                }
 
                 if(isSpecialStyle)
                 {
@@ -158,7 +167,7 @@ public class GameShopWnd_HotTemplate : MonoBehaviour, ILoopScrollRectGoIdx
                     UIManager.Unity_UGUIImageLoadSprite(imgLogo, $"Assets/Res/UI/UIAtlas/Atlas_Shop/{GameShopWndMain.hotDataList[idx].m_TitleLogoIcon}.png");
                     //调整logo位置
                     RectTransform rt = imgLogo.rectTransform;
-                    Vector3 tempV3 = rt.anchoredPosition3D;
+                    Vector3 tempV3 = m_LogoBasePos;
                     rt.anchoredPosition3D = new Vector3(tempV3.x + GameShopWndMain.hotDataList[idx].m_TitleLogoOffsetX, tempV3.y + GameShopWndMain.hotDataList[idx].m_TitleLogoOffsetY, tempV3.z);
                 }
                 else
@@ -166,6 +175,8 @@ public class GameShopWnd_HotTemplate : MonoBehaviour, ILoopScrollRectGoIdx
 
                     transform.Find("ClaasicStyle").gameObject.SetActive(true);
                     transform.Find("SpecialStyle").gameObject.SetActive(false);
+
+                    ItemTitle.color = m_TitleDefaultColor;
 
                     ItemTileOutline.effectColor = new Color(162 / 255f, 80 / 255f, 44 / 255f);
                     ItemTileOutline.OutlineWidth = 2;
