@@ -24,6 +24,9 @@ public class GameShopWnd_ItemsTemplate : MonoBehaviour, ILoopScrollRectGoIdx
     /// UpdateData, so a rejected index keeps the previous value.
     /// </summary>
     private int m_Index;
+    private bool m_DefaultsSaved;
+    private Color m_TitleDefaultColor;
+    private Vector3 m_LogoBasePos;
     public int GetIndex() { return m_Index; }
     public GameObject GetGo() { return gameObject; }
 
@@ -77,6 +80,12 @@ public class GameShopWnd_ItemsTemplate : MonoBehaviour, ILoopScrollRectGoIdx
             OutlineOpt titleOutlineOpt = transform.Find("Text_ItemName").gameObject.GetComponent<OutlineOpt>();
             OutlineOptShadow titleOutlineOptShadow = transform.Find("Text_ItemName").gameObject.GetComponent<OutlineOptShadow>();
             Text titleFontColor = transform.Find("Text_ItemName").gameObject.GetComponent<Text>();
+            if (!m_DefaultsSaved)
+            {
+                m_TitleDefaultColor = titleFontColor.color;
+                m_LogoBasePos = transform.Find("SpecialStyle/Logo").GetComponent<RectTransform>().anchoredPosition3D;
+                m_DefaultsSaved = true;
+            }
             bool isSpecialStyle = GameShopWndMain.itemsDataList[idx].m_IsSpecialStyle;
             if (isSpecialStyle)
             {
@@ -125,8 +134,8 @@ public class GameShopWnd_ItemsTemplate : MonoBehaviour, ILoopScrollRectGoIdx
                 Image titleLogo = transform.Find("SpecialStyle/Logo").GetComponent<Image>();
                 UIManager.Unity_UGUIImageLoadSprite(titleLogo, "Assets/Res/UI/UIAtlas/Atlas_Shop/" + GameShopWndMain.itemsDataList[idx].m_TitleLogoIcon + ".png");
                 RectTransform logo_rt = titleLogo.rectTransform;
-                Vector3 logo_rt_pos = logo_rt.anchoredPosition3D;
-                // The offsets are added to the logo's current anchored x and y; z is kept.
+                Vector3 logo_rt_pos = m_LogoBasePos;
+                // The offsets are added to the logo's original anchored x and y; z is kept.
                 logo_rt.anchoredPosition3D = new Vector3(logo_rt_pos.x + GameShopWndMain.itemsDataList[idx].m_TitleLogoOffsetX, logo_rt_pos.y + GameShopWndMain.itemsDataList[idx].m_TitleLogoOffsetY, logo_rt_pos.z);
             }
             else
@@ -138,6 +147,7 @@ public class GameShopWnd_ItemsTemplate : MonoBehaviour, ILoopScrollRectGoIdx
                 titleOutlineOpt.OutlineWidth = 2;
                 titleOutlineOptShadow.effectColor = new Color(162f / 255f, 80f / 255f, 44f / 255f);
                 titleOutlineOptShadow.effectDistance = new Vector2(2, -2);
+                titleFontColor.color = m_TitleDefaultColor;
                 titleGradientColor.colorTop = new Color(1f, 1f, 1f);
                 titleGradientColor.colorBottom = new Color(1f, 248f / 255f, 135f / 255f);
             }
