@@ -48,6 +48,7 @@ public class GameShopWnd_OranamentsTemplate : MonoBehaviour, ILoopScrollRectGoId
     /// The item template id of the shown entry, not its m_Id; this is what the button click sends.
     /// </summary>
     private int m_OranamentsID;
+    private GameObject m_MoneyIconGo;
     public int GetIndex() { return m_Index; }
     public GameObject GetGo() { return gameObject; }
 
@@ -98,6 +99,11 @@ public class GameShopWnd_OranamentsTemplate : MonoBehaviour, ILoopScrollRectGoId
             GameObject Discount = transform.Find("ZheKou").gameObject;
             // The badge is hidden first so a reused cell does not keep a previous discount.
             Discount.SetActive(false);
+            if (m_MoneyIconGo != null)
+            {
+                m_MoneyIconGo.SetActive(false);
+                m_MoneyIconGo = null;
+            }
             itemPrice.text = GameShopWndMain.oranamentsDataList[idx].m_Price + "";
             if (GameShopWndMain.oranamentsDataList[idx].m_Discount > 0)
             {
@@ -113,7 +119,8 @@ public class GameShopWnd_OranamentsTemplate : MonoBehaviour, ILoopScrollRectGoId
                 // it must match an existing child.
                 if (!string.IsNullOrEmpty(moneyIcon))
                 {
-                    transform.Find("BtnSale/" + moneyIcon).gameObject.SetActive(true);
+                    m_MoneyIconGo = transform.Find("BtnSale/" + moneyIcon).gameObject;
+                    m_MoneyIconGo.SetActive(true);
                 }
             }
                 else
@@ -123,7 +130,8 @@ public class GameShopWnd_OranamentsTemplate : MonoBehaviour, ILoopScrollRectGoId
                 string moneyIcon = GameShopWndMain.oranamentsDataList[idx].m_MoneyIcon;
                     if (!string.IsNullOrEmpty(moneyIcon))
                     {
-                        transform.Find("BtnSale/" + moneyIcon).gameObject.SetActive(true);
+                        m_MoneyIconGo = transform.Find("BtnSale/" + moneyIcon).gameObject;
+                        m_MoneyIconGo.SetActive(true);
                     }
                 }
 
