@@ -18,15 +18,35 @@ public class ParticleMask : MonoBehaviour
     public RectMask2D mask;
     ScrollRect sr;
     List<Material> mt = new List<Material>();
+    ScrollRect parentSr;
+    UnityEngine.Events.UnityAction<Vector2> onScroll;
 
     void Awake()
     {
         sr = GetComponent<ScrollRect>();
-        GetComponentInParent<ScrollRect>().onValueChanged.AddListener((Vector2 e) => {
+        parentSr = GetComponentInParent<ScrollRect>();
+        onScroll = (Vector2 e) => {
 
             setClip();
 
-        });
+        };
+        parentSr.onValueChanged.AddListener(onScroll);
+    }
+
+    void OnDestroy()
+    {
+        if (parentSr != null)
+        {
+            parentSr.onValueChanged.RemoveListener(onScroll);
+        }
+        for (int i = 0; i < mt.Count; i++)
+        {
+            if (mt[i] != null)
+            {
+                Destroy(mt[i]);
+            }
+        }
+        mt.Clear();
     }
 
 
