@@ -86,11 +86,11 @@ public class PlayableDirectorListener : MonoBehaviour
 
     IEnumerator WaitTimelineEnd(PlayableDirector director)
     {
-        double duration = director.playableAsset.duration * Application.targetFrameRate;
+        double duration = director.playableAsset.duration;
         while (m_ElapsedTime <= duration)
         {    
             yield return null;
-            m_ElapsedTime += 1f;
+            m_ElapsedTime += Time.deltaTime;
         }
         
         if (director == null)
