@@ -53,6 +53,8 @@ public class RollSceneSkyBox : MonoBehaviour
 
 	void OnValidate()
 	{
+		if (m_RollControl == null)
+			return;
 		DayChange();
 	}
 
