@@ -133,7 +133,7 @@ public class SpectatorWnd_FriendItemTemplate : MonoBehaviour, ILoopScrollRectGoI
                 int gender = 0;
                 if (!int.TryParse(data.m_Gender, out gender))
                 {
-                    return;
+                    gender = 0;
                 }
                 if (gender != 1 && gender != 2)
                 {
@@ -148,7 +148,7 @@ public class SpectatorWnd_FriendItemTemplate : MonoBehaviour, ILoopScrollRectGoI
                 int PlayMode = 1;
                 if (!int.TryParse(data.m_PlayMode, out PlayMode))
                 {
-                    return;
+                    PlayMode = 1;
                 }
 
                 for (int i = 0; i < PlayModePic.Length; i++)
