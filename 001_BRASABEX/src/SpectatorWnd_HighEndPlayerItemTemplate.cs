@@ -116,12 +116,11 @@ public class SpectatorWnd_HighEndPlayerItemTemplate : MonoBehaviour,  ILoopScrol
                         m_Obj_Head_Image.SetActive(true);
                     }
                     int gender = 0;
-                    // A Gender that is not a number ends the update here, before any text is
-                    // written. Numeric values other than 1 and 2 fall back to icon 0, so "3" loads
-                    // GenderIcon_0.mat.
+                    // A Gender that is not a number, like numeric values other than 1 and 2, falls
+                    // back to icon 0, so "3" loads GenderIcon_0.mat.
                     if (!int.TryParse(m_TemplateData.m_Gender, out gender))
                     {
-                        return;
+                        gender = 0;
                     }
                     if (gender != 1 && gender != 2)
                     {
@@ -136,11 +135,11 @@ public class SpectatorWnd_HighEndPlayerItemTemplate : MonoBehaviour,  ILoopScrol
                     int iPlayMode = 1;
                     // PlayMode picks the title image by position, counting from 1. For "2", every
                     // Image found under TitlePanel, inactive ones included, is hidden and the
-                    // second is shown. The value must lie between 1 and the number of those
-                    // images.
+                    // second is shown; a value that is not a number shows the first. The value must
+                    // lie between 1 and the number of those images.
                     if (!int.TryParse(m_TemplateData.m_PlayMode, out iPlayMode))
                     {
-                        return;
+                        iPlayMode = 1;
                     }
                     for (int i = 0; i < m_Img_TitlePanel.Length; i++)
                     {
