@@ -14,6 +14,9 @@ public class ThickOutlineOptShadow : Shadow
 
     public override void ModifyMesh(VertexHelper vh)
     {
+        if (!IsActive())
+            return;
+
         base.ModifyMesh(vh);
 
         m_VetexList.Clear();
