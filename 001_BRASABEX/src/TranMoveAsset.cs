@@ -78,7 +78,7 @@ public class TranMoveBehaviour : PlayableBehaviour
     {
         if (m_MySceneObject != null && m_FromObject != null && m_ToObject != null)
         {
-            m_ElapsedTime += frameData.deltaTime;
+            m_ElapsedTime = (float)playable.GetTime();
             float rate = m_HorizontalCurve.Evaluate(m_ElapsedTime / m_Duration);
             Vector3 fromTempPos = m_FromObject.transform.position;
             Vector3 toTempPos = m_ToObject.transform.position;

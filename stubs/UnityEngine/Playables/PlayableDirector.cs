@@ -137,6 +137,7 @@ namespace UnityEngine.Playables
                 }
                 if (on)
                 {
+                    n.localTime = time - n.start;
                     n.behaviour.PrepareFrame(p, info);
                     n.behaviour.ProcessFrame(p, info, n.bindingKey != null ? GetGenericBinding(n.bindingKey) : null);
                 }

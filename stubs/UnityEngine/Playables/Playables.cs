@@ -104,6 +104,7 @@ namespace UnityEngine.Playables
         public PlayableBehaviour behaviour;
         public double start;
         public double duration = double.MaxValue;
+        public double localTime;
         public Object bindingKey;
         public bool active;
         public bool destroyed;
@@ -131,6 +132,14 @@ namespace UnityEngine.Playables
         public static Playable Create(PlayableGraph graph, int inputCount = 0)
         {
             return new Playable(graph.NewNode(null));
+        }
+    }
+
+    public static class PlayableExtensions
+    {
+        public static double GetTime(this Playable playable)
+        {
+            return playable.m_node != null ? playable.m_node.localTime : 0.0;
         }
     }
 
