@@ -82,6 +82,8 @@ public class UGUIListItemAnimatorController : MonoBehaviour
         m_AnimatorIndex = animatorIndex;
         if (m_AnimatorIndex > MaxAnimatorIndex)
         {
+            StopAndKillAlphaAnimator();
+            StopAndKillMoveAnimator();
             m_CanvasGroup.alpha = 1;
             if (ContentPanel != null)
                 ContentPanel.transform.localPosition = ContentPanelStartPos;
