@@ -53,9 +53,10 @@ public class UGUINumJump : MonoBehaviour
         {
             SetText(endNum);
             enabled = false;
-            if (endCb != null)
-                endCb();
+            Action cb = endCb;
             Reset();
+            if (cb != null)
+                cb();
             return;
         }
         int jumpNum = (int)(Mathf.Lerp(startNum, endNum, elapseTime / duration));
