@@ -50,12 +50,12 @@ public class UIAttachModel : MonoBehaviour
         }
         if (m_NumObj != null && m_TargetObject != null)
         {
-            m_NumObj.transform.rotation = Quaternion.Euler(m_TargetObject.transform.up) * Quaternion.Euler(m_NumRotation);
+            m_NumObj.transform.rotation = m_TargetObject.transform.rotation * Quaternion.Euler(m_NumRotation);
             m_NumObj.transform.position = m_TargetObject.transform.position + m_NumOffset2.x * m_TargetObject.transform.forward + m_NumOffset2.y * m_TargetObject.transform.up;
         }
         if (m_FootObj != null && m_TargetObject != null)
         {
-            m_FootObj.transform.rotation = Quaternion.Euler(m_TargetObject.transform.up) * Quaternion.Euler(m_FootRotation);
+            m_FootObj.transform.rotation = m_TargetObject.transform.rotation * Quaternion.Euler(m_FootRotation);
             m_FootObj.transform.position = m_TargetObject.transform.position + m_FootOffset.x * m_TargetObject.transform.forward + m_FootOffset.y * m_TargetObject.transform.up; ;
         }
     }
