@@ -18,7 +18,7 @@ public struct UniWebViewMessage
 			string rest = string.Empty;
 			for (int i = 1; i < parts.Length; i++)
 			{
-				rest += parts[i];
+				rest += (i > 1 ? "://" : string.Empty) + parts[i];
 			}
 			string[] pathAndQuery = rest.Split(new char[]
 			{
