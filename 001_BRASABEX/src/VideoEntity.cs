@@ -106,6 +106,7 @@ public class VideoEntity : MonoBehaviour
         if (rt != null)
         {
             RenderTexture.ReleaseTemporary(rt);
+            rt = null;
         }
         if (CResourceMgr.Inst != null)
         {
