@@ -313,6 +313,10 @@ scene = CS.BRASABEX.Engine.CResourceMgr.Inst:LoadScene('deck', 1)");
             Frames(2);
             Assert.Equal(3, seen.Count);
             Assert.True(cancelled.IsReady());
+
+            // A null wait goes straight on when the coroutine starts, as it does in the frame loop.
+            Assert.True(CCoroutineMgr.Inst.StartCoroutine(Steps(seen, null, null)).IsReady());
+            Assert.Equal(5, seen.Count);
         }
 
         // R5
@@ -332,6 +336,18 @@ T.UnRegisterExcuteDelayFrame(dropped)");
             Assert.Equal(5, env.Global.Get<int>("frames"));
             Assert.Equal(3, env.Global.Get<int>("delayed"));
             Assert.Equal(1, env.Global.Get<int>("ended"));
+        }
+
+        [Fact]
+        public void LuaTickThatRaisesAnErrorLeavesTheOtherTicksRunning()
+        {
+            LuaEnv env = Lua(@"frames = 0
+local T = CS.BRASABEX.Engine.CTickMgr
+bad = T.RegisterUpdateTick_lua(function() error('tick failed') end, CS.BRASABEX.Engine.ETickType.Loop)
+tick = T.RegisterUpdateTick_lua(function() frames = frames + 1 end, CS.BRASABEX.Engine.ETickType.Loop)");
+            Frames(3);
+            Lua("CS.BRASABEX.Engine.CTickMgr.UnRegisterUpdateTick_lua(bad) CS.BRASABEX.Engine.CTickMgr.UnRegisterUpdateTick_lua(tick)");
+            Assert.Equal(3, env.Global.Get<int>("frames"));
         }
 
         [Fact]

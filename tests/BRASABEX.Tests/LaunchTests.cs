@@ -382,6 +382,20 @@ got = table.concat({ P:GetGameConst_Int('MaxFriends'), P:GetGameConst_String('Re
             Assert.True(WasLogged("load game success, code length:12,"));
         }
 
+        // A patched code bundle that does not load is passed over like a missing one, and the launch goes on.
+        [Fact]
+        public void LauncherPassesOverAPatchedCodeBundleThatDoesNotLoad()
+        {
+            byte[] broken = Encoding.ASCII.GetBytes("not a bundle");
+            ServePatchList(Entry("assets/res/code.bytes.assetbundle", broken, 2));
+            Serve("patch/1p2/win32/code.bytes.assetbundle", broken);
+            Load();
+            Assert.True(RunUntil(() => BoxShown));
+            Click("OkButton");
+            Launched();
+            Assert.False(WasLogged("load game success"));
+        }
+
         [Fact]
         public void UnreadableRemoteVersionOffersOnlyACentredQuit()
         {

@@ -166,7 +166,9 @@ M.Unity_UGUICreateEarthModelTexture('EarthCam', earth, 0, function(self, ro) sel
             Assert.Equal(3f, earthCam.position.z - headCam.position.z, 3);
             Assert.Equal(LayerDefine.UIFX, Get<CRenderObject>("owner.earthRo").gameObject.layer);
             Assert.Same(earthCam.GetComponent<Camera>().targetTexture, earth.material.GetTexture("_MainTex"));
-            Assert.NotNull(head.material.GetTexture("_MainTex"));
+            Assert.Same(headCam.GetComponent<Camera>().targetTexture, head.material.GetTexture("_MainTex"));
+            Lua("M.Unity_UGUICreateEarthModelTexture('EarthCam', earth, 0, function(self, ro) self.earthRo2 = ro end, owner)");
+            Assert.Equal(LayerDefine.UIFX, Get<CRenderObject>("owner.earthRo2").gameObject.layer);
 
             Lua("M.Unity_UGUIDestroy3DHeadImageTexture('HeadCam', head)");
             Assert.Equal(before + 1, UIManager.instance.renderObjectOrthographicCamsCount);
