@@ -1,5 +1,5 @@
 #if START_HOST
-// Engine core (issue 8, R1-R11; R9 in FxTests): bundles, resources, restorers, coroutines, ticks, pools, cards, cheat checks, slot tracer.
+// Engine core (R1-R11; R9 in FxTests): bundles, resources, restorers, coroutines, ticks, pools, cards, cheat checks, slot tracer.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -20,7 +20,7 @@ using static BRASABEX.Tests.StartTests;
 
 namespace BRASABEX.Tests
 {
-    // Platform services (issue 14, X1-X11): the game's Lua side is a small entry that logs every callback it hears.
+    // Platform services (X1-X11): the game's Lua side is a small entry that logs every callback it hears.
     public class PlatformTests : IDisposable
     {
         const string Entry = @"log = ''
