@@ -185,7 +185,7 @@ public class RecentMatchReplayWndMain : MonoBehaviour
             subinfo.Get(11, out bool hasReplayFile);
             RecentMatchReplayWnd_ReplayItemTemplateData data = new RecentMatchReplayWnd_ReplayItemTemplateData(
                 idx, isWin, matchName, deputyTitle, matchTime, rankState,
-                rewardIcon, rewardNum, brokeEquip, useMat, hasReplayFile);
+                rewardIcon, rewardNum, brokeEquip, hasReplayFile, useMat);
             replayListDataList.Add(data);
         }
 

@@ -586,7 +586,7 @@ CS.NativeUtility.SaveJVTokenToLocal('jv1')");
             Assert.Equal("ext-1", local);
         }
 
-        // X10: role ids go through the cipher and back under both key sets, as Lua's numbers hold them.
+        // X10: role ids go through the cipher and back under both key sets; a leading 0 in the cipher text stays.
         [Fact]
         public void RoleIdCipherRoundTrips()
         {
@@ -596,12 +596,12 @@ CS.NativeUtility.SaveJVTokenToLocal('jv1')");
             reporter.SetValue(null, null);
             try
             {
-                Lua("local G = CS.BRASABEX.Engine.GDPRUtility\ne = G.EncryptRoleId(1234567)\nd = G.DecryptRoleId(e)");
-                Assert.Equal((8765432d, 1234567d), (m_Lua.Global.Get<double>("e"), m_Lua.Global.Get<double>("d")));
+                Lua("local G = CS.BRASABEX.Engine.GDPRUtility\ne = G.EncryptRoleId(9123456)\nd = G.DecryptRoleId(e)");
+                Assert.Equal(("0876543", 9123456d), (m_Lua.Global.Get<string>("e"), m_Lua.Global.Get<double>("d")));
                 reporter.SetValue(null, null);
                 Application.platform = RuntimePlatform.LinuxPlayer;
-                Assert.Equal(95d, GDPRUtility.EncryptRoleId(95));
-                Assert.Equal(95d, GDPRUtility.DecryptRoleId(95));
+                Assert.Equal("95", GDPRUtility.EncryptRoleId(95));
+                Assert.Equal(95d, GDPRUtility.DecryptRoleId("95"));
             }
             finally
             {

@@ -420,11 +420,12 @@ wnd:UpdateHotDetailData({ { id = 1, itemName = 'Box', imgPath = '', discount = 0
             Assert.Equal("324/1/1", Get<string>("clicks.buy"));
         }
 
-        // The other player's info window and the own profile hold the same list under two Lua tables.
+        // The other player's info window and the own profile hold the same list under two Lua tables, which give
+        // the replay-file and material flags in opposite orders; the duel row has a replay file and no material.
         [Theory]
-        [InlineData("NetRecentRecordMain", "NetRecentRecord_ReplayItemTemplate", "CNetPlayerInfoWnd")]
-        [InlineData("RecentMatchReplayWndMain", "RecentMatchReplayWnd_ReplayItemTemplate", "CProfileWnd")]
-        public void W9_RecentMatchRowsReplayClickAndLoadMoreAtEnd(string type, string row, string lua)
+        [InlineData("NetRecentRecordMain", "NetRecentRecord_ReplayItemTemplate", "CNetPlayerInfoWnd", "true, false")]
+        [InlineData("RecentMatchReplayWndMain", "RecentMatchReplayWnd_ReplayItemTemplate", "CProfileWnd", "false, true")]
+        public void W9_RecentMatchRowsReplayClickAndLoadMoreAtEnd(string type, string row, string lua, string duelFlags)
         {
             GameObject p = Prefab("recent");
             LoopScrollRect scroll = Scroll(p, "List", "BtnCheck:Button", "BtnReplay:Button", "BtnReplay/Image:Button", "WinIcon", "LoseIcon", "Single_Title/Text_Time:Text", "Double_Title/Double_Title2:Text",
@@ -435,13 +436,13 @@ function " + lua + @".OnBtnScoreClick(idx) clicks.score = idx end
 function " + lua + @".OnBtnReplayClick(idx) clicks.replay = idx end
 function " + lua + @".OnScrollRect2Bottom() " + lua + @".more = " + lua + @".more + 1 end");
             GameObject go = Open(p, type);
-            Lua(@"local t = { { 501, true, 'Cup', '', '10:00', '1st', 'r.mat', 'x100', '', true, true }, { 502, false, 'Duel', 'Final', '11:00', '4th', 'r.mat', 'x0', 'broke', false, false } }
+            Lua(@"local t = { { 501, true, 'Cup', '', '10:00', '1st', 'r.mat', 'x100', '', true, true }, { 502, false, 'Duel', 'Final', '11:00', '4th', 'r.mat', 'x0', 'broke', " + duelFlags + @" } }
 for i = 3, 12 do t[i] = { 500 + i, true, 'M' .. i, '', '', '', 'r.mat', '', '', true, true } end
 wnd:UpdateRecentMatchReplayData(t, true)");
             scroll = (LoopScrollRect)go.transform.Find("List").GetComponent<LoopVerticalScrollRect>();
             Transform cup = Cell(scroll, 0), duel = Cell(scroll, 1);
             Assert.Equal(new[] { "Cup", "10:00", "Duel", "Final", "4th", "broke" }, new[] { Text(cup, "Single_Title"), Text(cup, "Single_Title/Text_Time"), Text(duel, "Double_Title"), Text(duel, "Double_Title/Double_Title2"), Text(duel, "Text_Rank"), Text(duel, "Icon_Award/Text_Broke") });
-            Assert.Equal(new[] { true, false, true, false, true, true, false },
+            Assert.Equal(new[] { true, false, true, false, true, true, true },
                 new[] { On(cup, "WinIcon"), On(cup, "Double_Title"), On(duel, "LoseIcon"), On(duel, "Single_Title"), On(cup, "Icon_Award/Icon_mat"), On(duel, "Icon_Award/Icon"), duel.Find("BtnReplay").GetComponent<Button>().interactable });
             Click(duel, "BtnCheck");
             Click(cup, "BtnReplay");

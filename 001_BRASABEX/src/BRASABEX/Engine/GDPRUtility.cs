@@ -42,12 +42,13 @@ namespace BRASABEX.Engine
 
 		/// <summary>
 		/// 加密游戏内ID, 输入强制转换为ulong，因为game memory提供的ID怎么玩都出问题
+		/// 返回字符串, 以保留开头的0
 		/// </summary>
-		public static double EncryptRoleId( double roleId )
+		public static string EncryptRoleId( double roleId )
 		{
 			string id_old = ( (ulong)roleId ).ToString();
 			if ( string.IsNullOrEmpty( id_old ) )
-				return 0;
+				return "0";
 			string[] roleIdKeys = GetRoleIdEncodeKey();
 			StringBuilder id_new = new StringBuilder( id_old.Length );
 			for ( int i = 0; i < id_old.Length; ++i )
@@ -59,15 +60,15 @@ namespace BRASABEX.Engine
 					continue;
 				id_new.Append( index );
 			}
-			return double.Parse( id_new.ToString() );
+			return id_new.ToString();
 		}
 
 		/// <summary>
-		/// 解密游戏内ID, 输入强制转换为ulong，因为game memory提供的ID怎么玩都出问题
+		/// 解密游戏内ID, 输入为EncryptRoleId返回的字符串, 开头的0不会丢失
 		/// </summary>
-		public static double DecryptRoleId( double roleId )
+		public static double DecryptRoleId( string roleId )
 		{
-			string id_old = ( (ulong)roleId ).ToString();
+			string id_old = roleId;
 			if ( string.IsNullOrEmpty( id_old ) )
 				return 0;
 			string[] roleIdKeys = GetRoleIdEncodeKey();

@@ -595,8 +595,13 @@ namespace BRASABEX.Engine
             v3.y = y;
             v3.z = z;
             // Unlike Unity_PlayerSound, this call skips the once-per-frame check, so the same path
-            // can play several times in one frame.
-            Inst.PlaySound(path, v3, 1);
+            // can play several times in one frame. No caller gets the handle, so it is released
+            // at once and FMOD frees the instance when it stops.
+            FMOD.Studio.EventInstance instance = Inst.PlaySound(path, v3, 1);
+            if (instance != null)
+            {
+                instance.release();
+            }
         }
 
         public static void Unity_SetListenerPosition(float x, float y, float z)
